@@ -1,0 +1,116 @@
+namespace SyraVio
+{
+    using System;
+
+    /// <summary>
+    /// Wraps the ACCELRD command. The axis getters read fields 1, 2 and 3 of the comma-separated
+    /// reply left in NEWCMD_answer.
+    /// </summary>
+    internal class LORRATIXCommand_ACCELRD
+    {
+        // Oggetto LORRATIX2SerialParser passato a costruttore
+        private LORRATIX2SerialParser LORRATIX2;
+
+        /// <summary>
+        /// Costruttore
+        /// </summary>
+        /// <param name="LORRATIXInstance"></param>
+        public LORRATIXCommand_ACCELRD(LORRATIX2SerialParser LORRATIXInstance)
+        {
+            LORRATIX2 = LORRATIXInstance;
+        }
+
+        /// <summary>
+        /// Gestione Comando ACCELRD
+        /// </summary>
+        /// <returns></returns>
+        public bool SendCommand()
+        {
+            if (LORRATIX2.IsConnect)
+            {
+                LORRATIX2.NEWCMD_answer = "";
+
+                LORRATIX2.NEWCMD_CMD = "ACCELRD";
+
+                return LORRATIX2.SendCmd(47);
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// Valore asse X
+        /// </summary>
+        public string gx
+        {
+            get
+            {
+                string[] commandRX;
+                string error;
+
+                try
+                {
+                    // Field 0 is skipped, and only fields 1 to 3 are read. A missing field or a
+                    // null answer makes the getter return "" instead of throwing, so an empty
+                    // value means no reading was available.
+                    commandRX = LORRATIX2.NEWCMD_answer.Split(',');
+                    error = commandRX[1];
+                }
+                catch
+                {
+                    error = "";
+                }
+                return error;
+            }
+        }
+
+        /// <summary>
+        /// Valore asse Y
+        /// </summary>
+        public string gy
+        {
+            get
+            {
+                string[] commandRX;
+                string error;
+
+                try
+                {
+                    commandRX = LORRATIX2.NEWCMD_answer.Split(',');
+                    // This getter reads the same reply as gx but takes field 2. For example, for a
+                    // reply "X,1,2,3" it returns "2".
+                    error = commandRX[2];
+                }
+                catch
+                {
+                    error = "";
+                }
+                return error;
+            }
+        }
+
+        /// <summary>
+        /// Valore asse Z
+        /// </summary>
+        public string gz
+        {
+            get
+            {
+                string[] commandRX;
+                string error;
+
+                try
+                {
+                    commandRX = LORRATIX2.NEWCMD_answer.Split(',');
+                    // Field 3 is the last axis. A reply with fewer than four fields gives "".
+                    error = commandRX[3];
+                }
+                catch
+                {
+                    error = "";
+                }
+                return error;
+            }
+        }
+    }
+}
