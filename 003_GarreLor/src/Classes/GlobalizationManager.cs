@@ -105,7 +105,7 @@ namespace GarreLor.Classes
       return GetString(resourceName, null);
     }
 
-    public static string GetString(string resourceName, string[] parameters)
+    public static string GetString(string resourceName, params string[] parameters)
     {
 
       string result = null;

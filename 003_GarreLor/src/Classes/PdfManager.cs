@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Common = ECUProLib.Common;
 using PdfSharp;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;

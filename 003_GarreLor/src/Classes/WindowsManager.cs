@@ -3,9 +3,9 @@ using System.Threading;
 using System;
 using System.Collections.Generic;
 using GarreLor.Database;
-using GarreLor.Controls.NavigationBar;
-using GarreLor.Controls.TreeMenu;
-using GarreLor.Controls.StatusBar;
+using static GarreLor.Controls.NavigationBar;
+using static GarreLor.Controls.TreeMenu;
+using static GarreLor.Controls.StatusBar;
 using GarreLor.Forms;
 
 namespace GarreLor.Classes

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using GarreLor.Controls;
 using System.Threading;
 using System.Drawing;
-using GarreLor.Controls.NavigationBar;
+using static GarreLor.Controls.NavigationBar;
 using GarreLor.Classes;
 
 namespace GarreLor.Forms

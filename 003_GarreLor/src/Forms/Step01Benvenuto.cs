@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using GarreLor.Classes;
 using GarreLor.Controls;
 using System.Threading;
-using GarreLor.Forms.ControlPanel;
 
 namespace GarreLor.Forms
 {

@@ -8,7 +8,7 @@ using System.IO;
 using System.Text;
 
 using GarreLor.Classes;
-using GarreLor.Classes.ProcedureResultHelper;
+using static GarreLor.Classes.ProcedureResultHelper;
 using GarreLor.Database;
 using GarreLor.DiagManager;
 

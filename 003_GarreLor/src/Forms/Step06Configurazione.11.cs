@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using GarreLor.Classes;
-using GarreLor.Classes.Common;
+using static GarreLor.Classes.Common;
 using System.Diagnostics;
 using System.Linq;
 using System.Text;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 
 using GarreLor.Classes;
-using GarreLor.Structures;
 using GarreLor.Interfaces;
 
 namespace GarreLor.Forms

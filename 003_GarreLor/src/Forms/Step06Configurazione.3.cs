@@ -6,13 +6,9 @@ namespace GarreLor.Forms
 	using System.ComponentModel;
 
 	using GarreLor.Classes;
-	using GarreLor.Classes.Common;
-	using GarreLor.Classes.PluginManager;
-	using GarreLor.Classes.PluginManager.Events;
-	using GarreLor.Classes.UDPManager;
-	using GarreLor.Classes.SettingsManager;
-	using GarreLor.Classes.SettingsManager.Configuration;
-	using GarreLor.Classes.SettingsManager.Settings;
+	using static GarreLor.Classes.Common;
+	using static GarreLor.Classes.PluginManager;
+	using static GarreLor.Classes.SettingsManager;
 
 	using GarreLor.Database;
 

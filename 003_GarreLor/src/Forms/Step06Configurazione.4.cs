@@ -3,10 +3,8 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using GarreLor.Classes;
-using GarreLor.Classes.Common;
-using GarreLor.Classes.DiagnosiTBUS;
-using GarreLor.Classes.PluginManager;
-using GarreLor.DataAccessLayer.Repository;
+using static GarreLor.Classes.Common;
+using static GarreLor.Classes.PluginManager;
 
 namespace GarreLor.Forms
 {

@@ -6,15 +6,9 @@ using System.Threading;
 using System.Windows.Forms;
 using GarreLor.Classes;
 using GarreLor.Controls;
-using GarreLor.Controls.Buttons;
-using GarreLor.Controls.NavigationBar;
-using GarreLor.Controls.ProcedurePanels;
-using GarreLor.Controls.StatusBar;
-using GarreLor.Controls.AppPanels;
-using GarreLor.Controls.LogPanels;
-using GarreLor.Classes.DataModel;
-using GarreLor.Classes.PluginManager;
-using GarreLor.Classes.DataflashManager;
+using static GarreLor.Controls.NavigationBar;
+using static GarreLor.Controls.StatusBar;
+using static GarreLor.Classes.PluginManager;
 
 #endregion
 
@@ -22,16 +16,6 @@ namespace GarreLor.Forms
 {
     public partial class Step06Configurazione : ChildTemplate
     {
-        #region Local variables
-
-        private ViewStateEnum currentViewState;
-        private ViewStateEnum previousViewState;
-
-        private PluginManager.PluginInfo pluginLORRATIX2CommManager = null;
-
-        private object[] OutputParameters = null;
-        #endregion
-
         #region LORRATIX2 eventi locali
 
         /// <summary>

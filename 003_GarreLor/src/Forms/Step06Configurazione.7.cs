@@ -8,9 +8,7 @@ using System.Windows.Forms;
 using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
 using GarreLor.Classes;
-using GarreLor.Classes.Common;
-using GarreLor.Classes.RS232PortManager;
-using IPlugin;
+using static GarreLor.Classes.Common;
 
 namespace GarreLor.Forms
 {

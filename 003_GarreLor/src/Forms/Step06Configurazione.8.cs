@@ -1,7 +1,7 @@
 using System;
 using GarreLor.Classes;
-using GarreLor.Classes.Common;
-using GarreLor.Classes.PluginManager;
+using static GarreLor.Classes.Common;
+using static GarreLor.Classes.PluginManager;
 
 namespace GarreLor.Forms {
     public partial class Step06Configurazione : ChildTemplate {

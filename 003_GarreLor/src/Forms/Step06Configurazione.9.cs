@@ -4,10 +4,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using GarreLor.Classes;
-using GarreLor.Classes.DataManager;
-using GarreLor.Classes.DiagElaborations;
-using GarreLor.Classes.Status;
-using GarreLor.Classes.UpdateManager;
+using static GarreLor.Classes.DataManager;
 using GarreLor.DiagManager;
 using GarreLor.Interfaces;
 

@@ -6,8 +6,8 @@ using System.Threading;
 
 using GarreLor.Controls;
 using GarreLor.Classes;
-using GarreLor.Classes.Common;
-using GarreLor.Classes.DataManager;
+using static GarreLor.Classes.Common;
+using static GarreLor.Classes.DataManager;
 
 #endregion
 
