@@ -6,6 +6,8 @@ using System.Text;
 using System.Windows.Forms;
 using PdfSharp;
 using PdfSharp.Drawing;
+using PdfSharp.Fonts;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
 
@@ -154,7 +156,9 @@ namespace GarreLor.Classes
         static PdfManager()
         {
             // Fonts are created once and shared by every document. Tahoma and Wingdings must be
-            // installed on the machine that renders the page.
+            // installed on the machine that renders the page; where the platform has no such font
+            // (no Windows fonts), PDFsharp's failsafe fonts stand in for it.
+            GlobalFontSettings.FallbackFontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
             fontRegular = new XFont("Tahoma", 12, XFontStyle.Regular);
             fontBold = new XFont("Tahoma", 12, XFontStyle.Bold);
             fontSmall = new XFont("Tahoma", 8, XFontStyle.Regular);
@@ -513,7 +517,7 @@ namespace GarreLor.Classes
             drawLocation = new Point(drawArea.X + (point.X * drawArea.Width / refSize.Width), drawArea.Y + (point.Y * drawArea.Height / refSize.Height));
             // The text is measured with textFont, which only SetFieldText and the note and
             // description methods set. At least one of them must run before this method.
-            drawTextSize = pdfG.MeasureString(text, new XFont(textFont.Name, textFont.Size));
+            drawTextSize = pdfG.MeasureString(text, new XFont(textFont.FontFamily.Name, textFont.Size));
             // Builds a box the size of the measured text, centred on the mapped point, so the
             // marker letter sits over the spot rather than starting at it.
             drawTextArea = new System.Drawing.Rectangle(drawLocation.X-(int)(drawTextSize.Width/2), drawLocation.Y-(int)(drawTextSize.Height/2), (int)drawTextSize.Width, (int)drawTextSize.Height);
@@ -659,5 +663,17 @@ namespace GarreLor.Classes
             return result;
         }
 
+    }
+
+    /// <summary>
+    /// The DrawString the report was written for: PDFsharp 6 takes an XRect where 1.x also took
+    /// a System.Drawing.Rectangle.
+    /// </summary>
+    internal static class XGraphicsRectangleExtension
+    {
+        public static void DrawString(this XGraphics graphics, string text, XFont font, XBrush brush, System.Drawing.Rectangle layoutRectangle, XStringFormat format)
+        {
+            graphics.DrawString(text, font, brush, new XRect(layoutRectangle.X, layoutRectangle.Y, layoutRectangle.Width, layoutRectangle.Height), format);
+        }
     }
 }

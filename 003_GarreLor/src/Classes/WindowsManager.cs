@@ -112,7 +112,7 @@ namespace GarreLor.Classes
 
         /// <summary>
         /// Startup order matters: the log first, then folders, settings and branding, then the
-        /// database. A failed folder or database check returns before any form is shown.
+        /// database. A failed folder or database check requests exit before any form is shown.
         /// </summary>
         public WindowsManager()
         {
@@ -128,7 +128,10 @@ namespace GarreLor.Classes
 
             //check folders
             if (!Common.CheckFolders())
+            {
+                ThreadPool.QueueUserWorkItem(new WaitCallback(Application_RequestExit));
                 return;
+            }
 
             //read user settings
             SettingsManager.UserSettings.ReadSettings();
@@ -141,7 +144,10 @@ namespace GarreLor.Classes
 
             //check database connection
             if (!DataManager.CheckDatabase())
+            {
+                ThreadPool.QueueUserWorkItem(new WaitCallback(Application_RequestExit));
                 return;
+            }
 
             //initialize dao
             bool performNormalUserStartup = DataManager_Initialize();

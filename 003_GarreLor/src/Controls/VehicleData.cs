@@ -208,7 +208,7 @@ namespace GarreLor.Controls
         {
             switch (WindowsManager.LayoutStyle)
             {
-                case WindowsManager.LayoutStyleEnum.Desktop:
+                case WindowsManager.LayoutStyleEnum.Classic:
                     return;
 
                 case WindowsManager.LayoutStyleEnum.Netbook:

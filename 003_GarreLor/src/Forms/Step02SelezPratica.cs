@@ -894,7 +894,7 @@ namespace GarreLor.Forms
             {
                 case CustomSyncronizeBox.DialogResultEnum.SecondButton:
 
-                    Common.MessageBox.Show(this.syncronizationSummary, GlobalizationManager.GetString("SYNC_MBOX01_TITLE"), this.syncronizationResult ? CustomMessageBox.IconEnum.OkClose : CustomMessageBox.IconEnum.Warning, GlobalizationManager.GetString("MBOX_IDS_RES01"));
+                    Common.MessageBox.Show(this.syncronizationSummary, GlobalizationManager.GetString("SYNC_MBOX01_TITLE"), this.syncronizationResult ? CustomMessageBox.IconEnum.Success : CustomMessageBox.IconEnum.Exclamation, GlobalizationManager.GetString("MBOX_IDS_RES01"));
                     break;
             }
 

@@ -139,7 +139,7 @@ namespace GarreLor.Forms
             WindowsManager.ProcedureResult.ConnectionToLORRATIX2.Result = ProcedureResultHelper.ResultEnum.Running;
             Icons_Status();
 
-            Log_AddNewItem(LogIconEnum.Process, GlobalizationManager.GetString("STP06_LOG_RES20", WindowsManager.ProcedureResult.LORRATIX2Module.Description), null);
+            Log_AddNewItem(LogIconEnum.Busy, GlobalizationManager.GetString("STP06_LOG_RES20", WindowsManager.ProcedureResult.LORRATIX2Module.Description), null);
 
             pluginLORRATIX2CommManager.Interface.Execute(1, new object[] { COMPortManager.SerialPortName }, out OutputParameters);
         }
@@ -175,7 +175,7 @@ namespace GarreLor.Forms
             WindowsManager.ProcedureResult.DisconnectionFromLORRATIX2.Result = ProcedureResultHelper.ResultEnum.Running;
             Icons_Status();
 
-            Log_AddNewItem(LogIconEnum.Process, GlobalizationManager.GetString("STP06_LOG_RES40", WindowsManager.ProcedureResult.LORRATIX2Module.Description), null);
+            Log_AddNewItem(LogIconEnum.Busy, GlobalizationManager.GetString("STP06_LOG_RES40", WindowsManager.ProcedureResult.LORRATIX2Module.Description), null);
 
             this.pluginLORRATIX2CommManager.Interface.Execute(10, null, out this.OutputParameters);
         }
@@ -208,7 +208,7 @@ namespace GarreLor.Forms
             WindowsManager.ProcedureResult.LORRATIX2Module.Result = ProcedureResultHelper.ResultEnum.Running;
             Icons_Status();
 
-            Log_AddNewItem(LogIconEnum.Process, GlobalizationManager.GetString("STP06_LOG_RES27", WindowsManager.ProcedureResult.LORRATIX2Module.Description), null);
+            Log_AddNewItem(LogIconEnum.Busy, GlobalizationManager.GetString("STP06_LOG_RES27", WindowsManager.ProcedureResult.LORRATIX2Module.Description), null);
 
             pluginLORRATIX2CommManager.Interface.Execute(2, null, out OutputParameters);
         }
@@ -322,7 +322,7 @@ namespace GarreLor.Forms
             WindowsManager.ProcedureResult.LORRATIX2Location.Orientation.Result = ProcedureResultHelper.ResultEnum.Running;
             Icons_Status();
 
-            Log_AddNewItem(LogIconEnum.Process, GlobalizationManager.GetString("STP06_LOG_RES121", WindowsManager.ProcedureResult.LORRATIX2Module.Description), null);
+            Log_AddNewItem(LogIconEnum.Busy, GlobalizationManager.GetString("STP06_LOG_RES121", WindowsManager.ProcedureResult.LORRATIX2Module.Description), null);
             Plugin_LORRATIX2CommManager_StartAccelerometerDataRequest();
 
             On_Step(WindowsManager.StepEnum.AngoloInstallazione);
@@ -391,7 +391,7 @@ namespace GarreLor.Forms
             WindowsManager.ProcedureResult.LORRATIX2Location.Orientation.Result = ProcedureResultHelper.ResultEnum.Running;
             Icons_Status();
 
-            Log_AddNewItem(LogIconEnum.Process, GlobalizationManager.GetString("STP06_LOG_RES144", WindowsManager.ProcedureResult.LORRATIX2Module.Description), null);
+            Log_AddNewItem(LogIconEnum.Busy, GlobalizationManager.GetString("STP06_LOG_RES144", WindowsManager.ProcedureResult.LORRATIX2Module.Description), null);
             // The order must be VehicleAxis1, VehicleAxis2, VehicleAxis3, as the three orientation
             // values are passed by position.
             object[] inputParams = new object[] {WindowsManager.ProcedureResult.LORRATIX2Location.Orientation.VehicleAxis1,
@@ -424,7 +424,7 @@ namespace GarreLor.Forms
             WindowsManager.ProcedureResult.LORRATIX2FactoryDefault.Result = ProcedureResultHelper.ResultEnum.Running;
             Icons_Status();
 
-            Log_AddNewItem(LogIconEnum.Process, GlobalizationManager.GetString("STP06_LOG_RES31", WindowsManager.ProcedureResult.LORRATIX2Module.Description), null);
+            Log_AddNewItem(LogIconEnum.Busy, GlobalizationManager.GetString("STP06_LOG_RES31", WindowsManager.ProcedureResult.LORRATIX2Module.Description), null);
 
             // The countdown covers all three phases in one run. For example, settings of 10, 20
             // and 30 give a countdown of 60, in the same unit as the settings.

@@ -37,7 +37,7 @@ namespace GarreLor.Forms
 				diagnosisRetryCounter > 0 && LogManager.Level == LogManager.LogLevelEnum.DebugJALVEFEN
 			};
 
-			pluginLORRATIX2CommManager.Interface.Execute((int)LORRATIX2CommManager.PluginDefinitions.InputCommands.DiagnosisStart, InputParameters, out OutputParameters);
+			pluginLORRATIX2CommManager.Interface.Execute((int)ActionIDEnum.StartDiagnosis, InputParameters, out OutputParameters);
 		}
 
 		private void View_LORRATIX2_DiagnosisProcessStarted()
@@ -212,7 +212,7 @@ namespace GarreLor.Forms
 
 			// The plugin receives the user's choice. The Confirmed or Aborted handler then
 			// rewrites the entry added above.
-			pluginLORRATIX2CommManager.Interface.Execute((int)LORRATIX2CommManager.PluginDefinitions.InputCommands.WarningPowerOnTMDnano, new object[] { powerLORRATIXNano }, out OutputParameters);
+			pluginLORRATIX2CommManager.Interface.Execute((int)ActionIDEnum.LORRATIXNanoUserConfirmSelection, new object[] { powerLORRATIXNano }, out OutputParameters);
 		}
 
 		private void View_WarningTMDnanoPoweredOnConfirmed()

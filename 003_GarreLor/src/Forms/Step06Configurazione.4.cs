@@ -84,7 +84,7 @@ namespace GarreLor.Forms
 											SettingsManager.ApplicationSettings.LORRATIX2CommManagerSettings.GPSModuleTimeout,
 											SettingsManager.ApplicationSettings.LORRATIX2CommManagerSettings.GPRSModuleTimeout,
 											"W"};
-			pluginLORRATIX2CommManager.Interface.Execute((int)CommandsEnum.TestComponenti, InputParameters, out OutputParameters);
+			pluginLORRATIX2CommManager.Interface.Execute((int)ActionIDEnum.StartDeviceTest, InputParameters, out OutputParameters);
 		}
 
 		private void View_WarningGPSGPRSAborted()
@@ -208,7 +208,7 @@ namespace GarreLor.Forms
 
 			if (WindowsManager.ProcedureResult.ExternalKits.TRFID.Expected == true)
 			{
-				objExpectedTRFID = new object[] {	LORRATIXChannel.PeripheralDeviceTypeEnum.TRFID, 
+				objExpectedTRFID = new object[] {	ExternalKitsEnum.TMF, 
 													WindowsManager.ProcedureResult.ExternalKits.TRFID.PraticeSerialNumber, 
 													WindowsManager.ProcedureResult.ExternalKits.TRFID.MinimumRequiredFWVersion
 												};
@@ -218,7 +218,7 @@ namespace GarreLor.Forms
 
 			if (WindowsManager.ProcedureResult.ExternalKits.TastNumerico.Expected == true)
 			{
-				objExpectedTTK = new object[] {	LORRATIXChannel.PeripheralDeviceTypeEnum.TTK, 
+				objExpectedTTK = new object[] {	ExternalKitsEnum.Tastierino, 
 												WindowsManager.ProcedureResult.ExternalKits.TastNumerico.PraticeSerialNumber, 
 												WindowsManager.ProcedureResult.ExternalKits.TastNumerico.MinimumRequiredFWVersion
 											};
@@ -228,7 +228,7 @@ namespace GarreLor.Forms
 
 			if (WindowsManager.ProcedureResult.ExternalKits.BloccoMotore.Expected == true)
 			{
-				objExpectedBLK = new object[] {	LORRATIXChannel.PeripheralDeviceTypeEnum.BLK, 
+				objExpectedBLK = new object[] {	ExternalKitsEnum.BloccoMotore, 
 												WindowsManager.ProcedureResult.ExternalKits.BloccoMotore.PraticeSerialNumber, 
 												WindowsManager.ProcedureResult.ExternalKits.BloccoMotore.MinimumRequiredFWVersion
 											  };
@@ -258,7 +258,7 @@ namespace GarreLor.Forms
 				// All temperature sensors travel as one entry, {TMDTS, {{serial, FW}, ...}},
 				// unlike the flat {type, serial, FW} triple of the other kits. Two sensors give
 				// {TMDTS, {{sn1, fw1}, {sn2, fw2}}}, in Items order.
-				objExpectedTMDTSs = new object[]{LORRATIXChannel.PeripheralDeviceTypeEnum.TMDTS, 
+				objExpectedTMDTSs = new object[]{ExternalKitsEnum.SensoreTemperatura, 
 												 objExpectedTMDTS};
 				objExpectedKits[count] = objExpectedTMDTSs;
 				count ++;
@@ -276,7 +276,7 @@ namespace GarreLor.Forms
 			// timeout, then the template bytes or null.
 			InputParameters = new object[] {objExpectedKits, SettingsManager.ApplicationSettings.LORRATIX2CommManagerSettings.StopDiagnosisTimeout,
 											SettingsManager.ApplicationSettings.LORRATIX2CommManagerSettings.LoadCFGTimeout, ConfTBUSInput};
-			pluginLORRATIX2CommManager.Interface.Execute((int)CommandsEnum.TestKitsEsterni, InputParameters, out OutputParameters);
+			pluginLORRATIX2CommManager.Interface.Execute((int)ActionIDEnum.TestExternalKits, InputParameters, out OutputParameters);
 		}
 
 		private void View_LORRATIX2_ExternalKitsTestStarted()
@@ -510,7 +510,7 @@ namespace GarreLor.Forms
 												SettingsManager.ApplicationSettings.LORRATIX2CommManagerSettings.LoadCFGTimeout			//Timeout di caricamento file di configurazione
 											 };
 
-			pluginLORRATIX2CommManager.Interface.Execute((int)CommandsEnum.CaricaTemplateConfigurazione, InputParameters, out OutputParameters);
+			pluginLORRATIX2CommManager.Interface.Execute((int)ActionIDEnum.LoadTemplateConfiguration, InputParameters, out OutputParameters);
 		}
 	
 		private void View_LORRATIX2_SendCONFFileStarted()

@@ -106,11 +106,11 @@ namespace GarreLor.Forms
             
             Icons_Status();
             
-            Log_AddNewItem(LogIconEnum.Processing, GlobalizationManager.GetString("STP06_LOG_RES160", WindowsManager.ProcedureResult.LORRATIX2Module.Description), null);
+            Log_AddNewItem(LogIconEnum.Busy, GlobalizationManager.GetString("STP06_LOG_RES160", WindowsManager.ProcedureResult.LORRATIX2Module.Description), null);
 
             // There are no input parameters. Any output replaces the previous contents of
             // OutputParameters.
-            pluginLORRATIX2CommManager.Interface.Execute((int)PluginManager.SubFunctionsEnum.lorratix2comm_resetLORRATIX, null, out OutputParameters);
+            pluginLORRATIX2CommManager.Interface.Execute((int)ActionIDEnum.RebootDevice, null, out OutputParameters);
         }
 
         /// <summary>

@@ -735,12 +735,12 @@ public partial class Step06Configurazione : GarreLor.Forms.ChildTemplate
             case ViewStateEnum.WaitingForUserStart:
                 {
 
-                    // A result other than NotStarted means this step has already run. The view
+                    // A result other than Unknown (not started) means this step has already run. The view
                     // therefore asks the user first instead of leaving.
                     switch (WindowsManager.ProcedureResult.Procedure.Result)
                     {
                         // Do not exit procedure
-                        case (ProcedureResultHelper.ResultEnum.NotStarted):
+                        case (ProcedureResultHelper.ResultEnum.Unknown):
                             {
                                 // The view goes back to Idle before the base handler navigates
                                 // away. Every leave path in these handlers keeps this order.
@@ -831,7 +831,7 @@ public partial class Step06Configurazione : GarreLor.Forms.ChildTemplate
                     switch (WindowsManager.ProcedureResult.Procedure.Result)
                     {
                         // Do not exit procedure
-                        case (ProcedureResultHelper.ResultEnum.NotStarted):
+                        case (ProcedureResultHelper.ResultEnum.Unknown):
                             {
                                 SetViewState(ViewStateEnum.Idle);
                                 base.On_Previous();
@@ -898,7 +898,7 @@ public partial class Step06Configurazione : GarreLor.Forms.ChildTemplate
         this.exitRequest = true;
 
         // Notify the communications layer
-        this.pluginLORRATIX2CommManager.Interface.Execute((UInt32) PluginManager.PluginCmnd_TechnologicalTest_Enum.CmdAbort, null, out OutputParameters);
+        this.pluginLORRATIX2CommManager.Interface.Execute((int)ActionIDEnum.StopDeviceTest, null, out OutputParameters);
 
         // Signal the audit trail result
         this.NavigationBar_Refresh();

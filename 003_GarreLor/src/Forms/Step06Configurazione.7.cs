@@ -262,7 +262,7 @@ namespace GarreLor.Forms
 
         #region Log management
 
-        private void Log_AddNewItem(LogIconEnum icon, String task, String notes)
+        private void Log_AddNewItem(LogIconEnum icon, String task, String notes = null)
         {
             ListViewItem item = new ListViewItem();
             // Stop the blink before adding the item. The tick always animates the last item, and

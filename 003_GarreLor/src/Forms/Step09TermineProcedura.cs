@@ -265,7 +265,7 @@ namespace GarreLor.Forms
         {
             // The size set by the base constructor is saved here and restored after
             // InitializeComponent, so the designer ClientSize of 758x661 does not replace it.
-            Size size = this.Size;  
+            System.Drawing.Size size = this.Size;  
 
             InitializeComponent();
 
@@ -606,7 +606,7 @@ namespace GarreLor.Forms
             if (dialogResult == CustomSyncronizeBox.DialogResultEnum.SecondButton)
             {
                 Common.MessageBox.Show(syncronizationSummary, GlobalizationManager.GetString("SYNC_MBOX01_TITLE"),
-                    syncronizationResult ? CustomMessageBox.IconEnum.Information : CustomMessageBox.IconEnum.Warning, 
+                    syncronizationResult ? CustomMessageBox.IconEnum.Information : CustomMessageBox.IconEnum.Exclamation, 
                     GlobalizationManager.GetString("MBOX_IDS_RES01"));
             }
 
