@@ -33,11 +33,11 @@ namespace GPS_NMEA
             try
             {
                 splitStr = NMEAsentence.Split(',');
-                // Field 1 is the sentence number, field 2 the total count and field 3 the
+                // Field 1 is the total count, field 2 the sentence number and field 3 the
                 // satellites in view.
                 satsInView = GPSUtil.intTryParse(splitStr[3]);
-                numSentence = GPSUtil.intTryParse(splitStr[1]);
-                totalSentences = GPSUtil.intTryParse(splitStr[2]);
+                numSentence = GPSUtil.intTryParse(splitStr[2]);
+                totalSentences = GPSUtil.intTryParse(splitStr[1]);
                 // Rejects a sentence number past the total, or a total below 1.
                 if (numSentence > totalSentences || totalSentences < 1)
                 {

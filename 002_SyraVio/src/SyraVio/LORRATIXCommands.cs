@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 
 namespace SyraVio
 {
@@ -146,6 +147,182 @@ namespace SyraVio
 			{	
 				return false;
 			}
+		}
+
+		#endregion
+	}
+
+	/// <summary>
+	/// The IDs of the loader commands below are their place in TXPAK_LORRATIX_LOADER_CMD counted from
+	/// OPEN = "00", as Open's own ID is: FLASH_SECTOR_ERASE "09", FLASH_CRC "0E", LOADER_VERSION "12",
+	/// FLASH_WRITE "16".
+	/// </summary>
+	internal class LORRATIXLoaderCommand_LoaderVersion
+	{
+		private LORRATIXLoaderSerialParser	LORRATIXLoader;
+
+		#region Costruttore
+	
+		public LORRATIXLoaderCommand_LoaderVersion(LORRATIXLoaderSerialParser LORRATIXLoaderInstance)
+		{
+			LORRATIXLoader = LORRATIXLoaderInstance;
+		}
+
+		#endregion
+	
+		#region Metodi
+	
+		public bool SendCommand()
+		{
+			if (LORRATIXLoader.IsConnect)
+			{
+				LORRATIXLoader.NEW_CMD_CommandID	= "12";
+				LORRATIXLoader.NEW_CMD_DataBytes = "";
+                return LORRATIXLoader.SendCmd((int)TXPAK_LORRATIX_LOADER_CMD.NEWCMD);
+			}
+			else 
+			{	
+				return false;
+			}
+		}
+
+		#endregion
+
+		#region Proprietà pubbliche
+
+		/// <summary>
+		/// The version bytes of the reply, as hex ("01 03").
+		/// </summary>
+		public string LoaderVersion
+		{
+			get { return LORRATIXLoader.NEW_CMD_GetDataBytes; }
+		}
+
+		#endregion
+	}
+
+	/// <summary>
+	/// The sector number goes out as one hex data byte ("04").
+	/// </summary>
+	internal class LORRATIXLoaderCommand_FlashSectorErase
+	{
+		private LORRATIXLoaderSerialParser	LORRATIXLoader;
+
+		#region Costruttore
+	
+		public LORRATIXLoaderCommand_FlashSectorErase(LORRATIXLoaderSerialParser LORRATIXLoaderInstance)
+		{
+			LORRATIXLoader = LORRATIXLoaderInstance;
+		}
+
+		#endregion
+	
+		#region Metodi
+	
+		public bool SendCommand(string sector)
+		{
+			if (LORRATIXLoader.IsConnect)
+			{
+				LORRATIXLoader.NEW_CMD_CommandID	= "09";
+				LORRATIXLoader.NEW_CMD_DataBytes = sector;
+                return LORRATIXLoader.SendCmd((int)TXPAK_LORRATIX_LOADER_CMD.NEWCMD);
+			}
+			else 
+			{	
+				return false;
+			}
+		}
+
+		#endregion
+	}
+
+	/// <summary>
+	/// Writes len bytes at startAddress ("aa bb cc dd", most significant first): the address bytes,
+	/// then the data bytes.
+	/// </summary>
+	internal class LORRATIXLoaderCommand_FlashWrite
+	{
+		private LORRATIXLoaderSerialParser	LORRATIXLoader;
+
+		#region Costruttore
+	
+		public LORRATIXLoaderCommand_FlashWrite(LORRATIXLoaderSerialParser LORRATIXLoaderInstance)
+		{
+			LORRATIXLoader = LORRATIXLoaderInstance;
+		}
+
+		#endregion
+	
+		#region Metodi
+	
+		public bool SendCommand(string startAddress, byte[] data, int len)
+		{
+			if (LORRATIXLoader.IsConnect)
+			{
+				LORRATIXLoader.NEW_CMD_CommandID	= "16";
+				LORRATIXLoader.NEW_CMD_DataBytes = startAddress + DatiHex(data, len);
+                return LORRATIXLoader.SendCmd((int)TXPAK_LORRATIX_LOADER_CMD.NEWCMD);
+			}
+			else 
+			{	
+				return false;
+			}
+		}
+
+		#endregion
+
+		/// <summary>
+		/// " aa bb ..." for the first len bytes of data, to follow the address bytes.
+		/// </summary>
+		private static string DatiHex(byte[] data, int len)
+		{
+			StringBuilder dati = new StringBuilder();
+			for (int i = 0; i < len; i++)
+				dati.Append(' ').Append(data[i].ToString("x2"));
+			return dati.ToString();
+		}
+	}
+
+	internal class LORRATIXLoaderCommand_FlashCRC
+	{
+		private LORRATIXLoaderSerialParser	LORRATIXLoader;
+
+		#region Costruttore
+	
+		public LORRATIXLoaderCommand_FlashCRC(LORRATIXLoaderSerialParser LORRATIXLoaderInstance)
+		{
+			LORRATIXLoader = LORRATIXLoaderInstance;
+		}
+
+		#endregion
+	
+		#region Metodi
+	
+		public bool SendCommand(string startAddress, string stopAddress)
+		{
+			if (LORRATIXLoader.IsConnect)
+			{
+				LORRATIXLoader.NEW_CMD_CommandID	= "0E";
+				LORRATIXLoader.NEW_CMD_DataBytes = startAddress + " " + stopAddress;
+                return LORRATIXLoader.SendCmd((int)TXPAK_LORRATIX_LOADER_CMD.NEWCMD);
+			}
+			else 
+			{	
+				return false;
+			}
+		}
+
+		#endregion
+
+		#region Proprietà pubbliche
+
+		/// <summary>
+		/// The CRC of the flash from startAddress up to stopAddress (not included), as the two hex
+		/// bytes of the reply, high byte first ("3a 7f").
+		/// </summary>
+		public string CRC
+		{
+			get { return LORRATIXLoader.NEW_CMD_GetDataBytes; }
 		}
 
 		#endregion

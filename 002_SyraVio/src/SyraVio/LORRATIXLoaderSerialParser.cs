@@ -550,7 +550,7 @@ namespace SyraVio
             get { return pathFileLOG; }
             set { 
                 pathFileLOG = value;
-                logPath = value;
+                base.PathLOG = value;
             }
         }
         internal bool ExtLog
@@ -559,7 +559,7 @@ namespace SyraVio
             set 
             { 
                 bExtLOG = value;
-                logEnable = value;
+                base.ExtLog = value;
             }
         }
     }
