@@ -37,9 +37,9 @@ namespace GarreLor.Classes
                 tblArticoliPratiche articoloPratica = null;
 
                 if (articoloPratica == null)
-                    articoloPratica = ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.TMDnanoMaster, articoliPratica);
+                    articoloPratica = ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.LORRATIX2nano12v, articoliPratica);
                 if (articoloPratica == null)
-                    articoloPratica = ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.TMDnano15V, articoliPratica);
+                    articoloPratica = ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.LORRATIX2nano24v, articoliPratica);
 
                 return articoloPratica != null;
             }
@@ -57,13 +57,13 @@ namespace GarreLor.Classes
                 tblArticoliPratiche articoloPratica = null;
 
                 if (articoloPratica == null)
-                    articoloPratica = ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.KitOffBoardTRFID, articoliPratica);
+                    articoloPratica = ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_TRFID, articoliPratica);
                 if (articoloPratica == null)
-                    articoloPratica = ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.KitOffBoardPPM, articoliPratica);
+                    articoloPratica = ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.TTK, articoliPratica);
                 if (articoloPratica == null)
-                    articoloPratica = ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.KitOffBoardTemperature, articoliPratica);
+                    articoloPratica = ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_SensoreTemperatura, articoliPratica);
                 if (articoloPratica == null)
-                    articoloPratica = ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.KitOffBoardBLE, articoliPratica);
+                    articoloPratica = ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_BloccoMotore, articoliPratica);
 
                 return articoloPratica != null;
             }
@@ -186,9 +186,9 @@ namespace GarreLor.Classes
             {
                 List<tblPratiche> pratiche = null;
 
-                pratiche = DataManager.daoFactory.Pratiche_GetByDeviceSN(DeviceSN, IDFamiglieArticoliEnum.TMDnanoMaster, dossierState);
+                pratiche = DataManager.daoFactory.Pratiche_GetByDeviceSN(DeviceSN, IDFamiglieArticoliEnum.LORRATIX2nano12v, dossierState);
                 if (pratiche == null || (pratiche != null && pratiche.Count == 0))
-                    pratiche = DataManager.daoFactory.Pratiche_GetByDeviceSN(DeviceSN, IDFamiglieArticoliEnum.TMDnano15V, dossierState);
+                    pratiche = DataManager.daoFactory.Pratiche_GetByDeviceSN(DeviceSN, IDFamiglieArticoliEnum.LORRATIX2nano24v, dossierState);
 
                 return pratiche;
             }
@@ -260,7 +260,7 @@ namespace GarreLor.Classes
                     objRow["MarcaModMotor"] = DataManager.Pratiche.GetVehicleFullDescription(objPratica);
                     objRow["DataScadPratica"] = Common.Null2DBNull(new DateTime?(objPratica.DataScadenzaPratica));
                     objRow["DataFineCollaudo"] = Common.Null2DBNull(objPratica.DataFineCollaudo);
-                    if (objPratica.tblStatiPratica.ID == (int)IDStatiPraticaEnum.Open)           // 3=Aperta
+                    if (objPratica.tblStatiPratica.ID == (int)IDStatiPraticaEnum.Aperta)           // 3=Aperta
                         DaysLeft = (objPratica.DataScadenzaPratica.Date - DateTime.Now.Date).Days;
                     else
                         DaysLeft = int.MinValue;
@@ -401,8 +401,8 @@ namespace GarreLor.Classes
                                 retValue = DataManager.Collaudi.Save(newID, 4, procedureResult.GPRSModule.Result, (int)procedureResult.GPRSModule.Lenght.TotalMilliseconds, procedureResult.GPRSModule.Exception);
                                 retValue = DataManager.Collaudi.Save(newID, 5, procedureResult.LORRATIX2Location.Orientation.Result, (int)procedureResult.LORRATIX2Location.Orientation.Lenght.TotalMilliseconds, procedureResult.LORRATIX2Location.Orientation.Exception);
                                 break;
-                            case IDFamiglieArticoliEnum.TMDnanoMaster:
-                            case IDFamiglieArticoliEnum.TMDnano15V:
+                            case IDFamiglieArticoliEnum.LORRATIX2nano12v:
+                            case IDFamiglieArticoliEnum.LORRATIX2nano24v:
                                 retValue = DataManager.ArticoliInstallati.Save(
                                     selectedPratica.ID,
                                     articolo.tblArticoli.ID,
@@ -411,7 +411,7 @@ namespace GarreLor.Classes
                                     out newID);
                                 retValue = DataManager.Collaudi.Save(newID, 1, procedureResult.TMDnanoModule.Result, (int)procedureResult.TMDnanoModule.Lenght.TotalMilliseconds, procedureResult.TMDnanoModule.Exception);
                                 break;
-                            case IDFamiglieArticoliEnum.KitOffBoardTRFID:
+                            case IDFamiglieArticoliEnum.Kit_TRFID:
                                 retValue = DataManager.ArticoliInstallati.Save(
                                     selectedPratica.ID,
                                     articolo.tblArticoli.ID,
@@ -420,7 +420,7 @@ namespace GarreLor.Classes
                                     out newID);
                                 retValue = DataManager.Collaudi.Save(newID, 1, procedureResult.ExternalKits.TRFID.Result, (int)procedureResult.ExternalKits.TRFID.Lenght.TotalMilliseconds, procedureResult.ExternalKits.TRFID.Exception);
                                 break;
-                            case IDFamiglieArticoliEnum.KitOffBoardPPM:
+                            case IDFamiglieArticoliEnum.TTK:
                                 retValue = DataManager.ArticoliInstallati.Save(
                                     selectedPratica.ID,
                                     articolo.tblArticoli.ID,
@@ -429,7 +429,7 @@ namespace GarreLor.Classes
                                     out newID);
                                 retValue = DataManager.Collaudi.Save(newID, 1, procedureResult.ExternalKits.TastNumerico.Result, (int)procedureResult.ExternalKits.TastNumerico.Lenght.TotalMilliseconds, procedureResult.ExternalKits.TastNumerico.Exception);
                                 break;
-                            case IDFamiglieArticoliEnum.KitOffBoardBLE:
+                            case IDFamiglieArticoliEnum.Kit_BloccoMotore:
                                 retValue = DataManager.ArticoliInstallati.Save(
                                     selectedPratica.ID,
                                     articolo.tblArticoli.ID,
@@ -438,7 +438,7 @@ namespace GarreLor.Classes
                                     out newID);
                                 retValue = DataManager.Collaudi.Save(newID, 1, procedureResult.ExternalKits.BloccoMotore.Result, (int)procedureResult.ExternalKits.BloccoMotore.Lenght.TotalMilliseconds, procedureResult.ExternalKits.BloccoMotore.Exception);
                                 break;
-                            case IDFamiglieArticoliEnum.KitOffBoardTemperature:
+                            case IDFamiglieArticoliEnum.Kit_SensoreTemperatura:
                                 externaKitSensoreTemperaturaItem = procedureResult.ExternalKits.SensoreTemperatura.GetItemByRowID(articolo.ID);
                                 if (externaKitSensoreTemperaturaItem != null)
                                 {
@@ -527,7 +527,7 @@ namespace GarreLor.Classes
                     //
                     // il cambiamento di stato viene eseguito come ultima operazione
                     //
-                    retValue = DataManager.daoFactory.Pratiche_ChangeState(selectedPratica, IDStatiPraticaEnum.Completed, null);
+                    retValue = DataManager.daoFactory.Pratiche_ChangeState(selectedPratica, IDStatiPraticaEnum.Completata, null);
                     if (!retValue)
                         LogManager.Log(LogManager.GetCurrentMethodName(), " error executing method daoFactory.Pratiche_ChangeState()", LogManager.LogTypeEnum.Critical);
                 }

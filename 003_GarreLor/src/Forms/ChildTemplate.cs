@@ -561,7 +561,9 @@ namespace GarreLor.Forms
         /// </summary>
         private void ChildTemplate_ParentChanged(object sender, EventArgs e)
         {
-            Size = Parent.ClientSize;
+            // Mono also raises this when a closing MDI parent takes its children out (no parent).
+            if (Parent != null)
+                Size = Parent.ClientSize;
         }
 
         /// <summary>

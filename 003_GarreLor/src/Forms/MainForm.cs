@@ -43,13 +43,12 @@ namespace GarreLor.Forms
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing)
-            {
-                Objects_Deinitialize();
-                if (components != null)
-                    components.Dispose();
-            }
+            if (disposing && components != null)
+                components.Dispose();
             base.Dispose(disposing);
+            // after the controls: the wrappers dispose the shared fonts those controls still use
+            if (disposing)
+                Objects_Deinitialize();
         }
 
         private void Objects_Initialize()

@@ -444,7 +444,8 @@ namespace GarreLor.Forms
             e.HeaderText = headerText;
             e.MinimumWidth = 10;
             e.ReadOnly = true;
-            e.Width = width;
+            // Mono refuses a width under MinimumWidth (the Fill column passes 0) where .NET raises it.
+            e.Width = Math.Max(width, e.MinimumWidth);
             e.DefaultCellStyle.Alignment = textAlignment;
             e.SortMode = DataGridViewColumnSortMode.Automatic;
 

@@ -186,21 +186,21 @@ namespace GarreLor.Forms
             allowTMDnanoSNChange = !(DataManager.Pratiche.HasSerialNumbersLocked(WindowsManager.SelectedPratica));
 
             artLORRATIX2 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.LORRATIX2, WindowsManager.ArticoliPratica);
-            artTMDnano12v = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.TMDnano_12v, WindowsManager.ArticoliPratica);
-            artTMDnano24v = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.TMDnano_24v, WindowsManager.ArticoliPratica);
-            artKitTRFID = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Lettore_Trfid, WindowsManager.ArticoliPratica);
-            artKitTastNumerico = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.KitTastiera, WindowsManager.ArticoliPratica);
-            artKitBlocMot = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_Blocco_Motore, WindowsManager.ArticoliPratica);
-            artKitSensTemp1 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.TempSensor_One_Wire, WindowsManager.ArticoliPratica, 1);
-            artKitSensTemp2 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.TempSensor_One_Wire, WindowsManager.ArticoliPratica, 2);
-            artKitSensTemp3 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.TempSensor_One_Wire, WindowsManager.ArticoliPratica, 3);
-            artKitSensTemp4 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.TempSensor_One_Wire, WindowsManager.ArticoliPratica, 4);
-            artKitSensTemp5 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.TempSensor_One_Wire, WindowsManager.ArticoliPratica, 5);
-            artKitSensTemp6 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.TempSensor_One_Wire, WindowsManager.ArticoliPratica, 6);
-            artKitSensTemp7 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.TempSensor_One_Wire, WindowsManager.ArticoliPratica, 7);
-            artKitSensTemp8 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.TempSensor_One_Wire, WindowsManager.ArticoliPratica, 8);
-            artBadge1 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Transponder, WindowsManager.ArticoliPratica, 1);
-            artBadge2 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Transponder, WindowsManager.ArticoliPratica, 2);
+            artTMDnano12v = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.LORRATIX2nano12v, WindowsManager.ArticoliPratica);
+            artTMDnano24v = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.LORRATIX2nano24v, WindowsManager.ArticoliPratica);
+            artKitTRFID = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_TRFID, WindowsManager.ArticoliPratica);
+            artKitTastNumerico = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.TTK, WindowsManager.ArticoliPratica);
+            artKitBlocMot = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_BloccoMotore, WindowsManager.ArticoliPratica);
+            artKitSensTemp1 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_SensoreTemperatura, WindowsManager.ArticoliPratica, 1);
+            artKitSensTemp2 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_SensoreTemperatura, WindowsManager.ArticoliPratica, 2);
+            artKitSensTemp3 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_SensoreTemperatura, WindowsManager.ArticoliPratica, 3);
+            artKitSensTemp4 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_SensoreTemperatura, WindowsManager.ArticoliPratica, 4);
+            artKitSensTemp5 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_SensoreTemperatura, WindowsManager.ArticoliPratica, 5);
+            artKitSensTemp6 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_SensoreTemperatura, WindowsManager.ArticoliPratica, 6);
+            artKitSensTemp7 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_SensoreTemperatura, WindowsManager.ArticoliPratica, 7);
+            artKitSensTemp8 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_SensoreTemperatura, WindowsManager.ArticoliPratica, 8);
+            artBadge1 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.SmartCard_MIFARE, WindowsManager.ArticoliPratica, 1);
+            artBadge2 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.SmartCard_MIFARE, WindowsManager.ArticoliPratica, 2);
 
             if (artLORRATIX2 != null)
                 Componente_Initialize(ArticoliEnum.LORRATIX2, true, artLORRATIX2.NSerie);
@@ -599,7 +599,7 @@ namespace GarreLor.Forms
 
                 switch (WindowsManager.SelectedPratica.tblTipologiePratica.ID)
                 {
-                    case (int)IDTipologiePraticaEnum.NuovaInstallazione:
+                    case (int)IDTipologiePraticaEnum.FirstInstallation:
                         PdfManager.SetFieldText(PdfManager.FieldEnum.Installazione_Tipologia_Nuova, true);
                         break;
                     case (int)IDTipologiePraticaEnum.TrasferimentoMono:
@@ -665,12 +665,12 @@ namespace GarreLor.Forms
                         // combo stays empty, SelectedIndex stays -1, and Next remains disabled.
                         if (artTMDnano12v != null)
                         {
-                            artLORRATIXNanoUnusedSN = DataManager.ArticoliPratiche.GetByFamigliaByState(IDFamiglieArticoliEnum.TMDnano_12v, IDStatiPraticaEnum.SN_time_lock);
+                            artLORRATIXNanoUnusedSN = DataManager.ArticoliPratiche.GetByFamigliaByState(IDFamiglieArticoliEnum.LORRATIX2nano12v, IDStatiPraticaEnum.SN_time_lock);
                         }
 
                         if (artTMDnano24v != null)
                         {
-                            artLORRATIXNanoUnusedSN = DataManager.ArticoliPratiche.GetByFamigliaByState(IDFamiglieArticoliEnum.TMDnano_24v, IDStatiPraticaEnum.SN_time_lock);
+                            artLORRATIXNanoUnusedSN = DataManager.ArticoliPratiche.GetByFamigliaByState(IDFamiglieArticoliEnum.LORRATIX2nano24v, IDStatiPraticaEnum.SN_time_lock);
                         }
 
                         cmbLORRATIXNanoSN.Items.Clear();

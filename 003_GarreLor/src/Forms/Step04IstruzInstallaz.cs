@@ -149,7 +149,7 @@ namespace GarreLor.Forms
             else
             {
                 // Module TMDnano 12v
-                if (DataManager.Pratiche.HasArticlesFamilyType(WindowsManager.ArticoliPratica, IDFamiglieArticoliEnum.FamLORRATIXNano12V))
+                if (DataManager.Pratiche.HasArticlesFamilyType(WindowsManager.ArticoliPratica, IDFamiglieArticoliEnum.LORRATIX2nano12v))
                 {
                     // 12V is tested before 24V, so an order with both families gets the 12V guide.
                     // Button_Click tests them in the same order, so the file opened matches the
@@ -157,7 +157,7 @@ namespace GarreLor.Forms
                     SetInstallationGuideState(label2, btnView2, btnPrint2, !(SettingsManager.ApplicationSettings.Resources.GenericInstallationGuides.ModuleTMDnano12v.FullName == null));
                 }
                 // Module TMDnano 24v
-                else if (DataManager.Pratiche.HasArticlesFamilyType(WindowsManager.ArticoliPratica, IDFamiglieArticoliEnum.FamLORRATIXNano24V))
+                else if (DataManager.Pratiche.HasArticlesFamilyType(WindowsManager.ArticoliPratica, IDFamiglieArticoliEnum.LORRATIX2nano24v))
                 {
                     SetInstallationGuideState(label2, btnView2, btnPrint2, !(SettingsManager.ApplicationSettings.Resources.GenericInstallationGuides.ModuleTMDnano24v.FullName == null));
                 }
@@ -387,7 +387,7 @@ namespace GarreLor.Forms
             if (DataManager.Pratiche.HasDiagnosisEnabled(WindowsManager.ArticoliPratica))
             {
                 // Module TMDnano 12v
-                if (DataManager.Pratiche.HasArticlesFamilyType(WindowsManager.ArticoliPratica, IDFamiglieArticoliEnum.FamLORRATIXNano12V))
+                if (DataManager.Pratiche.HasArticlesFamilyType(WindowsManager.ArticoliPratica, IDFamiglieArticoliEnum.LORRATIX2nano12v))
                 {
                     // Diagnosis and family are re-tested here rather than stored, so they must
                     // keep the same order of checks as Guides_Initialize.
@@ -403,7 +403,7 @@ namespace GarreLor.Forms
                     }
                 }
                 // Module TMDnano 24v
-                else if (DataManager.Pratiche.HasArticlesFamilyType(WindowsManager.ArticoliPratica, IDFamiglieArticoliEnum.FamLORRATIXNano24V))
+                else if (DataManager.Pratiche.HasArticlesFamilyType(WindowsManager.ArticoliPratica, IDFamiglieArticoliEnum.LORRATIX2nano24v))
                 {
                     if (sender.Equals(btnView2))
                     {

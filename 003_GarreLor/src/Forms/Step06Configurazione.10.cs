@@ -40,24 +40,24 @@ namespace GarreLor.Forms
             /*
              * Pratice data
              */
-            GarreLor.Database.tblArticoliPratiche lorratix2ModuleArticle = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.LORRATIX_Box, WindowsManager.ArticoliPratica);
+            GarreLor.Database.tblArticoliPratiche lorratix2ModuleArticle = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.LORRATIX2, WindowsManager.ArticoliPratica);
 
-            GarreLor.Database.tblArticoliPratiche tmdnanoModuleArticle = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.LORRATIX_Nano_Electronic_Box__original_PCB__Black_Red, WindowsManager.ArticoliPratica);
-            GarreLor.Database.tblArticoliPratiche tmdnano2ModuleArticle = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.LORRATIX_Nano_Electronic_Box__original_PCB__White_Red, WindowsManager.ArticoliPratica);
+            GarreLor.Database.tblArticoliPratiche tmdnanoModuleArticle = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.LORRATIX2nano12v, WindowsManager.ArticoliPratica);
+            GarreLor.Database.tblArticoliPratiche tmdnano2ModuleArticle = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.LORRATIX2nano24v, WindowsManager.ArticoliPratica);
 
-            GarreLor.Database.tblArticoliPratiche trfidModuleArticle = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_lettore_RFID, WindowsManager.ArticoliPratica);
-            GarreLor.Database.tblArticoliPratiche tnModuleArticle = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Test_Pad, WindowsManager.ArticoliPratica);
-            GarreLor.Database.tblArticoliPratiche bmModuleArticle = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Sensore_di_movimento, WindowsManager.ArticoliPratica);
+            GarreLor.Database.tblArticoliPratiche trfidModuleArticle = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_TRFID, WindowsManager.ArticoliPratica);
+            GarreLor.Database.tblArticoliPratiche tnModuleArticle = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.TTK, WindowsManager.ArticoliPratica);
+            GarreLor.Database.tblArticoliPratiche bmModuleArticle = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_BloccoMotore, WindowsManager.ArticoliPratica);
             // Up to eight temperature sensor articles are looked up, each with its own index from
             // 1 to 8.
-            GarreLor.Database.tblArticoliPratiche tempModuleArticle_1 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Sensore_di_temperatura, WindowsManager.ArticoliPratica, 1);
-            GarreLor.Database.tblArticoliPratiche tempModuleArticle_2 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Sensore_di_temperatura, WindowsManager.ArticoliPratica, 2);
-            GarreLor.Database.tblArticoliPratiche tempModuleArticle_3 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Sensore_di_temperatura, WindowsManager.ArticoliPratica, 3);
-            GarreLor.Database.tblArticoliPratiche tempModuleArticle_4 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Sensore_di_temperatura, WindowsManager.ArticoliPratica, 4);
-            GarreLor.Database.tblArticoliPratiche tempModuleArticle_5 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Sensore_di_temperatura, WindowsManager.ArticoliPratica, 5);
-            GarreLor.Database.tblArticoliPratiche tempModuleArticle_6 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Sensore_di_temperatura, WindowsManager.ArticoliPratica, 6);
-            GarreLor.Database.tblArticoliPratiche tempModuleArticle_7 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Sensore_di_temperatura, WindowsManager.ArticoliPratica, 7);
-            GarreLor.Database.tblArticoliPratiche tempModuleArticle_8 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Sensore_di_temperatura, WindowsManager.ArticoliPratica, 8);
+            GarreLor.Database.tblArticoliPratiche tempModuleArticle_1 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_SensoreTemperatura, WindowsManager.ArticoliPratica, 1);
+            GarreLor.Database.tblArticoliPratiche tempModuleArticle_2 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_SensoreTemperatura, WindowsManager.ArticoliPratica, 2);
+            GarreLor.Database.tblArticoliPratiche tempModuleArticle_3 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_SensoreTemperatura, WindowsManager.ArticoliPratica, 3);
+            GarreLor.Database.tblArticoliPratiche tempModuleArticle_4 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_SensoreTemperatura, WindowsManager.ArticoliPratica, 4);
+            GarreLor.Database.tblArticoliPratiche tempModuleArticle_5 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_SensoreTemperatura, WindowsManager.ArticoliPratica, 5);
+            GarreLor.Database.tblArticoliPratiche tempModuleArticle_6 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_SensoreTemperatura, WindowsManager.ArticoliPratica, 6);
+            GarreLor.Database.tblArticoliPratiche tempModuleArticle_7 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_SensoreTemperatura, WindowsManager.ArticoliPratica, 7);
+            GarreLor.Database.tblArticoliPratiche tempModuleArticle_8 = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_SensoreTemperatura, WindowsManager.ArticoliPratica, 8);
 
 
             /*
@@ -437,13 +437,13 @@ namespace GarreLor.Forms
                             // line.
                             switch ((IDTipoStatoParametroEnum)SPPratica.Tipo)
                             {
-                                case IDTipoStatoParametroEnum.State:
+                                case IDTipoStatoParametroEnum.Stato:
                                     newSistemaHelper.Stati.Add(
                                         new GarreLor.DiagManager.StatoHelper(SPPratica.ID, SPPratica.IDVoce)
                                     );
                                     LogManager.Log(LogManager.GetCurrentMethodName(), String.Format("    (S) {0}", SPPratica.IDVoce), LogManager.LogTypeEnum.Debug);
                                     break;
-                                case IDTipoStatoParametroEnum.Parameter:
+                                case IDTipoStatoParametroEnum.Parametro:
                                     newSistemaHelper.Parametri.Add(
                                         new GarreLor.DiagManager.ParametroHelper(SPPratica.ID, SPPratica.IDVoce, SPPratica.Low, SPPratica.Hi)
                                     );

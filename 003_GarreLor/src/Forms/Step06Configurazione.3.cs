@@ -191,9 +191,9 @@ namespace GarreLor.Forms
 				iconType = CustomMessageBox.IconEnum.Error;
 			else
 			{
-				if (DataManager.Pratiche.HasArticlesFamilyType(WindowsManager.ArticoliPratica, IDFamiglieArticoliEnum.TMDnano12V))
+				if (DataManager.Pratiche.HasArticlesFamilyType(WindowsManager.ArticoliPratica, IDFamiglieArticoliEnum.LORRATIX2nano12v))
 					iconType = CustomMessageBox.IconEnum.TMDnano12V;
-				else if (DataManager.Pratiche.HasArticlesFamilyType(WindowsManager.ArticoliPratica, IDFamiglieArticoliEnum.TMDnano24V))
+				else if (DataManager.Pratiche.HasArticlesFamilyType(WindowsManager.ArticoliPratica, IDFamiglieArticoliEnum.LORRATIX2nano24v))
 					iconType = CustomMessageBox.IconEnum.TMDnano24V;
 			}
 

@@ -31,6 +31,7 @@ namespace GarreLor.Database
 		ChiaveIButton = 9,
 		KitIButton = 10,
 		TTK = 11,
+		PMAMachineTablet = 12,
 	}
 	
 	public enum IDStatiInstallatoreEnum {
@@ -46,6 +47,7 @@ namespace GarreLor.Database
 		Sospesa = 5,
 		Chiusa = 6,
 		Annullata = 7,
+		SN_time_lock = 8,
 	}
 	
 	public enum IDTipoCarburanteEnum {
@@ -65,6 +67,8 @@ namespace GarreLor.Database
 		FirstInstallation = 1,
 		Service = 2,
 		Remove = 3,
+		TrasferimentoMono = 4,
+		TrasferimentoMulti = 5,
 	}
 	
 	public enum RichiestaOdometroEnum {
