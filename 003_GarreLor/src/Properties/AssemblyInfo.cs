@@ -9,3 +9,4 @@ using System.Runtime.InteropServices;
 [assembly: ComVisible(false)]
 [assembly: AssemblyVersion("1.1.4.0")]
 [assembly: AssemblyFileVersion("1.1.4.0")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("GarreLor.Tests")]
