@@ -1,4 +1,4 @@
-// Stand-in for SQL Server Compact 3.5's SqlCeCommand: runs the text on the SQLite file of its
+// Stand-in for SQL Server Compact 3.5's SqlCeCommand: runs its text on the SQLite file of its
 // SqlCeConnection.
 using System.Collections.Generic;
 using System.Data.SQLite;
@@ -7,19 +7,16 @@ namespace System.Data.SqlServerCe
 {
     public class SqlCeCommand : IDisposable
     {
-        private readonly SQLiteCommand command;
+        private readonly SqlCeConnection connection;
         private readonly List<SqlCeParameter> parameters = new List<SqlCeParameter>();
 
         public SqlCeCommand(string commandText, SqlCeConnection connection)
         {
-            command = new SQLiteCommand(commandText, connection.connection);
+            CommandText = commandText;
+            this.connection = connection;
         }
 
-        public string CommandText
-        {
-            get { return command.CommandText; }
-            set { command.CommandText = value; }
-        }
+        public string CommandText { get; set; }
 
         public List<SqlCeParameter> Parameters
         {
@@ -28,27 +25,35 @@ namespace System.Data.SqlServerCe
 
         public int ExecuteNonQuery()
         {
-            BindParameters();
-            return command.ExecuteNonQuery();
+            using (SQLiteCommand command = Prepare())
+                return command.ExecuteNonQuery();
         }
 
+        /// <summary>
+        /// The reader keeps the SQLite statement until it is disposed or its connection closes.
+        /// </summary>
         public SqlCeDataReader ExecuteReader()
         {
-            BindParameters();
-            return new SqlCeDataReader(command.ExecuteReader());
+            SQLiteCommand command = Prepare();
+            SqlCeDataReader reader = new SqlCeDataReader(command, command.ExecuteReader());
+            connection.readers.Add(reader);
+            return reader;
         }
 
+        /// <summary>
+        /// Nothing to free: each run prepares its own SQLite statement.
+        /// </summary>
         public void Dispose()
         {
-            command.Dispose();
         }
 
         // SQLite takes the type from each value; a null value is stored as NULL.
-        private void BindParameters()
+        private SQLiteCommand Prepare()
         {
-            command.Parameters.Clear();
+            SQLiteCommand command = new SQLiteCommand(CommandText, connection.connection);
             foreach (SqlCeParameter p in parameters)
                 command.Parameters.AddWithValue(p.ParameterName, p.Value ?? DBNull.Value);
+            return command;
         }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for SQL Server Compact 3.5's SqlCeConnection (Windows only): the .sdf file is an SQLite
 // database, opened through System.Data.SQLite. The connection string's Password is accepted and
 // ignored: there is no encryption here.
+using System.Collections.Generic;
 using System.Data.Common;
 using System.Data.SQLite;
 
@@ -9,6 +10,8 @@ namespace System.Data.SqlServerCe
     public class SqlCeConnection : IDisposable
     {
         internal readonly SQLiteConnection connection;
+        // The readers opened on this connection, ended when it closes.
+        internal readonly List<SqlCeDataReader> readers = new List<SqlCeDataReader>();
 
         public SqlCeConnection(string connectionString)
         {
@@ -25,8 +28,14 @@ namespace System.Data.SqlServerCe
             connection.Open();
         }
 
+        /// <summary>
+        /// Ends the readers opened on it, disposed or not, so the file is released at once.
+        /// </summary>
         public void Close()
         {
+            foreach (SqlCeDataReader reader in readers)
+                reader.Dispose();
+            readers.Clear();
             connection.Close();
         }
 
@@ -37,6 +46,7 @@ namespace System.Data.SqlServerCe
 
         public void Dispose()
         {
+            Close();
             connection.Dispose();
         }
 

@@ -5,10 +5,12 @@ namespace System.Data.SqlServerCe
 {
     public class SqlCeDataReader : IDisposable
     {
+        private readonly SQLiteCommand command;
         private readonly SQLiteDataReader reader;
 
-        internal SqlCeDataReader(SQLiteDataReader reader)
+        internal SqlCeDataReader(SQLiteCommand command, SQLiteDataReader reader)
         {
+            this.command = command;
             this.reader = reader;
         }
 
@@ -25,6 +27,7 @@ namespace System.Data.SqlServerCe
         public void Dispose()
         {
             reader.Dispose();
+            command.Dispose();
         }
     }
 }
