@@ -26,8 +26,9 @@ namespace ValleTo
 
             //Concateno la linea di comando in una stringa
             String cmd_line = String.Empty ;
-            // The arguments are joined with spaces and then split on '-', so a quoted path that
-            // was split by the shell is rebuilt.
+            // The arguments are joined with spaces and then split where an option starts (" -"),
+            // so a quoted path that was split by the shell is rebuilt, and a '-' inside a path
+            // stays part of it.
             foreach(string ss in args)
             {
                 cmd_line += String.Format("{0} ", ss) ;
@@ -36,7 +37,7 @@ namespace ValleTo
             cmd_line = cmd_line.Trim() ;
 
             //Scanning parameter:
-            string[] single_param = cmd_line.Split( '-') ;
+            string[] single_param = (" " + cmd_line).Split(new string[] { " -" }, StringSplitOptions.None) ;
             String par_str = "" ;
             foreach (String par in single_param)
             {
