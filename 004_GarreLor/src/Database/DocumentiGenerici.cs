@@ -41,9 +41,11 @@ namespace GarreLor.Database {
 				string my_cartella = Cartella;
 				// The offset prefix is removed so the stored folder maps under the repository;
 				// "docs\x" with offset "docs" leaves "\x", which Path.Combine treats as rooted,
-				// dropping the repository.
-				if (Offset_Cartella != string.Empty && my_cartella.StartsWith(Offset_Cartella))
-					my_cartella = my_cartella.Substring(Offset_Cartella.Length);
+				// dropping the repository. Cartella comes from GetDirectoryName, with the platform's
+				// separator (under Mono with MONO_IOMAP, "GarreLor/resources"): so is the offset.
+				string my_offset = Offset_Cartella.Replace('\\', Path.DirectorySeparatorChar);
+				if (my_offset != string.Empty && my_cartella.StartsWith(my_offset))
+					my_cartella = my_cartella.Substring(my_offset.Length);
 				return Path.Combine(cartella_repository, Path.Combine(my_cartella, nome_file));
 			}
 		}

@@ -11,10 +11,11 @@ namespace GarreLor.Database {
 			this.cartella_repository = cartella_repository;
 			this.nome_file = Path.GetFileName(nome_file);
 			var cartella = Path.GetDirectoryName(nome_file);
-			// Only a Windows-style relative path with exactly two non-blank folders,
-			// category\brand\file, is accepted. A path with no folder makes GetDirectoryName
+			// Only a relative path with exactly two non-blank folders, category\brand\file, is
+			// accepted; GetDirectoryName gives it back with the platform's separator (under Mono
+			// with MONO_IOMAP, "category/brand"). A path with no folder makes GetDirectoryName
 			// return an empty string or null; null throws here.
-			var cartella_parsed = cartella.Split('\\');
+			var cartella_parsed = cartella.Split('\\', Path.DirectorySeparatorChar);
 			if (cartella_parsed.Length == 2 && cartella_parsed[0].Trim()!=string.Empty && cartella_parsed[1].Trim()!=string.Empty) {
 				cartella_categoria = cartella_parsed[0];
 				cartella_marca = cartella_parsed[1];
