@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Xml;
 using GarreLor.Classes;
 using GarreLor.Database;
 using Xunit;
@@ -39,6 +40,9 @@ namespace GarreLor.Tests
                     "INSERT INTO tblInstallatori (ID, UserName, Password, Descrizione, Stato) VALUES (1, 'mrossi', 'segreta', 'Mario Rossi', 1), (2, 'lverdi', 'altra', 'Luigi Verdi', 1)",
                     "INSERT INTO tblTipologiePratica (ID, Descrizione, IDTraduzione) VALUES (1, 'Installazione', 'T1')",
                     "INSERT INTO tblStatiPratica (ID, Descrizione, IDTraduzione) VALUES (3, 'Aperta', 'S3'), (4, 'Completata', 'S4')",
+                    "INSERT INTO tblLCID (LCID, DataIns, DataMod) VALUES (1040, '2026-01-01', '2026-01-01'), (1031, '2026-01-01', '2026-01-01')",
+                    "INSERT INTO tblTraduzioni (ID, DataIns, DataMod) VALUES ('S3', '2026-01-01', '2026-01-01')",
+                    "INSERT INTO tblTraduzioni_LCID (ID, IDTraduzione, LCID, Descrizione, DataIns, DataMod) VALUES (1, 'S3', 1040, 'Aperta', '2026-01-01', '2026-01-01'), (2, 'S3', 1031, 'Offen', '2026-01-01', '2026-01-01')",
                     "INSERT INTO tblCategorieVeicoli (ID, Descrizione) VALUES (1, 'Auto')",
                     "INSERT INTO tblVersioniSW (ID, Descrizione) VALUES (1, 'Standard')",
                     "INSERT INTO tblFamiglieArticoli (ID, Descrizione) VALUES (3, 'LORRATIX2 nano 24V')",
@@ -145,6 +149,61 @@ namespace GarreLor.Tests
             DataRow open = grid.Select("ID = 101")[0], completed = grid.Select("ID = 103")[0];
             Assert.Equal(10, (int)open["GiorniResidui"]);
             Assert.Equal(int.MinValue, (int)completed["GiorniResidui"]);
+        }
+
+        [Fact]
+        public void SettingsChangesTheLanguageOfTheTextsAndTranslations()
+        {
+            PrepareDatabase();
+            Func<string> openState = () => (string)DataManager.Pratiche.DTGetAll(DataManager.Pratiche.GetByState(null)).Select("ID = 101")[0]["DescStatoPratica"];
+            Assert.Equal("Aperta", openState());
+
+            // as the language list of Settings applies a choice
+            Forms.Settings.ChangeLanguage(GlobalizationManager.SupportedLanguages.Single(l => l.Name == "de-DE"));
+            try
+            {
+                // kept in the user settings that the exit saves and the next start reads
+                Assert.Equal("de-DE", SettingsManager.UserSettings.Culture);
+                Assert.Equal(1031, GlobalizationManager.ApplicationCultureInfo.LCID);
+                Assert.Equal("Offen", openState());
+            }
+            finally
+            {
+                Forms.Settings.ChangeLanguage(GlobalizationManager.SupportedLanguages.Single(l => l.Name == "it-IT"));
+            }
+        }
+
+        [Fact]
+        public void SettingsChangesAreWrittenBackToTheSettingsFileOnExit()
+        {
+            // the shipped settings file next to the GarreLor.exe the tests load
+            string file = Path.Combine(Common.Folders.ApplicationData, Properties.Settings.Default.APPSETTINGS_XML);
+            string shipped = File.ReadAllText(file);
+            LogManager.LogLevelEnum level = LogManager.Level;
+            try
+            {
+                Assert.True(SettingsManager.ReadSettings());
+                // a first exit completes the file with the elements it lacks; nothing is changed after it
+                Assert.True(SettingsManager.SaveSettings());
+                Assert.False(SettingsManager.ApplicationSettings.SettingsChanged);
+                // as Settings applies the user's choices, then as the exit saves them
+                Forms.Settings.ChangeLogLevel(LogManager.LogLevelEnum.Debug);
+                Forms.Settings.ChangeSerialPort(SettingsManager.PortTypeEnum.Manual, "/dev/ttyUSB3");
+                Forms.Settings.ChangeConfirmation(Common.MessageBox.MessageBoxIDEnum.Exit01, false);
+                Assert.True(SettingsManager.SaveSettings());
+
+                var xml = new XmlDocument();
+                xml.Load(file);
+                Assert.Equal("4", xml.SelectSingleNode("/settings/log/level").InnerText);
+                Assert.Equal("manual", xml.SelectSingleNode("/settings/serialport/type").InnerText);
+                Assert.Equal("/dev/ttyUSB3", xml.SelectSingleNode("/settings/serialport/name").InnerText);
+                Assert.Equal("1", xml.SelectSingleNode("/settings/mboxconfirmations/mbox[@id='1']/@value").Value);
+            }
+            finally
+            {
+                File.WriteAllText(file, shipped);
+                LogManager.Level = level;
+            }
         }
     }
 }
