@@ -366,10 +366,10 @@ namespace GarreLor.Forms
                     if (Notify.InputParameters.Length >= 3) WindowsManager.ProcedureResult.ReceivedFiles.CurrentFile.TotalIndex = (int)Notify.InputParameters[2];
 
                     break;
-                case NotifyIDEnum.ReceiveFilesFromDeviceFinishedSuccessfully:
+                case NotifyIDEnum.ReceiveFileFromDeviceFinishedSuccessfully:
                     WindowsManager.ProcedureResult.ReceivedFiles.CurrentFile.Result = ProcedureResultHelper.ResultEnum.EndedSuccessfully;
                     break;
-                case NotifyIDEnum.ReceiveFilesFromDeviceFinishedWithErrors:
+                case NotifyIDEnum.ReceiveFileFromDeviceFinishedWithErrors:
                     WindowsManager.ProcedureResult.ReceivedFiles.CurrentFile.Result = ProcedureResultHelper.ResultEnum.EndedWithErrors;
                     break;
             }
@@ -483,7 +483,7 @@ namespace GarreLor.Forms
             {
                 // Result is set before the payload is parsed, so it reflects the outcome even if
                 // the optional values are missing.
-                case NotifyIDEnum.LoadConfigurationStarted:
+                case NotifyIDEnum.LoadTemplateConfigurationStarted:
                     WindowsManager.ProcedureResult.LoadTemplateConfig.Result = ProcedureResultHelper.ResultEnum.Running;
                     break;
                 case NotifyIDEnum.LoadTemplateConfigurationFinishedSuccessfully:
@@ -517,7 +517,7 @@ namespace GarreLor.Forms
             {
                 case NotifyIDEnum.RebootDeviceStarted:
                     break;
-                case NotifyIDEnum.ReceiveFileFromDeviceFinishedWithErrors:
+                case NotifyIDEnum.RebootDeviceFinishedWithErrors:
                     WindowsManager.ProcedureResult.RebootLORRATIX2.Result = ProcedureResultHelper.ResultEnum.EndedWithErrors;
                     if (Notify.InputParameters.Length >= 1)
                     {

@@ -913,9 +913,9 @@ namespace GarreLor.Plugins
                     AltitudePosition = LORRATIXConnect.LORRATIX.GGAAltitude;
 
                     fq = LORRATIXConnect.LORRATIX.GGAFixQuality;
-                    // Any quality other than InvalidFix counts as a fix; the GSA case reads this
+                    // Any quality other than Invalid counts as a fix; the GSA case reads this
                     // flag when deciding whether a 3D fix is real.
-                    if (fq != FixQualityEnum.InvalidFix)
+                    if (fq != FixQualityEnum.Invalid)
                         this.bFixQuality = true;
                     else
                         this.bFixQuality = false;
