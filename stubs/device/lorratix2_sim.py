@@ -12,10 +12,13 @@ the TBUS kits on its bus, its GPS, its flash) the two protocols of the library:
     first. A frame whose CRC is wrong gets no answer.
 The serial speed plays no part on a pseudo-terminal: SETBAUD is stored, nothing else.
 
-Usage: python3 lorratix2_sim.py <pty path>      (SIGTERM or SIGINT stops it and removes the link)
+Usage: python3 lorratix2_sim.py <pty path> [serial number]
+SIGTERM or SIGINT stops it and removes the link; SIGUSR1 tilts the unit 20 degrees about its X axis
+(as a hand would on the bench) or sets it back level.
 """
 import base64
 import datetime
+import math
 import os
 import select
 import signal
@@ -65,7 +68,7 @@ class Dispositivo:
         self.acceso = time.time()
         self.numserie, self.imei, self.ccid = "LX2A00123", "356938035643809", "8939010000123456789"
         self.versione, self.os = "2.0.01.08", "LORRATIX2-OS"
-        self.accel = (0.02, -0.01, 0.98)
+        self.accel = (0.02, -0.01, 0.98)   # in G, lying level
         self.asse_invalido, self.veax = 0, [1, 2, 3]
         self.vtm, self.porta = "127.0.0.1", 5000
         self.apn = ["internet", "", "", ""]
@@ -77,7 +80,7 @@ class Dispositivo:
                      "EVENTI.LOG": b"2024-03-01 08:00:00 ACCENSIONE\r\n2024-03-01 08:00:05 GPS FIX\r\n"}
         self.ricezione = None          # (name, packets announced, packets received) during STP PUT
         self.invio = []                # Base64 packets of the file asked by STP GET
-        self.tbus = {"94": {"sn": "RF100234", "fw": "1.04", "cfg": "", "sospeso": False},
+        self.tbus = {"94": {"sn": "TK300234", "fw": "1.04", "cfg": "", "sospeso": False},
                      "90": {"sn": "TK200871", "fw": "2.01"},
                      "95": {"sn": "TS300112", "fw": "1.10", "temperatura": 4.5}}
         self.gps, self.fix_da, self.prossima_frase = False, 0.0, 0.0
@@ -146,6 +149,11 @@ class Dispositivo:
 
     def cmd_OFF(self, p): self.gps = self.diag = False
     def cmd_REBOOT(self, p): self.cmd_OFF(p); self.acceso = time.time()
+
+    def inclina(self):
+        gx, gy, gz = self.accel
+        a = math.radians(-20 if abs(gy) > 0.1 else 20)
+        self.accel = (gx, gy * math.cos(a) - gz * math.sin(a), gy * math.sin(a) + gz * math.cos(a))
 
     def cmd_ACCELRD(self, p): return ["%.2f" % g for g in self.accel]
     def cmd_ACCELSV(self, p): pass
@@ -373,6 +381,9 @@ def main():
     signal.signal(signal.SIGTERM, lambda *a: sys.exit(0))
     signal.signal(signal.SIGINT, lambda *a: sys.exit(0))
     dispositivo = Dispositivo(lambda dati: os.write(master, dati))
+    if len(sys.argv) > 2:
+        dispositivo.numserie = sys.argv[2]
+    signal.signal(signal.SIGUSR1, lambda *a: dispositivo.inclina())
     buf = b""
     try:
         while True:

@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using GarreLor.Classes;
+using Xunit;
+using NotifyID = GarreLor.Forms.Step06Configurazione.NotifyIDEnum;
+
+namespace GarreLor.Tests
+{
+    /// <summary>
+    /// The LORRATIX2 plugin (plugins/SyraVio.dll) loaded and driven through PluginManager and IPlugin as
+    /// the configuration step does, against the device stand-in on a pseudo-terminal.
+    /// </summary>
+    public class PluginTests : IDisposable
+    {
+        readonly string dir = TestPaths.NewTempDir();
+        readonly string tty;
+        readonly List<Process> simulatori = new List<Process>();
+        readonly BlockingCollection<PluginManager.Notify> notifiche = new BlockingCollection<PluginManager.Notify>();
+        PluginManager.PluginInfo plugin;
+
+        public PluginTests()
+        {
+            tty = Simulatore("tty");
+            Carica();
+        }
+
+        public void Dispose()
+        {
+            Scarica();
+            foreach (Process simulatore in simulatori)
+                if (!simulatore.HasExited)
+                    simulatore.Kill();
+        }
+
+        /// <summary>A device stand-in on a new pty (with its serial number, if given); returns the pty's path.</summary>
+        string Simulatore(string nome, string numeroSerie = "")
+        {
+            string pty = Path.Combine(dir, nome);
+            simulatori.Add(Process.Start(new ProcessStartInfo("python3",
+                "\"" + Path.Combine(TestPaths.Root, "stubs", "device", "lorratix2_sim.py") + "\" \"" + pty + "\" " + numeroSerie) { UseShellExecute = false }));
+            for (int i = 0; i < 100 && !File.Exists(pty); i++)
+                Thread.Sleep(50);
+            return pty;
+        }
+
+        /// <summary>As Step06's Plugins_Initialize.</summary>
+        void Carica()
+        {
+            PluginManager.Initialize();
+            PluginManager.PluginNotify += Notificato;
+            PluginManager.LoadPlugins(Path.Combine(TestPaths.Build, "GarreLor", "plugins"), new List<PluginManager.PluginTypeEnum> { PluginManager.PluginTypeEnum.LORRATIX2CommManager });
+            plugin = PluginManager.GetPluginByType(PluginManager.PluginTypeEnum.LORRATIX2CommManager);
+            Assert.NotNull(plugin);
+            PluginManager.InitializePlugin(plugin.ID, true);
+        }
+
+        /// <summary>As Step06's Plugins_Deinitialize.</summary>
+        void Scarica()
+        {
+            PluginManager.DeinitializePlugins();
+            PluginManager.UnloadPlugins();
+            PluginManager.PluginNotify -= Notificato;
+            PluginManager.Deinitialize();
+        }
+
+        void Notificato(PluginManager.Notify notify)
+        {
+            notifiche.Add(notify);
+        }
+
+        void Esegui(int comando, params object[] parametri)
+        {
+            object[] uscita;
+            plugin.Interface.Execute(comando, parametri, out uscita);
+        }
+
+        /// <summary>The next notify among the given ones; the others on the way are passed over.</summary>
+        PluginManager.Notify Attendi(int secondi, params NotifyID[] attese)
+        {
+            var limite = DateTime.Now.AddSeconds(secondi);
+            PluginManager.Notify notify;
+            while (notifiche.TryTake(out notify, Math.Max(0, (int)(limite - DateTime.Now).TotalMilliseconds)))
+                if (Array.IndexOf(attese, (NotifyID)notify.NotifyID) >= 0)
+                    return notify;
+            throw new TimeoutException("none of " + string.Join(", ", attese));
+        }
+
+        [Fact]
+        public void Connect_ThenDeviceInfo_GivesSerialNumberFirmwareAndAccelerometer()
+        {
+            Assert.Equal(PluginManager.PluginTypeEnum.LORRATIX2CommManager, plugin.Type);
+            Assert.Equal("SyraVio.dll", plugin.FileName);
+
+            Esegui(1, tty);
+            Assert.Equal(NotifyID.ConnectToDeviceFinishedSuccessfully, (NotifyID)Attendi(20, NotifyID.ConnectToDeviceFinishedSuccessfully, NotifyID.ConnectToDeviceFinishedWithErrors).NotifyID);
+
+            Esegui(2);
+            var info = Attendi(20, NotifyID.GetDeviceInfoFinishedSuccessfully, NotifyID.GetDeviceInfoFinishedWithErrors);
+            Assert.Equal(NotifyID.GetDeviceInfoFinishedSuccessfully, (NotifyID)info.NotifyID);
+            Assert.Equal(new object[] { "LX2A00123", "2.0.01.08", "LORRATIX2-OS", 0.02f, -0.01f, 0.98f, 3 }, info.InputParameters);
+        }
+
+        /// <summary>
+        /// The unit on the bench is not the job's: Step06 compares the serial number of the device info
+        /// with the job's and stops. The installer connects the job's unit and starts again, the plugins
+        /// unloaded and loaded anew: the device info is then the new unit's.
+        /// </summary>
+        [Fact]
+        public void SerialNumberMismatch_TheUnitConnectedNext_IsTheOneReported()
+        {
+            Esegui(1, tty);
+            Attendi(20, NotifyID.ConnectToDeviceFinishedSuccessfully);
+            Esegui(2);
+            Assert.Equal("LX2A00123", Attendi(20, NotifyID.GetDeviceInfoFinishedSuccessfully).InputParameters[0]);
+            Scarica();
+
+            string altro = Simulatore("altro", "LX2A99999");
+            Carica();
+            Esegui(1, altro);
+            Assert.Equal(NotifyID.ConnectToDeviceFinishedSuccessfully, (NotifyID)Attendi(20, NotifyID.ConnectToDeviceFinishedSuccessfully, NotifyID.ConnectToDeviceFinishedWithErrors).NotifyID);
+            Esegui(2);
+            Assert.Equal("LX2A99999", Attendi(20, NotifyID.GetDeviceInfoFinishedSuccessfully).InputParameters[0]);
+        }
+
+        /// <summary>The steps Step06 goes through once the device info matches the job.</summary>
+        [Fact]
+        public void FullProcedure_FromConnectToTemplateConfiguration_EndsSuccessfully()
+        {
+            Esegui(1, tty);
+            Attendi(20, NotifyID.ConnectToDeviceFinishedSuccessfully);
+            Esegui(2);
+            Attendi(20, NotifyID.GetDeviceInfoFinishedSuccessfully);
+
+            // Step07 polls the accelerometer, then the chosen orientation goes to the device
+            Esegui((int)Interfaces.IPlugin.ExecuteEnum.GetAccelerometerInfoRequest);
+            Assert.Equal(new object[] { 0.02f, -0.01f, 0.98f, 3 }, Attendi(10, NotifyID.GetAccelerometerInfoFinishedSuccessfully).InputParameters);
+            Esegui(13, 2, 1, 3);
+            Assert.Equal(NotifyID.SetDeviceOrientationFinishedSuccessfully, (NotifyID)Attendi(10, NotifyID.SetDeviceOrientationFinishedSuccessfully, NotifyID.SetDeviceOrientationFinishedWithErrors).NotifyID);
+
+            Esegui(15, 30, 15, 20, false);
+            Assert.Equal(NotifyID.FactoryDefaultFinishedSuccessfully, (NotifyID)Attendi(60, NotifyID.FactoryDefaultFinishedSuccessfully, NotifyID.FactoryDefaultFinishedWithErrors).NotifyID);
+
+            // diagnosis of one system: its file goes to the device, the nano maps it, the MAP file comes back
+            string fileSistema = Path.Combine(dir, "ABS.DIA");
+            File.WriteAllText(fileSistema, "ABS 1.2");
+            var sistema = new DiagManager.SistemaHelper
+            {
+                Sistema = "ABS.DIA", Impianto = "3", Variante = "4", CP5 = "0", CfgErrori = "1", CfgTiming = "2", Delay = "0",
+                Batch = "0", DiaTiming = "5", FlagInit = "0", LocalFileName = fileSistema, FTPFileName = "FRENI/ABS.DIA", MD5 = "0"
+            };
+            sistema.Stati.Add(new DiagManager.StatoHelper(1, 2));
+            sistema.Stati.Add(new DiagManager.StatoHelper(2, 9));
+            sistema.Parametri.Add(new DiagManager.ParametroHelper(3, 5, "0", "10"));
+            var diagnosi = new DiagManager.DiagConfigurationHelper { HasDiagnosisEnabled = true, TMDnanoSN = "NANO0042", TMDnanoBTAddress = "00:12:34:56:78:9A" };
+            diagnosi.Sistemi.Add(sistema);
+            Esegui(11, diagnosi, 30, 15, 180, 350, "1.0", false);
+            Attendi(60, NotifyID.LORRATIXNanoUserConfirmStarted);
+            Esegui(12, true);
+            Assert.Equal(NotifyID.DiagnosisFinishedSuccessfully, (NotifyID)Attendi(120, NotifyID.DiagnosisFinishedSuccessfully, NotifyID.DiagnosisFinishedWithErrors).NotifyID);
+            Assert.True(sistema.Stati[0].Mapped);
+            Assert.False(sistema.Stati[1].Mapped);
+            Assert.Equal(DiagManager.MAPResultEnum.PartialError, diagnosi.MAPResult);
+
+            // GPS and GPRS: the user answers the antenna prompts
+            Esegui(5, 10, 120, 180, "W");
+            for (PluginManager.Notify n; (NotifyID)(n = Attendi(120, NotifyID.RequestUserInput, NotifyID.TestFinishedSuccessfully, NotifyID.TestFinishedWithErrors)).NotifyID == NotifyID.RequestUserInput; )
+                Esegui(100, Forms.CustomMessageBox.DialogResultEnum.FirstButton, n.InputParameters[8]);
+
+            // external kits: each serial number read on the bus is checked against the job's
+            var kit = new Dictionary<int, string> { { 1, "TK300234" }, { 4, "TK200871" }, { 3, "TS300112" } };
+            Esegui(16, new object[] { new object[] { 1, "TK300234", "1.0" }, new object[] { 4, "TK200871", "1.0" },
+                                      new object[] { 3, new object[] { new object[] { "TS300112", "1.0" } } }, null }, 30, 15, null);
+            for (PluginManager.Notify n; (NotifyID)(n = Attendi(120, NotifyID.TestExternalKitsValidateSNRequest, NotifyID.TestExternalKitsFinishedSuccessfully, NotifyID.TestExternalKitsFinishedWithErrors)).NotifyID == NotifyID.TestExternalKitsValidateSNRequest; )
+                Esegui(18, kit[(int)n.InputParameters[0]] == (string)n.InputParameters[1] ? 0 : 2, n.InputParameters[2]);
+
+            Esegui(14, System.Text.Encoding.ASCII.GetBytes("14=2\n27=1\n"), 30, 15);
+            var template = Attendi(60, NotifyID.LoadTemplateConfigurationFinishedSuccessfully, NotifyID.LoadTemplateConfigurationFinishedWithErrors);
+            Assert.Equal(NotifyID.LoadTemplateConfigurationFinishedSuccessfully, (NotifyID)template.NotifyID);
+        }
+    }
+}
