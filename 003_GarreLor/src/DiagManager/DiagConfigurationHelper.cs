@@ -8,8 +8,8 @@ namespace GarreLor.DiagManager
     /// Outcome of the MAP files a plugin builds for the diagnosis systems. A system's and a whole
     /// configuration's result are worked out from the states and parameters the device mapped;
     /// the upper-case names are the ones the configuration step shows (SUCCESS is Complete,
-    /// PARTIAL PartialError, NOTMAPPED NoMatchError, FAULT FailureError). The last four tell how
-    /// the device's MAP file compares with the diagnosis file.
+    /// PARTIAL PartialError, NOTMAPPED NoMatchError, FAULT FailureError). The last four are the
+    /// same results as the MAP files' check names them, with the same texts.
     /// </summary>
     public enum MAPResultEnum
     {
@@ -24,10 +24,10 @@ namespace GarreLor.DiagManager
         NOTMAPPED = NoMatchError,
         FAULT = FailureError,
 
-        MAPAndDiagFileMatch = 10,
-        MAPAndDiagFileDoNotMatch = 11,
-        MAPFileNotFound = 12,
-        DiagFileMAPNotFound = 13
+        MAPAndDiagFileMatch = Complete,
+        MAPAndDiagFileDoNotMatch = PartialError,
+        MAPFileNotFound = NoMatchError,
+        DiagFileMAPNotFound = FailureError
     }
 
     /// <summary>
