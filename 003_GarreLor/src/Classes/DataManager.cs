@@ -86,7 +86,7 @@ namespace GarreLor.Classes
 
                 if (pratica.TargaBloccata.HasValue)
                 {
-                    if (pratica.TargaBloccata.GetValueOrDefault() == 1 && pratica.TargaBloccata.HasValue)
+                    if (pratica.TargaBloccata.GetValueOrDefault() == (byte)TargaBloccataEnum.Bloccata && pratica.TargaBloccata.HasValue)
                         returnValue = true;
                 }
 
@@ -319,7 +319,7 @@ namespace GarreLor.Classes
                     //
                     selectedPratica.Targa = procedureResult.CustomData.Targa;
                     selectedPratica.Telaio = procedureResult.CustomData.Telaio;
-                    selectedPratica.Odometro = procedureResult.CustomData.Odometro == short.MinValue ? (int?)null : procedureResult.CustomData.Odometro;
+                    selectedPratica.Odometro = procedureResult.CustomData.Odometro == int.MinValue ? (int?)null : procedureResult.CustomData.Odometro;
                     selectedPratica.PosInstX = (short)procedureResult.LORRATIX2Location.Location.X;
                     selectedPratica.PosInstY = (short)procedureResult.LORRATIX2Location.Location.Y;
                     selectedPratica.PosInstGPSX = (short)procedureResult.GPSAntennaLocation.Location.X;
