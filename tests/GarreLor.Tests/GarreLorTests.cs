@@ -23,7 +23,8 @@ namespace GarreLor.Tests
         /// <summary>
         /// The working database (Common.Folders.DatabaseFullName, next to the GarreLor.exe the tests load):
         /// installer 1 mrossi/segreta with jobs 101, 102 (open), 103 (completed, no customer) and 104 (open,
-        /// TMDnano 24 V PR-NANO24); installer 2's job 201.
+        /// TMDnano 24 V PR-NANO24); installer 2's jobs 201 and 202 (open, LORRATIX2 and TRFID kit, one diagnosis
+        /// system with a state and a parameter).
         /// </summary>
         static void PrepareDatabase()
         {
@@ -41,14 +42,17 @@ namespace GarreLor.Tests
                     "INSERT INTO tblStatiPratica (ID, Descrizione, IDTraduzione) VALUES (3, 'Aperta', 'S3'), (4, 'Completata', 'S4')",
                     "INSERT INTO tblCategorieVeicoli (ID, Descrizione) VALUES (1, 'Auto')",
                     "INSERT INTO tblVersioniSW (ID, Descrizione) VALUES (1, 'Standard')",
-                    "INSERT INTO tblFamiglieArticoli (ID, Descrizione) VALUES (3, 'LORRATIX2 nano 24V')",
-                    "INSERT INTO tblArticoli (ID, Descrizione, IDFamigliaArticoli) VALUES (3, 'Nano 24V', 3)",
+                    "INSERT INTO tblFamiglieArticoli (ID, Descrizione) VALUES (1, 'LORRATIX2'), (3, 'LORRATIX2 nano 24V'), (4, 'Kit TRFID')",
+                    "INSERT INTO tblArticoli (ID, Descrizione, IDFamigliaArticoli) VALUES (1, 'LORRATIX2', 1), (3, 'Nano 24V', 3), (4, 'Lettore TRFID', 4)",
                     string.Format(pratica, 101, "PR-0101", 1, "'Trasporti Bianchi'", 3, DateTime.Today.AddDays(10)),
                     string.Format(pratica, 102, "PR-0102", 1, "'Logistica Verdi'", 3, DateTime.Today.AddDays(30)),
                     string.Format(pratica, 103, "PR-0103", 1, "''", 4, DateTime.Today.AddDays(-5)),
                     string.Format(pratica, 104, "PR-0104", 1, "'Trasporti Bianchi'", 3, DateTime.Today.AddDays(20)),
                     string.Format(pratica, 201, "PR-0201", 2, "'Altro cliente'", 3, DateTime.Today.AddDays(10)),
-                    "INSERT INTO tblArticoliPratiche (ID, IDPratica, IDArticolo, Quantita, NSerie) VALUES (1, 104, 3, 1, 'PR-NANO24')",
+                    string.Format(pratica, 202, "PR-0202", 2, "'Altro cliente'", 3, DateTime.Today.AddDays(10)),
+                    "INSERT INTO tblArticoliPratiche (ID, IDPratica, IDArticolo, Quantita, NSerie) VALUES (1, 104, 3, 1, 'PR-NANO24'), (2, 202, 1, 1, 'TB8BT000244'), (3, 202, 4, 1, 'TR0001')",
+                    "INSERT INTO tblSistemi (ID, Sistema, IDPratica, VersioneDiagnosi) VALUES (11, 'motore/EDC16.dia', 202, 'v1')",
+                    "INSERT INTO tblStatiParametri (ID, IDSistema, IDVoce, Tipo) VALUES (21, 11, 5, 2), (22, 11, 7, 1)",
                 };
                 using (var connection = new SqlCeConnection("Data Source=" + Common.Folders.DatabaseFullName))
                 {
@@ -145,6 +149,84 @@ namespace GarreLor.Tests
             DataRow open = grid.Select("ID = 101")[0], completed = grid.Select("ID = 103")[0];
             Assert.Equal(10, (int)open["GiorniResidui"]);
             Assert.Equal(int.MinValue, (int)completed["GiorniResidui"]);
+        }
+
+        [Fact]
+        public void ReportSaveStoresTheProcedureResultsAndCompletesTheJob()
+        {
+            PrepareDatabase();
+            tblPratiche pratica = DataManager.Pratiche.GetByID(202);
+            var articoli = DataManager.ArticoliPratiche.GetArticoli(pratica);
+
+            // as Step06 leaves them after a successful procedure, and Step08 the installer's data
+            var result = new ProcedureResultHelper();
+            result.Procedure.Result = ProcedureResultHelper.ResultEnum.EndedSuccessfully;
+            result.LORRATIX2Module.DetectedSerialNumber = "TB8BT000244";
+            result.LORRATIX2Module.DetectedFWVersion = "2.1.0";
+            result.LORRATIX2Module.Result = ProcedureResultHelper.ResultEnum.EndedSuccessfully;
+            result.GPSAntenna.Result = ProcedureResultHelper.ResultEnum.EndedWithErrors;
+            result.ExternalKits.TRFID.DetectedSerialNumber = "TR0001";
+            result.ExternalKits.TRFID.Result = ProcedureResultHelper.ResultEnum.EndedSuccessfully;
+            result.CustomData.Targa = "ZZ999ZZ";
+            result.CustomData.NoteCollaudo = "nessuna";
+            result.GPSAntennaLocation.Location = new System.Drawing.Point(40, 60);
+            var diag = new DiagManager.DiagConfigurationHelper { HasDiagnosisEnabled = true };
+            var sistema = new DiagManager.SistemaHelper { DBid = 11 };
+            sistema.Stati.Add(new DiagManager.StatoHelper(21, 5) { Mapped = true });
+            sistema.Parametri.Add(new DiagManager.ParametroHelper(22, 7, null, null));
+            diag.Sistemi.Add(sistema);
+
+            string error;
+            Assert.True(DataManager.Pratiche.Save(pratica, articoli, result, diag, out error), error);
+
+            var salvata = DataManager.Pratiche.GetByID(202);
+            Assert.Equal((byte)IDStatiPraticaEnum.Completata, salvata.tblStatiPratica.ID);
+            Assert.Equal("ZZ999ZZ", salvata.Targa);
+            Assert.Equal("nessuna", salvata.NoteCollaudo);
+            Assert.Equal((short)60, salvata.PosInstGPSY);
+            // no odometer entered: none stored
+            Assert.Null(salvata.Odometro);
+            var esito = (ProcedureResultHelper.DBProcedureResultEnum)salvata.IDEsito;
+            Assert.True(esito.HasFlag(ProcedureResultHelper.DBProcedureResultEnum.CompletedSuccessfully));
+            Assert.True(esito.HasFlag(ProcedureResultHelper.DBProcedureResultEnum.TestGPSAntennaError));
+            Assert.True(esito.HasFlag(ProcedureResultHelper.DBProcedureResultEnum.DiagSystemPartialMAPError));
+
+            // the installed articles with the detected serial numbers, and their tests (five for the LORRATIX2)
+            var installati = DataManager.ArticoliInstallati.GetArticoli(salvata).OrderBy(a => a.id_articolo).ToList();
+            Assert.Equal(new[] { "TB8BT000244", "TR0001" }, installati.Select(a => a.NSerie));
+            Assert.Equal("2.1.0", installati[0].VersioneFW);
+            Assert.Equal(new[] { 5, 1 }, installati.Select(a => a.tblCollaudi.Count));
+            Assert.Equal(new byte?[] { 1, 0 }, new[] { 21, 22 }.Select(id => DataManager.daoFactory.StatiParametri_GetByID(id).Mapped));
+            Assert.Equal((byte)ProcedureResultHelper.DBDiagSystemResultEnum.DiagSystemPartialMAPError, DataManager.daoFactory.Sistemi_GetByID(11).IDEsito);
+        }
+
+        [Fact]
+        public void ReportTemplateIsFilledWithTheJobsText()
+        {
+            string file = Path.Combine(TestPaths.NewTempDir(), "rapporto.pdf");
+
+            Assert.True(PdfManager.LoadDocument(PdfManager.TemplateTypeEnum.Truck));
+            PdfManager.SetFieldText(PdfManager.FieldEnum.Veicolo_Targa, "AB123CD");
+            // the notes go into three rows of 42 characters, the description into rows of 90
+            string ok = string.Concat(Enumerable.Repeat("ok ", 14)), si = string.Concat(Enumerable.Repeat("si ", 14)), cavi = string.Concat(Enumerable.Repeat("cavi ", 18));
+            PdfManager.SetFieldTextNote(PdfManager.FieldEnum.Collaudo_Note, ok + si + "fine note");
+            PdfManager.SetFieldTextDescrizione(PdfManager.FieldEnum.Installazione_Descrizione, cavi + "sotto il cruscotto");
+            PdfManager.SetFieldLocation(PdfManager.FieldEnum.Ubicazione_LORRATIX2_GPS, "T", System.Drawing.Color.Red, new System.Drawing.Point(50, 127), new System.Drawing.Size(100, 254));
+            Assert.True(PdfManager.SaveDocument(file));
+
+            var text = new ProcessStartInfo("pdftotext", "-layout \"" + file + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
+            string page;
+            using (Process process = Process.Start(text))
+                page = process.StandardOutput.ReadToEnd();
+            string[] lines = page.Split('\n').Select(l => l.Trim()).ToArray();
+            Assert.Contains("Autocarri", lines);
+            Assert.Contains(lines, l => l.StartsWith("Targa") && l.Contains("AB123CD"));
+            Assert.Contains(lines, l => l.EndsWith(ok.Trim()));
+            Assert.Contains(lines, l => l.EndsWith(si.Trim()));
+            Assert.Contains(lines, l => l.EndsWith("fine note"));
+            Assert.Contains(cavi.Trim(), lines);
+            Assert.Contains("sotto il cruscotto", lines);
+            Assert.Contains("T", lines);
         }
     }
 }
