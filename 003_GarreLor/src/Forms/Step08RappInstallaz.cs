@@ -209,8 +209,8 @@ namespace GarreLor.Forms
             this.lvwRisultati.Size = new System.Drawing.Size(360, 250);
             this.lvwRisultati.TabIndex = 1;
             this.lvwRisultati.View = System.Windows.Forms.View.Details;
-            this.colTest.Width = 150;
-            this.colEsito.Width = 90;
+            this.colTest.Width = 140;
+            this.colEsito.Width = 100;
             this.colDettagli.Width = 115;
             // 
             // lblDescrizione / txtDescrizione: 6 righe da 90 caratteri nel rapporto
@@ -431,9 +431,9 @@ namespace GarreLor.Forms
             txtOdometro.Text = pratica.Odometro.HasValue ? pratica.Odometro.Value.ToString() : string.Empty;
             cmbCarburante.SelectedItem = pratica.IDTipoCarburante.HasValue ? (IDTipoCarburanteEnum)pratica.IDTipoCarburante.Value : procedureResult.CustomData.Carburante;
             txtSerbatoio.Text = pratica.CapacitaSerbatoio.HasValue ? pratica.CapacitaSerbatoio.Value.ToString() : string.Empty;
-            txtConsumoUrbano.Text = pratica.ConsumoUrbano.HasValue ? pratica.ConsumoUrbano.Value.ToString() : string.Empty;
-            txtConsumoExtraurbano.Text = pratica.ConsumoExtraurbano.HasValue ? pratica.ConsumoExtraurbano.Value.ToString() : string.Empty;
-            txtConsumoMisto.Text = pratica.ConsumoMisto.HasValue ? pratica.ConsumoMisto.Value.ToString() : string.Empty;
+            txtConsumoUrbano.Text = pratica.ConsumoUrbano.HasValue ? pratica.ConsumoUrbano.Value.ToString(GlobalizationManager.ApplicationCultureInfo) : string.Empty;
+            txtConsumoExtraurbano.Text = pratica.ConsumoExtraurbano.HasValue ? pratica.ConsumoExtraurbano.Value.ToString(GlobalizationManager.ApplicationCultureInfo) : string.Empty;
+            txtConsumoMisto.Text = pratica.ConsumoMisto.HasValue ? pratica.ConsumoMisto.Value.ToString(GlobalizationManager.ApplicationCultureInfo) : string.Empty;
             txtDescrizione.Text = pratica.DescrizioneInstallazione;
             txtNote.Text = pratica.NoteCollaudo;
 
@@ -566,10 +566,18 @@ namespace GarreLor.Forms
                 return false;
 
             foreach (TextBox text in new TextBox[] { txtConsumoUrbano, txtConsumoExtraurbano, txtConsumoMisto })
-                if (text.Text != string.Empty ? !decimal.TryParse(text.Text, out consumo) : DataManager.Pratiche.HasFuelConsumptionRequired(pratica))
+                if (text.Text != string.Empty ? !Consumo_TryParse(text, out consumo) : DataManager.Pratiche.HasFuelConsumptionRequired(pratica))
                     return false;
 
             return true;
+        }
+
+        /// <summary>
+        /// A fuel consumption as written in the application's language (6,5 in Italian).
+        /// </summary>
+        private bool Consumo_TryParse(TextBox text, out decimal consumo)
+        {
+            return decimal.TryParse(text.Text, System.Globalization.NumberStyles.Number, GlobalizationManager.ApplicationCultureInfo, out consumo);
         }
 
         /// <summary>
@@ -611,9 +619,9 @@ namespace GarreLor.Forms
             if (cmbCarburante.SelectedItem != null)
                 customData.Carburante = (IDTipoCarburanteEnum)cmbCarburante.SelectedItem;
             customData.Serbatoio = Common.String2Int(txtSerbatoio.Text);
-            customData.ConsumoUrbano = decimal.TryParse(txtConsumoUrbano.Text, out consumo) ? consumo : 0;
-            customData.ConsumoExtraurbano = decimal.TryParse(txtConsumoExtraurbano.Text, out consumo) ? consumo : 0;
-            customData.ConsumoMisto = decimal.TryParse(txtConsumoMisto.Text, out consumo) ? consumo : 0;
+            customData.ConsumoUrbano = Consumo_TryParse(txtConsumoUrbano, out consumo) ? consumo : 0;
+            customData.ConsumoExtraurbano = Consumo_TryParse(txtConsumoExtraurbano, out consumo) ? consumo : 0;
+            customData.ConsumoMisto = Consumo_TryParse(txtConsumoMisto, out consumo) ? consumo : 0;
             customData.DescInstallazione = txtDescrizione.Text;
             customData.NoteCollaudo = txtNote.Text;
         }
@@ -718,6 +726,7 @@ namespace GarreLor.Forms
         {
             tblPratiche pratica = WindowsManager.SelectedPratica;
             string reportFile;
+            string error;
 
             saveError = null;
             reportSaved = false;
@@ -740,8 +749,8 @@ namespace GarreLor.Forms
 
                 if (reportSaved && ConnectionCheck.State == ConnectionCheck.ConnectionStateEnum.Available)
                 {
-                    if (!FileUpload.Upload(reportFile, out uploadError))
-                        uploadError = uploadError ?? string.Empty;
+                    if (!FileUpload.Upload(reportFile, out error))
+                        uploadError = error ?? string.Empty;
                 }
             }
             catch (Exception ex)
