@@ -209,9 +209,9 @@ namespace GarreLor.Forms
             this.lvwRisultati.Size = new System.Drawing.Size(360, 250);
             this.lvwRisultati.TabIndex = 1;
             this.lvwRisultati.View = System.Windows.Forms.View.Details;
-            this.colTest.Width = 140;
-            this.colEsito.Width = 100;
-            this.colDettagli.Width = 115;
+            this.colTest.Width = 130;
+            this.colEsito.Width = 95;
+            this.colDettagli.Width = 190;
             // 
             // lblDescrizione / txtDescrizione: 6 righe da 90 caratteri nel rapporto
             // 
