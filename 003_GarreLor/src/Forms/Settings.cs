@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
 using GarreLor.Classes;
 using GarreLor.Controls;
@@ -24,7 +23,6 @@ namespace GarreLor.Forms
             WaitingForUserAction
         }
         private ViewStateEnum currentViewState;
-        private ViewStateEnum previousViewState;
 
         private WindowsManager.StepEnum previousStep = WindowsManager.StepEnum.None;
 
@@ -315,23 +313,11 @@ namespace GarreLor.Forms
 
         private void SetViewState(ViewStateEnum state)
         {
-            SetViewState(state, false);
-        }
-        private void SetViewState(ViewStateEnum state, bool async)
-        {
-            previousViewState = currentViewState;
             currentViewState = state;
             // Callers waiting on viewStateApplied are blocked until ApplyViewState has run the new
-            // view, which may happen later on the async path.
+            // view.
             this.viewStateApplied.Reset();
-
-            if (!async)
-            {
-                this.ApplyViewState(null);
-                return;
-            }
-
-            ThreadPool.QueueUserWorkItem(ApplyViewState, state);
+            this.ApplyViewState(null);
         }
 
         private void ApplyViewState(Object stateInfo)

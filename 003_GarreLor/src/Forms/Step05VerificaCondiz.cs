@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using GarreLor.Classes;
 using GarreLor.Controls;
-using System.Threading;
 
 namespace GarreLor.Forms
 {
@@ -21,7 +20,6 @@ namespace GarreLor.Forms
             WaitingForUserAction
         }
         private ViewStateEnum currentViewState;
-        private ViewStateEnum previousViewState;
 
         #endregion
 
@@ -140,23 +138,11 @@ namespace GarreLor.Forms
 
         private void SetViewState(ViewStateEnum state)
         {
-            SetViewState(state, false);
-        }
-        private void SetViewState(ViewStateEnum state, bool async)
-        {
-            previousViewState = currentViewState;
             currentViewState = state;
             // Callers waiting on viewStateApplied are blocked until ApplyViewState has run the new
-            // view, which may happen later on the async path.
+            // view.
             this.viewStateApplied.Reset();
-
-            if (!async)
-            {
-                this.ApplyViewState(null);
-                return;
-            }
-
-            ThreadPool.QueueUserWorkItem(ApplyViewState, state);
+            this.ApplyViewState(null);
         }
 
         private void ApplyViewState(Object stateInfo)

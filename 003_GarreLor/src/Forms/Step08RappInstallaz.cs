@@ -59,11 +59,6 @@ namespace GarreLor.Forms
 		private ViewStateEnum currentViewState;
 
         /// <summary>
-        /// Stato precedente della procedura.
-        /// </summary>
-        private ViewStateEnum previousViewState;
-
-        /// <summary>
         /// Esito del salvataggio: errore del salvataggio della pratica (null = OK), rapporto
         /// salvato, errore dell'invio (null = inviato o non tentato).
         /// </summary>
@@ -842,31 +837,16 @@ namespace GarreLor.Forms
 
         #region ========================== VIEW STATE MANAGEMENT ==========================
 
-        private void SetViewState(ViewStateEnum state)
-        {
-            SetViewState(state, false);
-        }
-
         /// <summary>
         /// Cambia lo stato della vista.
         /// </summary>
         /// <param name="state">Stato da applicare.</param>
-        /// <param name="async">Se true, il cambio avviene in maniera asincrona (non blocante).</param>
-        private void SetViewState(ViewStateEnum state, bool async)
+        private void SetViewState(ViewStateEnum state)
         {
-            previousViewState = currentViewState;
             currentViewState = state;
 
             this.viewStateApplied.Reset();
-
-            if (!async)
-            {
-                ApplyViewState(null);
-            }
-            else
-            {
-                ThreadPool.QueueUserWorkItem(new WaitCallback(ApplyViewState), state);
-            }
+            ApplyViewState(null);
         }
 
         /// <summary>
