@@ -79,7 +79,8 @@ namespace GarreLor.Classes
 
                 if (string.IsNullOrEmpty(name))
                     return false;
-                if (Array.IndexOf(SerialPort.GetPortNames(), name) >= 0)
+                // in auto mode the name was taken from the list
+                if (SerialPortType == PortTypeEnum.USB || Array.IndexOf(SerialPort.GetPortNames(), name) >= 0)
                     return true;
                 return name.StartsWith("/") && File.Exists(name);
             }
@@ -124,12 +125,13 @@ namespace GarreLor.Classes
                 return;
 
             lastDetected = detected;
-            LogManager.Log(LogManager.GetCurrentMethodName(), string.Format("serial port {0} {1}", SerialPortName, detected ? "attached" : "removed"), LogManager.LogTypeEnum.Information);
+            string name = SerialPortName;
+            LogManager.Log(LogManager.GetCurrentMethodName(), string.Format("serial port {0} {1}", name, detected ? "attached" : "removed"), LogManager.LogTypeEnum.Information);
 
             if (detected && USBDeviceAttached != null)
-                USBDeviceAttached(this, new USBDeviceEventArgs(SerialPortName));
+                USBDeviceAttached(this, new USBDeviceEventArgs(name));
             else if (!detected && USBDeviceRemoved != null)
-                USBDeviceRemoved(this, new USBDeviceEventArgs(SerialPortName));
+                USBDeviceRemoved(this, new USBDeviceEventArgs(name));
         }
     }
 }

@@ -59,6 +59,11 @@ namespace GarreLor.Forms
 		private ViewStateEnum currentViewState;
 
         /// <summary>
+        /// Carattere delle lettere che segnano le posizioni sulla sagoma.
+        /// </summary>
+        private static readonly Font markerFont = new Font("Trebuchet MS", 12F, FontStyle.Bold);
+
+        /// <summary>
         /// Esito del salvataggio: errore del salvataggio della pratica (null = OK), rapporto
         /// salvato, errore dell'invio (null = inviato o non tentato).
         /// </summary>
@@ -821,11 +826,8 @@ namespace GarreLor.Forms
             if (location == Point.Empty)
                 return;
 
-            using (Font font = new Font("Trebuchet MS", 12F, FontStyle.Bold))
-            {
-                SizeF size = graphics.MeasureString(text, font);
-                graphics.DrawString(text, font, brush, location.X - size.Width / 2, location.Y - size.Height / 2);
-            }
+            SizeF size = graphics.MeasureString(text, markerFont);
+            graphics.DrawString(text, markerFont, brush, location.X - size.Width / 2, location.Y - size.Height / 2);
         }
 
 		private void btnStampa_Click(object sender, EventArgs e)
