@@ -1,5 +1,5 @@
-using System.Diagnostics;
-using System.Reflection;
+// The plugin's log lines name their method as the host's LogManager does.
+global using Common = GarreLor.Classes.LogManager;
 
 namespace GarreLor.Plugins
 {
@@ -38,21 +38,6 @@ namespace GarreLor.Plugins
     }
 
     #endregion
-
-    /// <summary>
-    /// Helpers of the plugin's log lines.
-    /// </summary>
-    static class Common
-    {
-        /// <summary>
-        /// "module.Class.Method()" of the caller, as the host's LogManager writes it.
-        /// </summary>
-        public static string GetCurrentMethodName()
-        {
-            MethodBase m = new StackFrame(1).GetMethod();
-            return m.Module.Name + "." + m.DeclaringType.FullName.Replace(m.DeclaringType.Namespace + ".", "") + "." + m.Name + "()";
-        }
-    }
 
     partial class StateMachine
     {
