@@ -176,14 +176,7 @@ namespace GarreLor.Database
                         pratica_ctx.tblStatiPratica = stato_pratica;
                         pratica_ctx.DataStato = adesso;
                         pratica_ctx.DataMod = adesso;
-
-                        tblStoricoStatiPratica storico = new tblStoricoStatiPratica();
-                        storico.ID = this.StoricoStatiPratica_GetNextID(ctx);
-                        storico.DataIns = adesso;
-                        storico.Note = note;
-                        storico.tblPratiche = pratica_ctx;
-                        storico.tblStatiPratica = stato_pratica;
-                        ctx.AddTotblStoricoStatiPratica(storico);
+                        this.StoricoStatiPratica_Add(ctx, pratica_ctx, stato_pratica, adesso, note);
                         ctx.SaveChanges();
                         result = true;
                     }
@@ -203,6 +196,20 @@ namespace GarreLor.Database
         private int StoricoStatiPratica_GetNextID(Entities ctx)
         {
             return ctx.tblStoricoStatiPratica.Count() > 0 ? ctx.tblStoricoStatiPratica.Max(p => p.ID) + 1 : 1;
+        }
+
+        /// <summary>
+        /// Registra nello storico il passaggio della pratica allo stato dato.
+        /// </summary>
+        private void StoricoStatiPratica_Add(Entities ctx, tblPratiche pratica, tblStatiPratica stato, DateTime data, string note)
+        {
+            tblStoricoStatiPratica storico = new tblStoricoStatiPratica();
+            storico.ID = this.StoricoStatiPratica_GetNextID(ctx);
+            storico.DataIns = data;
+            storico.Note = note;
+            storico.tblPratiche = pratica;
+            storico.tblStatiPratica = stato;
+            ctx.AddTotblStoricoStatiPratica(storico);
         }
 
         /// <summary>
@@ -292,12 +299,7 @@ namespace GarreLor.Database
                     pratica.tblVersioniSW = this.VersioniSW_GetByID(IDVersioneSW, ctx);
                     pratica.tblStatiPratica = this.StatiPratica_GetByID((byte)IDStatiPraticaEnum.Aperta, ctx);
                     ctx.AddTotblPratiche(pratica);
-
-                    tblStoricoStatiPratica storico = new tblStoricoStatiPratica();
-                    storico.ID = this.StoricoStatiPratica_GetNextID(ctx);
-                    storico.DataIns = adesso;
-                    storico.tblStatiPratica = pratica.tblStatiPratica;
-                    storico.tblPratiche = pratica;
+                    this.StoricoStatiPratica_Add(ctx, pratica, pratica.tblStatiPratica, adesso, null);
 
                     if (ArticoliPratica != null)
                     {

@@ -927,7 +927,7 @@ namespace GarreLor.Database
             {
                 using (Entities ctx = new Entities(this.connection))
                 {
-                    tblLCID lingua = ctx.tblLCID.Where(cu => cu.LCID == lcid).FirstOrDefault();
+                    tblLCID lingua = this.LCID_GetByID(lcid, ctx);
                     tblTraduzioni traduzione = this.Traduzioni_GetByID(id_traduzione, ctx);
                     if ((lingua == null) || (traduzione == null))
                     {
@@ -965,7 +965,7 @@ namespace GarreLor.Database
             {
                 using (Entities ctx = new Entities(this.connection))
                 {
-                    tblLCID lingua = ctx.tblLCID.Where(cu => cu.LCID == lcid).FirstOrDefault();
+                    tblLCID lingua = this.LCID_GetByID(lcid, ctx);
                     tblTraduzioni traduzione = this.Traduzioni_GetByID(id_traduzione, ctx);
                     if ((lingua == null) || (traduzione == null))
                     {
