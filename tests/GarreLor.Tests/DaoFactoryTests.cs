@@ -19,7 +19,7 @@ namespace GarreLor.Tests
         static DaoFactory NuovoDatabase()
         {
             string db = Path.Combine(TestPaths.NewTempDir(), "GarreLor.sdf");
-            File.Copy(Path.Combine(TestPaths.Build, "GarreLor", "GarreLorEmpty.sdf"), db);
+            File.Copy(TestPaths.EmptyDb, db);
             var dao = new DaoFactory(db, "DATABASE_PASSWORD_PLACEHOLDER", new CultureInfo("it-IT"));
             dao.NotifyError += e => throw new Exception(e);
             return dao;

@@ -34,7 +34,7 @@ namespace GarreLor.Tests
                 if (databaseReady)
                     return;
                 Directory.CreateDirectory(Common.Folders.Database);
-                File.Copy(Path.Combine(TestPaths.Build, "GarreLor", "GarreLorEmpty.sdf"), Common.Folders.DatabaseFullName, true);
+                File.Copy(TestPaths.EmptyDb, Common.Folders.DatabaseFullName, true);
                 string pratica = "INSERT INTO tblPratiche (ID, NumeroPratica, DataIns, DataMod, IDInstallatore, DescCliente, IDTipologiaPratica, Targa, IDStatoPratica, DataStato, IDCategoria, IDMarca, IDModello, IDMotorizzazione, IDCodiceVeicolo, IDLinea, IDPeriodo, DataAutorizzazionePratica, DataScadenzaPratica, IDVersioneSW) VALUES ({0}, '{1}', '2026-01-01', '2026-01-01', {2}, {3}, 1, 'T{0}', {4}, '2026-01-01', 1, 1, 1, 1, 1, 1, 1, '2026-01-01', '{5:yyyy-MM-dd}', 1)";
                 string[] rows =
                 {
@@ -93,8 +93,7 @@ namespace GarreLor.Tests
             string log = Path.Combine(dir, "GarreLor.log");
             File.Delete(log);
 
-            var psi = new ProcessStartInfo("mono", "GarreLor.exe") { WorkingDirectory = dir, UseShellExecute = false };
-            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            var psi = TestPaths.MonoStartInfo(Path.Combine(dir, "GarreLor.exe"), "");
             string text = "";
             using (Process process = Process.Start(psi))
             {

@@ -50,7 +50,7 @@ namespace GarreLor.Tests
             Assert.StartsWith("GarreLorWS in ascolto", server.StandardOutput.ReadLine());
 
             string db = Path.Combine(dir, "GarreLor.sdf");
-            File.Copy(Path.Combine(TestPaths.Build, "GarreLor", "GarreLorEmpty.sdf"), db);
+            File.Copy(TestPaths.EmptyDb, db);
             dao = new DaoFactory(db, "DATABASE_PASSWORD_PLACEHOLDER", new CultureInfo("it-IT"));
 
             // Mono's System.Data.Entity, on its first model load in a process that has System.Web

@@ -40,10 +40,7 @@ namespace GarreLor.Tests
         string Simulatore(string nome, string numeroSerie = "")
         {
             string pty = Path.Combine(dir, nome);
-            simulatori.Add(Process.Start(new ProcessStartInfo("python3",
-                "\"" + Path.Combine(TestPaths.Root, "stubs", "device", "lorratix2_sim.py") + "\" \"" + pty + "\" " + numeroSerie) { UseShellExecute = false }));
-            for (int i = 0; i < 100 && !File.Exists(pty); i++)
-                Thread.Sleep(50);
+            simulatori.Add(TestPaths.StartDevice(pty, numeroSerie));
             return pty;
         }
 

@@ -8,7 +8,6 @@ namespace GarreLor.Tests
     public class ValleToTests
     {
         static readonly string Exe = Path.Combine(TestPaths.Build, "GarreLor", "Utility", "ValleTo.exe");
-        static readonly string EmptyDb = Path.Combine(TestPaths.Build, "GarreLor", "GarreLorEmpty.sdf");
 
         // Runs ValleTo as GarreLor starts it at start-up.
         static int Run(string oldDb, string newDb, string log)
@@ -55,7 +54,7 @@ namespace GarreLor.Tests
             string db = MakeDb(Path.Combine(dir, "GarreLor.sdf"), "1.1.3", "RichiestaOdometro");
             string log = Path.Combine(dir, "GarreLorDBUpgrade.log");
 
-            Assert.Equal(0, Run(db, EmptyDb, log));
+            Assert.Equal(0, Run(db, TestPaths.EmptyDb, log));
 
             Assert.Equal("1.1.4", Sqlite(db, "SELECT Valore FROM tblInfo WHERE ID = 'DB_VERSION';"));
             string[] tables = Sqlite(db, "SELECT name FROM sqlite_master WHERE type = 'table' AND name <> 'tblInfo';").Split('\n');
@@ -88,7 +87,7 @@ namespace GarreLor.Tests
                 : new[] { "ConsumoUrbano", "ConsumoExtraurbano", "ConsumoMisto", "IDTipoCarburante", "SNSbloccati", "TargaBloccata", "DatiConsumiInseribili", "RichiestaOdometro" };
             string db = MakeDb(Path.Combine(dir, "GarreLor.sdf"), version, missing);
 
-            Assert.Equal(0, Run(db, EmptyDb, Path.Combine(dir, "upgrade.log")));
+            Assert.Equal(0, Run(db, TestPaths.EmptyDb, Path.Combine(dir, "upgrade.log")));
 
             Assert.Equal(consumoMistoAndSNSbloccati, Sqlite(db, "SELECT ConsumoMisto, SNSbloccati FROM tblPratiche;"));
         }
@@ -101,9 +100,9 @@ namespace GarreLor.Tests
             string current = MakeDb(Path.Combine(dir, "current.sdf"), "1.1.4");
             string notNew = MakeDb(Path.Combine(dir, "notnew.sdf"), "1.1.3");
 
-            Assert.Equal(2, TestPaths.RunMono(Exe, "-db:\"" + EmptyDb + "\""));
-            Assert.Equal(8, Run(Path.Combine(dir, "missing.sdf"), EmptyDb, log));
-            Assert.Equal(64, Run(current, EmptyDb, log));
+            Assert.Equal(2, TestPaths.RunMono(Exe, "-db:\"" + TestPaths.EmptyDb + "\""));
+            Assert.Equal(8, Run(Path.Combine(dir, "missing.sdf"), TestPaths.EmptyDb, log));
+            Assert.Equal(64, Run(current, TestPaths.EmptyDb, log));
             Assert.Equal(16, Run(current, notNew, log));
 
             // Nothing was moved or copied: the old database is left as it was.
