@@ -101,7 +101,7 @@ namespace ValleTo
             }
 
             //Copia il DB nuovo per operare con il DBv0 sul DVv0 e con il DBv1 sul DBv1
-            string db_path_DBv0_empty = string.Format("{0}\\{1}_empty_{2}{3}", Path.GetDirectoryName(db_path_from), Path.GetFileNameWithoutExtension(db_path_to), DateTime.Now.ToString("yyyyMMddHHmmss"), Path.GetExtension(db_path_to));
+            string db_path_DBv0_empty = Path.Combine(Path.GetDirectoryName(db_path_from), string.Format("{0}_empty_{1}{2}", Path.GetFileNameWithoutExtension(db_path_to), DateTime.Now.ToString("yyyyMMddHHmmss"), Path.GetExtension(db_path_to)));
             // The new database is copied next to the old one under a timestamped "_empty_" name,
             // so its version can be read without opening or locking the file given by -db. For
             // example, new.sdf next to C:\data\old.sdf becomes
@@ -195,7 +195,7 @@ namespace ValleTo
                     conDBsource.Close();
 
                     //Backup DB
-                    string db_path_bak = string.Format("{0}\\{1}_{2}{3}", Path.GetDirectoryName(db_path_from), Path.GetFileNameWithoutExtension(db_path_from), DateTime.Now.ToString("yyyyMMddHHmmss"), Path.GetExtension(db_path_from));
+                    string db_path_bak = Path.Combine(Path.GetDirectoryName(db_path_from), string.Format("{0}_{1}{2}", Path.GetFileNameWithoutExtension(db_path_from), DateTime.Now.ToString("yyyyMMddHHmmss"), Path.GetExtension(db_path_from)));
                     // The backup is made by moving the file, not copying it, so that the original
                     // path is free for the new empty database. If anything after this point fails,
                     // the old data exists only in the backup file.

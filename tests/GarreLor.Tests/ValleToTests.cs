@@ -10,9 +10,10 @@ namespace GarreLor.Tests
         static readonly string Exe = Path.Combine(TestPaths.Build, "GarreLor", "Utility", "ValleTo.exe");
 
         // Runs ValleTo as GarreLor starts it at start-up.
-        static int Run(string oldDb, string newDb, string log)
+        static int Run(string oldDb, string newDb, string log, string workingDirectory = null)
         {
-            return TestPaths.RunMono(Exe, "-dbold:\"" + oldDb + "\" -db:\"" + newDb + "\" -log:\"" + log + "\"");
+            return TestPaths.RunMono(Exe, "-dbold:\"" + oldDb + "\" -db:\"" + newDb + "\" -log:\"" + log + "\"",
+                psi => psi.WorkingDirectory = workingDirectory ?? psi.WorkingDirectory);
         }
 
         // Runs SQL on a database file with Debian's sqlite3 (the .sdf files are SQLite here) and returns what it prints.
@@ -54,7 +55,8 @@ namespace GarreLor.Tests
             string db = MakeDb(Path.Combine(dir, "GarreLor.sdf"), "1.1.3", "RichiestaOdometro");
             string log = Path.Combine(dir, "GarreLorDBUpgrade.log");
 
-            Assert.Equal(0, Run(db, TestPaths.EmptyDb, log));
+            // The old database by a path relative to the current folder, as the README's command gives it.
+            Assert.Equal(0, Run(Path.Combine(Path.GetFileName(dir), "GarreLor.sdf"), TestPaths.EmptyDb, log, Path.GetDirectoryName(dir)));
 
             Assert.Equal("1.1.4", Sqlite(db, "SELECT Valore FROM tblInfo WHERE ID = 'DB_VERSION';"));
             string[] tables = Sqlite(db, "SELECT name FROM sqlite_master WHERE type = 'table' AND name <> 'tblInfo';").Split('\n');
