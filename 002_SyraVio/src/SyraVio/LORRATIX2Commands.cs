@@ -11,11 +11,17 @@ namespace SyraVio
     {
         protected LORRATIX2SerialParser LORRATIX2;
         private string testo;
+        private bool leggeValore;
 
-        public LORRATIXCommandBase(LORRATIX2SerialParser LORRATIXInstance, string testoComando)
+        /// <summary>
+        /// leggeValore: the reply carries a value that the facade takes on a true SendCommand without
+        /// looking at errore, so an error reply ("ERR" and its code) makes the command fail.
+        /// </summary>
+        public LORRATIXCommandBase(LORRATIX2SerialParser LORRATIXInstance, string testoComando, bool leggeValore = false)
         {
             LORRATIX2 = LORRATIXInstance;
             testo = testoComando;
+            this.leggeValore = leggeValore;
         }
 
         /// <summary>
@@ -32,7 +38,7 @@ namespace SyraVio
             {
                 LORRATIX2.NEWCMD_answer = "";
                 LORRATIX2.NEWCMD_CMD = comando;
-                return LORRATIX2.SendCmd((int)TXPAK_CMD.NEWCMD);
+                return LORRATIX2.SendCmd((int)TXPAK_CMD.NEWCMD) && !(leggeValore && LORRATIX2.CMD_ERROR);
             }
             return false;
         }
@@ -175,7 +181,7 @@ namespace SyraVio
     /// </summary>
     internal class LORRATIXCommand_VER : LORRATIXCommandBase
     {
-        public LORRATIXCommand_VER(LORRATIX2SerialParser LORRATIXInstance) : base(LORRATIXInstance, "VER") { }
+        public LORRATIXCommand_VER(LORRATIX2SerialParser LORRATIXInstance) : base(LORRATIXInstance, "VER", true) { }
 
         public string versione
         {
@@ -190,7 +196,7 @@ namespace SyraVio
 
     internal class LORRATIXCommand_RSERIE : LORRATIXCommandBase
     {
-        public LORRATIXCommand_RSERIE(LORRATIX2SerialParser LORRATIXInstance) : base(LORRATIXInstance, "RSERIE") { }
+        public LORRATIXCommand_RSERIE(LORRATIX2SerialParser LORRATIXInstance) : base(LORRATIXInstance, "RSERIE", true) { }
 
         public string numserie
         {
@@ -200,7 +206,7 @@ namespace SyraVio
 
     internal class LORRATIXCommand_RIMEI : LORRATIXCommandBase
     {
-        public LORRATIXCommand_RIMEI(LORRATIX2SerialParser LORRATIXInstance) : base(LORRATIXInstance, "RIMEI") { }
+        public LORRATIXCommand_RIMEI(LORRATIX2SerialParser LORRATIXInstance) : base(LORRATIXInstance, "RIMEI", true) { }
 
         public string imei
         {
@@ -213,7 +219,7 @@ namespace SyraVio
     /// </summary>
     internal class LORRATIXCommand_CSQ : LORRATIXCommandBase
     {
-        public LORRATIXCommand_CSQ(LORRATIX2SerialParser LORRATIXInstance) : base(LORRATIXInstance, "CSQ") { }
+        public LORRATIXCommand_CSQ(LORRATIX2SerialParser LORRATIXInstance) : base(LORRATIXInstance, "CSQ", true) { }
 
         public int level
         {
@@ -226,7 +232,7 @@ namespace SyraVio
     /// </summary>
     internal class LORRATIXCommand_BTHACTIVE : LORRATIXCommandBase
     {
-        public LORRATIXCommand_BTHACTIVE(LORRATIX2SerialParser LORRATIXInstance) : base(LORRATIXInstance, "BTHACTIVE") { }
+        public LORRATIXCommand_BTHACTIVE(LORRATIX2SerialParser LORRATIXInstance) : base(LORRATIXInstance, "BTHACTIVE", true) { }
 
         public int flag
         {
@@ -236,7 +242,7 @@ namespace SyraVio
 
     internal class LORRATIXCommand_GETCFG : LORRATIXCommandBase
     {
-        public LORRATIXCommand_GETCFG(LORRATIX2SerialParser LORRATIXInstance) : base(LORRATIXInstance, "GETCFG") { }
+        public LORRATIXCommand_GETCFG(LORRATIX2SerialParser LORRATIXInstance) : base(LORRATIXInstance, "GETCFG", true) { }
 
         public bool SendCommand(int idParametro)
         {
@@ -251,7 +257,7 @@ namespace SyraVio
 
     internal class LORRATIXCommand_GETPIN : LORRATIXCommandBase
     {
-        public LORRATIXCommand_GETPIN(LORRATIX2SerialParser LORRATIXInstance) : base(LORRATIXInstance, "GETPIN") { }
+        public LORRATIXCommand_GETPIN(LORRATIX2SerialParser LORRATIXInstance) : base(LORRATIXInstance, "GETPIN", true) { }
 
         public bool SendCommand(int pin)
         {
