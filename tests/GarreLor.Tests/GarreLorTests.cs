@@ -41,9 +41,9 @@ namespace GarreLor.Tests
                     "INSERT INTO tblInstallatori (ID, UserName, Password, Descrizione, Stato) VALUES (1, 'mrossi', 'segreta', 'Mario Rossi', 1), (2, 'lverdi', 'altra', 'Luigi Verdi', 1)",
                     "INSERT INTO tblTipologiePratica (ID, Descrizione, IDTraduzione) VALUES (1, 'Installazione', 'T1')",
                     "INSERT INTO tblStatiPratica (ID, Descrizione, IDTraduzione) VALUES (3, 'Aperta', 'S3'), (4, 'Completata', 'S4')",
-                    "INSERT INTO tblLCID (LCID, DataIns, DataMod) VALUES (1040, '2026-01-01', '2026-01-01'), (1031, '2026-01-01', '2026-01-01')",
+                    "INSERT INTO tblLCID (LCID, DataIns, DataMod) VALUES (1040, '2026-01-01', '2026-01-01'), (2057, '2026-01-01', '2026-01-01')",
                     "INSERT INTO tblTraduzioni (ID, DataIns, DataMod) VALUES ('S3', '2026-01-01', '2026-01-01')",
-                    "INSERT INTO tblTraduzioni_LCID (ID, IDTraduzione, LCID, Descrizione, DataIns, DataMod) VALUES (1, 'S3', 1040, 'Aperta', '2026-01-01', '2026-01-01'), (2, 'S3', 1031, 'Offen', '2026-01-01', '2026-01-01')",
+                    "INSERT INTO tblTraduzioni_LCID (ID, IDTraduzione, LCID, Descrizione, DataIns, DataMod) VALUES (1, 'S3', 1040, 'Aperta', '2026-01-01', '2026-01-01'), (2, 'S3', 2057, 'Open', '2026-01-01', '2026-01-01')",
                     "INSERT INTO tblCategorieVeicoli (ID, Descrizione) VALUES (1, 'Auto')",
                     "INSERT INTO tblVersioniSW (ID, Descrizione) VALUES (1, 'Standard')",
                     "INSERT INTO tblFamiglieArticoli (ID, Descrizione) VALUES (1, 'LORRATIX2'), (3, 'LORRATIX2 nano 24V'), (4, 'Kit TRFID')",
@@ -240,13 +240,15 @@ namespace GarreLor.Tests
             Assert.Equal("Aperta", openState());
 
             // as the language list of Settings applies a choice
-            Forms.Settings.ChangeLanguage(GlobalizationManager.SupportedLanguages.Single(l => l.Name == "de-DE"));
+            Forms.Settings.ChangeLanguage(GlobalizationManager.SupportedLanguages.Single(l => l.Name == "en-GB"));
             try
             {
                 // kept in the user settings that the exit saves and the next start reads
-                Assert.Equal("de-DE", SettingsManager.UserSettings.Culture);
-                Assert.Equal(1031, GlobalizationManager.ApplicationCultureInfo.LCID);
-                Assert.Equal("Offen", openState());
+                Assert.Equal("en-GB", SettingsManager.UserSettings.Culture);
+                Assert.Equal(2057, GlobalizationManager.ApplicationCultureInfo.LCID);
+                // the job list's state column: its header from the satellite resources, its values from the database
+                Assert.Equal("Status", GlobalizationManager.GetString("STP02_GRD_COLDESCSTATOPRATICA"));
+                Assert.Equal("Open", openState());
             }
             finally
             {
