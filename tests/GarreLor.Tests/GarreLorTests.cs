@@ -139,6 +139,9 @@ namespace GarreLor.Tests
             Assert.Equal(new[] { 101, 102, 104 }, DataManager.Pratiche.GetByState(IDStatiPraticaEnum.Aperta).Select(p => p.ID).OrderBy(id => id));
             // one text filter with the state
             Assert.Equal(new[] { 101, 104 }, DataManager.Pratiche.GetByDescCliente("Bianchi", IDStatiPraticaEnum.Aperta).Select(p => p.ID).OrderBy(id => id));
+            // part of a job number, a plate
+            Assert.Equal(new[] { 102 }, DataManager.Pratiche.GetByNumeroPratica("0102", IDStatiPraticaEnum.Aperta).Select(p => p.ID));
+            Assert.Equal(new[] { 101 }, DataManager.Pratiche.GetByTargaVeicolo("T101", IDStatiPraticaEnum.Aperta).Select(p => p.ID));
             // the TMDnano serial is looked for among the 12 V units first, then the 24 V ones
             Assert.Equal(new[] { 104 }, DataManager.Pratiche.GetBySNTMDNano("PR-NANO24", null).Select(p => p.ID));
 

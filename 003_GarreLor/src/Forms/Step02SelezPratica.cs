@@ -1602,6 +1602,9 @@ namespace GarreLor.Forms
             // 
             this.tstxtTargaVeicolo.Name = "tstxtTargaVeicolo";
             this.tstxtTargaVeicolo.Size = new System.Drawing.Size(100, 28);
+            // Mono lays a ToolStripTextBox out at its text's width (none while empty), not at its Size:
+            // each text filter keeps its width as its box's minimum.
+            this.tstxtTargaVeicolo.TextBox.MinimumSize = new System.Drawing.Size(this.tstxtTargaVeicolo.Width, 0);
             this.tstxtTargaVeicolo.Leave += new System.EventHandler(this.tstxtTextBox_Leave);
             this.tstxtTargaVeicolo.Enter += new System.EventHandler(this.tstxtTextBox_Enter);
             this.tstxtTargaVeicolo.TextChanged += new System.EventHandler(this.tstxtTextBox_TextChanged);
@@ -1622,6 +1625,7 @@ namespace GarreLor.Forms
             // 
             this.tstxtTelaioVeicolo.Name = "tstxtTelaioVeicolo";
             this.tstxtTelaioVeicolo.Size = new System.Drawing.Size(240, 28);
+            this.tstxtTelaioVeicolo.TextBox.MinimumSize = new System.Drawing.Size(this.tstxtTelaioVeicolo.Width, 0);
             this.tstxtTelaioVeicolo.Leave += new System.EventHandler(this.tstxtTextBox_Leave);
             this.tstxtTelaioVeicolo.Enter += new System.EventHandler(this.tstxtTextBox_Enter);
             this.tstxtTelaioVeicolo.TextChanged += new System.EventHandler(this.tstxtTextBox_TextChanged);
@@ -1738,6 +1742,7 @@ namespace GarreLor.Forms
             // 
             this.tstxtSNTMD2.Name = "tstxtSNTMD2";
             this.tstxtSNTMD2.Size = new System.Drawing.Size(100, 28);
+            this.tstxtSNTMD2.TextBox.MinimumSize = new System.Drawing.Size(this.tstxtSNTMD2.Width, 0);
             this.tstxtSNTMD2.Leave += new System.EventHandler(this.tstxtTextBox_Leave);
             this.tstxtSNTMD2.Enter += new System.EventHandler(this.tstxtTextBox_Enter);
             this.tstxtSNTMD2.TextChanged += new System.EventHandler(this.tstxtTextBox_TextChanged);
@@ -1759,6 +1764,7 @@ namespace GarreLor.Forms
             // 
             this.tstxtSNTMDNano.Name = "tstxtSNTMDNano";
             this.tstxtSNTMDNano.Size = new System.Drawing.Size(100, 28);
+            this.tstxtSNTMDNano.TextBox.MinimumSize = new System.Drawing.Size(this.tstxtSNTMDNano.Width, 0);
             this.tstxtSNTMDNano.Leave += new System.EventHandler(this.tstxtTextBox_Leave);
             this.tstxtSNTMDNano.Enter += new System.EventHandler(this.tstxtTextBox_Enter);
             this.tstxtSNTMDNano.TextChanged += new System.EventHandler(this.tstxtTextBox_TextChanged);
@@ -1794,6 +1800,7 @@ namespace GarreLor.Forms
             // 
             this.tstxtCodPratica.Name = "tstxtCodPratica";
             this.tstxtCodPratica.Size = new System.Drawing.Size(80, 28);
+            this.tstxtCodPratica.TextBox.MinimumSize = new System.Drawing.Size(this.tstxtCodPratica.Width, 0);
             this.tstxtCodPratica.Leave += new System.EventHandler(this.tstxtTextBox_Leave);
             this.tstxtCodPratica.Enter += new System.EventHandler(this.tstxtTextBox_Enter);
             this.tstxtCodPratica.TextChanged += new System.EventHandler(this.tstxtTextBox_TextChanged);
@@ -1815,6 +1822,7 @@ namespace GarreLor.Forms
             // 
             this.tstxtNumOrdine.Name = "tstxtNumOrdine";
             this.tstxtNumOrdine.Size = new System.Drawing.Size(80, 28);
+            this.tstxtNumOrdine.TextBox.MinimumSize = new System.Drawing.Size(this.tstxtNumOrdine.Width, 0);
             this.tstxtNumOrdine.Leave += new System.EventHandler(this.tstxtTextBox_Leave);
             this.tstxtNumOrdine.Enter += new System.EventHandler(this.tstxtTextBox_Enter);
             this.tstxtNumOrdine.TextChanged += new System.EventHandler(this.tstxtTextBox_TextChanged);
