@@ -1310,13 +1310,15 @@ namespace GarreLor.Forms
 
         #region Gestione verifica connettività
         /// <summary>
-        /// The Idle check runs on the raising thread before marshalling, so connection changes are
-        /// ignored while the form is hidden. Otherwise buttons are refreshed and the stale-database
-        /// check runs again.
+        /// The state check runs on the raising thread before marshalling, so connection changes are
+        /// ignored while the form is hidden and while another view runs: the connection check raises
+        /// this at every check (Checking, then Available), also while the stale-database prompt is
+        /// open, and a second prompt would open over it. Otherwise buttons are refreshed and the
+        /// stale-database check runs again.
         /// </summary>
         private void ConnectionCheck_ConnectionStateChanged(Classes.DataManager.ConnectionCheck.ConnectionStateEnum NewState)
         {
-            if (currentViewState == ViewStateEnum.Idle) { return; }
+            if (currentViewState != ViewStateEnum.WaitingForDossierSelection) { return; }
 
             if (InvokeRequired)
             {
