@@ -603,10 +603,10 @@ namespace GarreLor.Forms
                         PdfManager.SetFieldText(PdfManager.FieldEnum.Installazione_Tipologia_Nuova, true);
                         break;
                     case (int)IDTipologiePraticaEnum.TrasferimentoMono:
-                        PdfManager.SetFieldText(PdfManager.FieldEnum.Installazione_Tipologia_Trasferimento, false);
+                        PdfManager.SetFieldText(PdfManager.FieldEnum.Installazione_Tipologia_Trasferimento, true);
                         break;
                     case (int)IDTipologiePraticaEnum.TrasferimentoMulti:
-                        PdfManager.SetFieldText(PdfManager.FieldEnum.Installazione_Tipologia_Trasferimento, false);
+                        PdfManager.SetFieldText(PdfManager.FieldEnum.Installazione_Tipologia_Trasferimento, true);
                         break;
                 }
 
