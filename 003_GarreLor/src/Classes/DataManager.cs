@@ -288,10 +288,11 @@ namespace GarreLor.Classes
                 if (pratica.DocumentazioneInstallazione == null || pratica.DocumentazioneInstallazione == string.Empty)
                     return null;
 
-                guideFullName = DocumentiInstallazione.GetDocumentoInLingua(Path.Combine(Common.Folders.VehicleInstallationGuides, pratica.DocumentazioneInstallazione), GlobalizationManager.ApplicationCultureInfo.LCID);
+                // DocumentazioneInstallazione holds the server's Windows path (category\brand\file).
+                guideFullName = DocumentiInstallazione.GetDocumentoInLingua(Path.Combine(Common.Folders.VehicleInstallationGuides, Path.Combine(pratica.DocumentazioneInstallazione.Split('\\'))), GlobalizationManager.ApplicationCultureInfo.LCID);
                 if (!System.IO.File.Exists(guideFullName))
                 {
-                    guideFullName = Path.Combine(Common.Folders.VehicleInstallationGuides, pratica.DocumentazioneInstallazione);
+                    guideFullName = Path.Combine(Common.Folders.VehicleInstallationGuides, Path.Combine(pratica.DocumentazioneInstallazione.Split('\\')));
                     if (!System.IO.File.Exists(guideFullName))
                         guideFullName = null;
                 }
