@@ -597,8 +597,9 @@ namespace GarreLor.Forms
         }
 
         /// <summary>
-        /// isFirstEvent is set again by every Form_Reset, so the first radio-button click after
-        /// each reset is dropped.
+        /// isFirstEvent is set again by every Form_Reset. The first radio-button click after each
+        /// reset is dropped unless the pointer is on the button: Windows raises one by itself as
+        /// focus enters a radio button when the page opens, Mono does not.
         /// </summary>
         private void Option_Click(object sender, EventArgs e)
         {
@@ -606,7 +607,8 @@ namespace GarreLor.Forms
             if (isFirstEvent)
             {
                 isFirstEvent = false;
-                return;
+                if (!((Control)sender).ClientRectangle.Contains(((Control)sender).PointToClient(MousePosition)))
+                    return;
             }
 
             AngleImage_Selected(sender);
