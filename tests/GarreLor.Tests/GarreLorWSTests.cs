@@ -183,6 +183,7 @@ namespace GarreLor.Tests
             Assert.Equal(2, r.sistemi_up_to_date.Count);
             Assert.Empty(r.documentiinstallazione_updated);
             Assert.Empty(r.documentigenerici_updated);
+            Assert.Equal(2, r.documentigenerici_up_to_date.Count);
 
             using (var file = File.OpenRead(Path.Combine(dati, "pratiche_completate", "1001.xml")))
                 Assert.Equal("%PDF-1.4 verbale", System.Text.Encoding.ASCII.GetString(((PraticaCompletata)new XmlSerializer(typeof(PraticaCompletata)).Deserialize(file)).PDF_Content));

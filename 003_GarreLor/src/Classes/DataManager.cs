@@ -1078,8 +1078,8 @@ namespace GarreLor.Classes
                     LogManager.Log(LogManager.GetCurrentMethodName(), "  vehicle installation guides up to date : " + upd.documentiinstallazione_up_to_date.Count.ToString(), LogManager.LogTypeEnum.Information);
                     LogManager.Log(LogManager.GetCurrentMethodName(), "  vehicle installation guides errors     : " + upd.documentiinstallazione_updated_error.Count.ToString(), LogManager.LogTypeEnum.Information);
                     LogManager.Log(LogManager.GetCurrentMethodName(), "  generic installation guides updated    : " + upd.documentigenerici_updated.Count.ToString(), LogManager.LogTypeEnum.Information);
-                    LogManager.Log(LogManager.GetCurrentMethodName(), "  generic installation guides up to date : " + upd.documentigenerici_updated.Count.ToString(), LogManager.LogTypeEnum.Information);
-                    LogManager.Log(LogManager.GetCurrentMethodName(), "  generic installation guides errors     : " + upd.documentigenerici_updated.Count.ToString(), LogManager.LogTypeEnum.Information);
+                    LogManager.Log(LogManager.GetCurrentMethodName(), "  generic installation guides up to date : " + upd.documentigenerici_up_to_date.Count.ToString(), LogManager.LogTypeEnum.Information);
+                    LogManager.Log(LogManager.GetCurrentMethodName(), "  generic installation guides errors     : " + upd.documentigenerici_updated_error.Count.ToString(), LogManager.LogTypeEnum.Information);
 
                     //
                     // visualizza il riepilogo generiche
