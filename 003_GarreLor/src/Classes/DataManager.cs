@@ -288,10 +288,11 @@ namespace GarreLor.Classes
                 if (pratica.DocumentazioneInstallazione == null || pratica.DocumentazioneInstallazione == string.Empty)
                     return null;
 
-                guideFullName = DocumentiInstallazione.GetDocumentoInLingua(Path.Combine(Common.Folders.VehicleInstallationGuides, pratica.DocumentazioneInstallazione), GlobalizationManager.ApplicationCultureInfo.LCID);
+                // DocumentazioneInstallazione holds the server's Windows path (category\brand\file).
+                guideFullName = DocumentiInstallazione.GetDocumentoInLingua(Path.Combine(Common.Folders.VehicleInstallationGuides, Path.Combine(pratica.DocumentazioneInstallazione.Split('\\'))), GlobalizationManager.ApplicationCultureInfo.LCID);
                 if (!System.IO.File.Exists(guideFullName))
                 {
-                    guideFullName = Path.Combine(Common.Folders.VehicleInstallationGuides, pratica.DocumentazioneInstallazione);
+                    guideFullName = Path.Combine(Common.Folders.VehicleInstallationGuides, Path.Combine(pratica.DocumentazioneInstallazione.Split('\\')));
                     if (!System.IO.File.Exists(guideFullName))
                         guideFullName = null;
                 }
@@ -1077,8 +1078,8 @@ namespace GarreLor.Classes
                     LogManager.Log(LogManager.GetCurrentMethodName(), "  vehicle installation guides up to date : " + upd.documentiinstallazione_up_to_date.Count.ToString(), LogManager.LogTypeEnum.Information);
                     LogManager.Log(LogManager.GetCurrentMethodName(), "  vehicle installation guides errors     : " + upd.documentiinstallazione_updated_error.Count.ToString(), LogManager.LogTypeEnum.Information);
                     LogManager.Log(LogManager.GetCurrentMethodName(), "  generic installation guides updated    : " + upd.documentigenerici_updated.Count.ToString(), LogManager.LogTypeEnum.Information);
-                    LogManager.Log(LogManager.GetCurrentMethodName(), "  generic installation guides up to date : " + upd.documentigenerici_updated.Count.ToString(), LogManager.LogTypeEnum.Information);
-                    LogManager.Log(LogManager.GetCurrentMethodName(), "  generic installation guides errors     : " + upd.documentigenerici_updated.Count.ToString(), LogManager.LogTypeEnum.Information);
+                    LogManager.Log(LogManager.GetCurrentMethodName(), "  generic installation guides up to date : " + upd.documentigenerici_up_to_date.Count.ToString(), LogManager.LogTypeEnum.Information);
+                    LogManager.Log(LogManager.GetCurrentMethodName(), "  generic installation guides errors     : " + upd.documentigenerici_updated_error.Count.ToString(), LogManager.LogTypeEnum.Information);
 
                     //
                     // visualizza il riepilogo generiche
