@@ -75,7 +75,7 @@ namespace GarreLor.Forms
             Log_UpdateLastItem(LogIconEnum.Success, null, GlobalizationManager.GetString("STP06_LOG_RES44"));
 
             //Next procedure step
-            SetViewState(ViewStateEnum.StartShutdownProcedure);
+            SetViewState(ViewStateEnum.RebootLORRATIX2);
         }
 
         /// <summary>
