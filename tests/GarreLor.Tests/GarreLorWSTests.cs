@@ -158,6 +158,7 @@ namespace GarreLor.Tests
             Assert.Equal("Aperta", pratica.tblStatiPratica.GetTranslated(dao));
             Assert.Equal(new[] { "LX2A00123", "" }, dao.Pratiche_GetArticoliPratiche(pratica).Select(a => a.NSerie).OrderByDescending(s => s));
             Assert.Equal(new[] { "FRENI.sys", "MOTORE.sys" }, r.sistemi_updated.Select(s => s.Sistema).OrderBy(s => s));
+            Assert.Equal(new[] { "1", "1" }, dao.Pratiche_GetSistemi(dao.Pratiche_GetByID(1002)).Select(s => s.CP5));
             Assert.Equal(File.ReadAllBytes(Path.Combine(dati, "sistemi", "DIAG", "1.0", "MOTORE.sys")),
                 File.ReadAllBytes(Path.Combine(app, "resources", "diagnosis", "DIAG", "1.0", "MOTORE.sys")));
             Assert.Equal(2, r.documentiinstallazione_updated.Count);

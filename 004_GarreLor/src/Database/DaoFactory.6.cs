@@ -323,6 +323,7 @@ namespace GarreLor.Database
                             sistema.Sistema = item.Sistema;
                             sistema.Impianto = item.Impianto;
                             sistema.Variante = item.Variante;
+                            sistema.CP5 = item.CP5;
                             sistema.FLAG_INIT = item.FLAG_INIT;
                             sistema.CFG_Errori = item.CFG_Errori;
                             sistema.CFG_Timing = item.CFG_Timing;
