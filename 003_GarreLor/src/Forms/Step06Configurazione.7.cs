@@ -98,6 +98,8 @@ namespace GarreLor.Forms
                 case ViewStateEnum.ExternalKitsTestStart:
                 case ViewStateEnum.ExternalKitsTestStarted:
                 case ViewStateEnum.ExternalKitsTestTRFIDStarted: case ViewStateEnum.ExternalKitsTestTRFIDSuccess: case ViewStateEnum.ExternalKitsTestTRFIDError:
+                case ViewStateEnum.ExternalKitsTestTTKStarted: case ViewStateEnum.ExternalKitsTestTTKSuccess: case ViewStateEnum.ExternalKitsTestTTKError:
+                case ViewStateEnum.ExternalKitsTestTMDTSStarted: case ViewStateEnum.ExternalKitsTestTMDTSSuccess: case ViewStateEnum.ExternalKitsTestTMDTSError:
                     picture = this.picTestKitExt;
                     break;
 
