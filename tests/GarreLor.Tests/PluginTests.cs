@@ -3,7 +3,9 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
+using System.Xml.Linq;
 using GarreLor.Classes;
 using Xunit;
 using NotifyID = GarreLor.Forms.Step06Configurazione.NotifyIDEnum;
@@ -123,14 +125,28 @@ namespace GarreLor.Tests
             Assert.Equal("LX2A99999", Attendi(20, NotifyID.GetDeviceInfoFinishedSuccessfully).InputParameters[0]);
         }
 
-        /// <summary>The steps Step06 goes through once the device info matches the job.</summary>
+        /// <summary>
+        /// The steps Step06 goes through once the device info matches the job, with job 1002 of the server
+        /// stand-in's data set (its LORRATIX2 on the device stand-in, its TMDnano and systems to diagnose,
+        /// its external kits, its template), from the connection to the reboot.
+        /// </summary>
         [Fact]
-        public void FullProcedure_FromConnectToTemplateConfiguration_EndsSuccessfully()
+        public void FullProcedure_FromConnectToReboot_EndsSuccessfully()
         {
-            Esegui(1, tty);
+            XNamespace ws = "http://www.vendor.example/GarreLorWS/GarreLorWS.DataTypes1.0/", p = "http://www.tmdproject.example/GarreLorWS/GarreLorWS.DataTypes1.0/",
+                s = "http://www.vehicleservice.example/GarreLorWS/GarreLorWS.DataTypes1.0/";
+            string dati = Path.Combine(TestPaths.Root, "stubs", "GarreLorWS", "data");
+            XElement server = XElement.Load(Path.Combine(dati, "GarreLorWS.xml"));
+            XElement pratica = server.Descendants(ws + "Pratica").Single(e => (int)e.Element(p + "ID") == 1002);
+            // the job's articles by family (IDFamiglieArticoliEnum)
+            ILookup<int, XElement> articoli = pratica.Descendants(p + "ArticoliPratiche").ToLookup(a => (int)server.Element(ws + "Articoli").Elements()
+                .Single(x => (int)x.Element(ws + "ID") == (int)a.Element(p + "IDArticolo")).Element(ws + "IDFamigliaArticoli"));
+            Func<int, string> serie = famiglia => (string)articoli[famiglia].Single().Element(p + "NSerie");
+
+            Esegui(1, Simulatore("unita", serie(1)));
             Attendi(20, NotifyID.ConnectToDeviceFinishedSuccessfully);
             Esegui(2);
-            Attendi(20, NotifyID.GetDeviceInfoFinishedSuccessfully);
+            Assert.Equal(serie(1), Attendi(20, NotifyID.GetDeviceInfoFinishedSuccessfully).InputParameters[0]);
 
             // Step07 polls the accelerometer, then the chosen orientation goes to the device
             Esegui((int)Interfaces.IPlugin.ExecuteEnum.GetAccelerometerInfoRequest);
@@ -141,42 +157,55 @@ namespace GarreLor.Tests
             Esegui(15, 30, 15, 20, false);
             Assert.Equal(NotifyID.FactoryDefaultFinishedSuccessfully, (NotifyID)Attendi(60, NotifyID.FactoryDefaultFinishedSuccessfully, NotifyID.FactoryDefaultFinishedWithErrors).NotifyID);
 
-            // diagnosis of one system: its file goes to the device, the nano maps it, the MAP file comes back
-            string fileSistema = Path.Combine(dir, "ABS.DIA");
-            File.WriteAllText(fileSistema, "ABS 1.2");
-            var sistema = new DiagManager.SistemaHelper
+            // diagnosis of the job's systems, as DiagConfiguration_Prepare gives them: their files go to the
+            // device, the nano maps each, the MAP files come back
+            XElement nano = articoli[3].Single();
+            var diagnosi = new DiagManager.DiagConfigurationHelper { HasDiagnosisEnabled = true, TMDnanoSN = (string)nano.Element(p + "NSerie"), TMDnanoBTAddress = (string)nano.Element(p + "MACAddress") };
+            foreach (XElement riga in pratica.Descendants(p + "SistemiPratiche"))
             {
-                Sistema = "ABS.DIA", Impianto = "3", Variante = "4", CP5 = "0", CfgErrori = "1", CfgTiming = "2", Delay = "0",
-                Batch = "0", DiaTiming = "5", FlagInit = "0", LocalFileName = fileSistema, FTPFileName = "FRENI/ABS.DIA", MD5 = "0"
-            };
-            sistema.Stati.Add(new DiagManager.StatoHelper(1, 2));
-            sistema.Stati.Add(new DiagManager.StatoHelper(2, 9));
-            sistema.Parametri.Add(new DiagManager.ParametroHelper(3, 5, "0", "10"));
-            var diagnosi = new DiagManager.DiagConfigurationHelper { HasDiagnosisEnabled = true, TMDnanoSN = "NANO0042", TMDnanoBTAddress = "00:12:34:56:78:9A" };
-            diagnosi.Sistemi.Add(sistema);
+                Func<string, string> campo = nome => (string)riga.Element(p + nome);
+                var sistema = new DiagManager.SistemaHelper
+                {
+                    Sistema = campo("Sistema"), Impianto = campo("Impianto"), Variante = campo("Variante"), CP5 = campo("CP5"), CfgErrori = campo("CFG_Errori"),
+                    CfgTiming = campo("CFG_Timing"), Delay = campo("Delay"), Batch = campo("Batch"), DiaTiming = campo("DIA_Timing"), FlagInit = campo("FLAG_INIT"),
+                    LocalFileName = Path.Combine(dati, "sistemi", "DIAG", campo("VersioneDiagnosi"), campo("Sistema")), FTPFileName = "DIAG/" + campo("Sistema"), MD5 = "0"
+                };
+                foreach (XElement voce in riga.Element(p + "StatiParametri").Elements())
+                    if ((int)voce.Element(s + "Tipo") == 1)
+                        sistema.Parametri.Add(new DiagManager.ParametroHelper((int)voce.Element(s + "ID"), (int)voce.Element(s + "IDVoce"), (string)voce.Element(s + "Low"), (string)voce.Element(s + "Hi")));
+                    else
+                        sistema.Stati.Add(new DiagManager.StatoHelper((int)voce.Element(s + "ID"), (int)voce.Element(s + "IDVoce")));
+                diagnosi.Sistemi.Add(sistema);
+            }
             Esegui(11, diagnosi, 30, 15, 180, 350, "1.0", false);
             Attendi(60, NotifyID.LORRATIXNanoUserConfirmStarted);
             Esegui(12, true);
             Assert.Equal(NotifyID.DiagnosisFinishedSuccessfully, (NotifyID)Attendi(120, NotifyID.DiagnosisFinishedSuccessfully, NotifyID.DiagnosisFinishedWithErrors).NotifyID);
-            Assert.True(sistema.Stati[0].Mapped);
-            Assert.False(sistema.Stati[1].Mapped);
-            Assert.Equal(DiagManager.MAPResultEnum.PartialError, diagnosi.MAPResult);
+            Assert.Equal(2, diagnosi.Sistemi.Count);
+            Assert.All(diagnosi.Sistemi, sistema => Assert.NotNull(sistema.MAP));
+            Assert.Equal(DiagManager.MAPResultEnum.Complete, diagnosi.MAPResult);
 
             // GPS and GPRS: the user answers the antenna prompts
             Esegui(5, 10, 120, 180, "W");
             for (PluginManager.Notify n; (NotifyID)(n = Attendi(120, NotifyID.RequestUserInput, NotifyID.TestFinishedSuccessfully, NotifyID.TestFinishedWithErrors)).NotifyID == NotifyID.RequestUserInput; )
                 Esegui(100, Forms.CustomMessageBox.DialogResultEnum.FirstButton, n.InputParameters[8]);
 
-            // external kits: each serial number read on the bus is checked against the job's
-            var kit = new Dictionary<int, string> { { 1, "TK300234" }, { 4, "TK200871" }, { 3, "TS300112" } };
-            Esegui(16, new object[] { new object[] { 1, "TK300234", "1.0" }, new object[] { 4, "TK200871", "1.0" },
-                                      new object[] { 3, new object[] { new object[] { "TS300112", "1.0" } } }, null }, 30, 15, null);
-            for (PluginManager.Notify n; (NotifyID)(n = Attendi(120, NotifyID.TestExternalKitsValidateSNRequest, NotifyID.TestExternalKitsFinishedSuccessfully, NotifyID.TestExternalKitsFinishedWithErrors)).NotifyID == NotifyID.TestExternalKitsValidateSNRequest; )
-                Esegui(18, kit[(int)n.InputParameters[0]] == (string)n.InputParameters[1] ? 0 : 2, n.InputParameters[2]);
+            // the job's external kits (TRFID reader, TTK, temperature sensor), with no minimum firmware:
+            // each serial number read on the bus is checked against the job's
+            var kit = new Dictionary<int, string> { { 1, serie(4) }, { 4, serie(11) }, { 3, serie(6) } };
+            Esegui(16, new object[] { new object[] { 1, kit[1], null }, new object[] { 4, kit[4], null },
+                                      new object[] { 3, new object[] { new object[] { kit[3], null } } }, null }, 30, 15, null);
+            PluginManager.Notify esito;
+            while ((NotifyID)(esito = Attendi(120, NotifyID.TestExternalKitsValidateSNRequest, NotifyID.TestExternalKitsFinishedSuccessfully, NotifyID.TestExternalKitsFinishedWithErrors)).NotifyID == NotifyID.TestExternalKitsValidateSNRequest)
+                Esegui(18, kit[(int)esito.InputParameters[0]] == (string)esito.InputParameters[1] ? 0 : 2, esito.InputParameters[2]);
+            Assert.Equal(NotifyID.TestExternalKitsFinishedSuccessfully, (NotifyID)esito.NotifyID);
 
-            Esegui(14, System.Text.Encoding.ASCII.GetBytes("14=2\n27=1\n"), 30, 15);
+            Esegui(14, System.Text.Encoding.ASCII.GetBytes((string)pratica.Element(p + "TemplateConfigurazioneParziale")), 30, 15);
             var template = Attendi(60, NotifyID.LoadTemplateConfigurationFinishedSuccessfully, NotifyID.LoadTemplateConfigurationFinishedWithErrors);
             Assert.Equal(NotifyID.LoadTemplateConfigurationFinishedSuccessfully, (NotifyID)template.NotifyID);
+
+            Esegui(17);
+            Assert.Equal(NotifyID.RebootDeviceFinishedSuccessfully, (NotifyID)Attendi(30, NotifyID.RebootDeviceFinishedSuccessfully, NotifyID.RebootDeviceFinishedWithErrors).NotifyID);
         }
     }
 }
