@@ -284,15 +284,17 @@ namespace GarreLor.Classes
             public static string GetVehicleInstallationGuide(tblPratiche pratica)
             {
                 string guideFullName;
+                string guideLocalName;
 
                 if (pratica.DocumentazioneInstallazione == null || pratica.DocumentazioneInstallazione == string.Empty)
                     return null;
 
                 // DocumentazioneInstallazione holds the server's Windows path (category\brand\file).
-                guideFullName = DocumentiInstallazione.GetDocumentoInLingua(Path.Combine(Common.Folders.VehicleInstallationGuides, Path.Combine(pratica.DocumentazioneInstallazione.Split('\\'))), GlobalizationManager.ApplicationCultureInfo.LCID);
+                guideLocalName = Path.Combine(Common.Folders.VehicleInstallationGuides, Path.Combine(pratica.DocumentazioneInstallazione.Split('\\')));
+                guideFullName = DocumentiInstallazione.GetDocumentoInLingua(guideLocalName, GlobalizationManager.ApplicationCultureInfo.LCID);
                 if (!System.IO.File.Exists(guideFullName))
                 {
-                    guideFullName = Path.Combine(Common.Folders.VehicleInstallationGuides, Path.Combine(pratica.DocumentazioneInstallazione.Split('\\')));
+                    guideFullName = guideLocalName;
                     if (!System.IO.File.Exists(guideFullName))
                         guideFullName = null;
                 }
