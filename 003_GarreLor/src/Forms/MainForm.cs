@@ -95,7 +95,7 @@ namespace GarreLor.Forms
             // one item per wizard step, in StepEnum order: SetTreeMenuState indexes them that way
             foreach (string title in new string[] { "STP01_CTL_TITLE", "STP02_CTL_TITLE", "STP03_CTL_TITLE", "STP04_CTL_TITLE", "STP05_CTL_TITLE",
                                                     "STP06_CTL_TITLE", "STP07_CTL_TITLE", "STP08_CTL_TITLE", "STP09_CTL_TITLE" })
-                treeMenu.Add(GlobalizationManager.GetString(title), TreeMenu.TreeMenuItemStateEnum.Undone);
+                treeMenu.Add(GlobalizationManager.GetString(title, GlobalizationManager.GetString("IDS_RES01")), TreeMenu.TreeMenuItemStateEnum.Undone);
 
             if (WindowsManager.LoggedUser != null)
                 loggedUser.SetLoggedUserText(WindowsManager.LoggedUser.Descrizione);
