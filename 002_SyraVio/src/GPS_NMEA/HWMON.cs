@@ -57,7 +57,8 @@ namespace GPS_NMEA
 
                 if (parti[1].Length > 0) noisePerMs = Convert.ToInt32(parti[1]);
                 if (parti[2].Length > 0) agcCnt = Convert.ToInt32(parti[2]);
-                if (parti[5].Length > 0) jamInd = Convert.ToInt32(parti[5]);
+                string jam = parti[5].Split('*')[0];
+                if (jam.Length > 0) jamInd = Convert.ToInt32(jam);
             }
             catch
             {
