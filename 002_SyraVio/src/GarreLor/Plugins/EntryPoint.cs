@@ -90,9 +90,12 @@ namespace GarreLor.Plugins
         #region Dispose
         public void Dispose()
         {
-            pluginManager.Log(Common.GetCurrentMethodName(), "plugin disposing..", (int)ParamLogType.enmLogType_ComFlow);
+            if (pluginManager != null)
+                pluginManager.Log(Common.GetCurrentMethodName(), "plugin disposing..", (int)ParamLogType.enmLogType_ComFlow);
 
-            pluginManager.Log(Common.GetCurrentMethodName(), "plugin disposed", (int)ParamLogType.enmLogType_ComFlow);
+            Deinitialize();
+            if (pluginManager != null)
+                pluginManager.Log(Common.GetCurrentMethodName(), "plugin disposed", (int)ParamLogType.enmLogType_ComFlow);
         }
         #endregion
     }
