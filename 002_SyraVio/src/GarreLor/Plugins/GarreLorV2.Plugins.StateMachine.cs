@@ -25,8 +25,8 @@ namespace GarreLor.Plugins
 		{
 			UTF8Encoding encoding = new UTF8Encoding();
 
-			// These two arrays are declared outside the loop, so a system whose MAP lacks a
-			// section reuses the list read for an earlier system.
+			// These two arrays are declared outside the loop and are cleared for each system,
+			// so a system whose MAP lacks a section has no list for it.
 			string[] arrPar = null;
 			string[] arrStatus = null;
 			byte[] arrTemp = null;
@@ -45,6 +45,8 @@ namespace GarreLor.Plugins
 				{
 					if (sys.MAP != null)
 					{
+						arrPar = null;
+						arrStatus = null;
 						string strDiag = encoding.GetString(sys.MAP);
 						string[] lines = strDiag.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
 
@@ -782,8 +784,8 @@ namespace GarreLor.Plugins
 
 				object[] outputParametersDel = new object[1];
 				Command_DEL(fileName, out outputParametersDel);
-				bReturn = (bool)outputParametersDel[0];
-				if (bReturn == false)
+				bool bDel = (bool)outputParametersDel[0];
+				if (bDel == false)
 					break;
 				else
 					Thread.Sleep(1000);
