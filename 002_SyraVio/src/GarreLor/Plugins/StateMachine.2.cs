@@ -816,13 +816,13 @@ namespace GarreLor.Plugins
                 case StateMachineStatusEnum.LoadTemplateConfiguration:
                     // init variables
                     DisableDiag = false;
-                    // The check allows two items but reads index 2, so a call with exactly two
-                    // items throws. The values are seconds and are stored in ms.
+                    // Index 2 is read only when a third item is present. The values are seconds
+                    // and are stored in ms.
                     if (action.InputParameters.Length >= 2)
                     {
                         if (action.InputParameters[1] != null)
                             TIMEOUT_STOPDIAG = (int)action.InputParameters[1] * 1000;
-                        if (action.InputParameters[2] != null)
+                        if (action.InputParameters.Length >= 3 && action.InputParameters[2] != null)
                             TIMEOUT_LOADCFG = (int)action.InputParameters[2] * 1000;
                     }
 
