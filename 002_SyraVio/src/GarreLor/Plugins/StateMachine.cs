@@ -327,7 +327,10 @@ namespace GarreLor.Plugins
 
             pluginManager.Log(Common.GetCurrentMethodName(), "enqueuing async Action ID #" + actionID.ToString() + "..", (int)eLogLevel.FullLog);
             // The queue is filled by the caller's thread and emptied by the worker thread.
-            actionsQueue.Enqueue(new Action(actionID, inputParameters));
+            lock (actionsQueue)
+            {
+                actionsQueue.Enqueue(new Action(actionID, inputParameters));
+            }
             pluginManager.Log(Common.GetCurrentMethodName(), "async Action enqueued", (int)eLogLevel.FullLog);
 
             newActionAvailable.Set(); // wakeup thread for enqueued action processing
@@ -371,8 +374,13 @@ namespace GarreLor.Plugins
 
                     case (2):
                         pluginManager.Log(Common.GetCurrentMethodName(), "newActionAvailable WaitHandle signaled, " + actionsQueue.Count.ToString() + " action(s) in Queue", (int)eLogLevel.FullLog);
-                        // Only one action is taken per newActionAvailable signal.
-                        workerThreadAction = actionsQueue.Dequeue();
+                        // One action is taken per newActionAvailable signal; the event is set again while actions remain.
+                        lock (actionsQueue)
+                        {
+                            workerThreadAction = actionsQueue.Dequeue();
+                            if (actionsQueue.Count > 0)
+                                newActionAvailable.Set();
+                        }
                         ExecuteAction(workerThreadAction);
                         break;
 
