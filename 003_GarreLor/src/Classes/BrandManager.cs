@@ -432,11 +432,11 @@ namespace GarreLor.Classes
 
             mdiContainerNode = SelectOrCreateNode("/brand/layout/mdicontainer", layoutNode, "<mdicontainer/>");
 
-            leftContainerNode = SelectOrCreateNode("/brand/layout/mdicontainer/leftcontainer/panel", mdiContainerNode, "<leftpanel/>");
+            leftContainerNode = SelectOrCreateNode("/brand/layout/mdicontainer/leftcontainer/panel", mdiContainerNode, "<leftcontainer><panel/></leftcontainer>");
             valueNode = SelectOrCreateNode("/brand/layout/mdicontainer/leftcontainer/panel/colors/forecolor", leftContainerNode, string.Format("<forecolor>{0}</forecolor>", Color2Text(GarreLor.Controls.TreeMenu.PanelForeColor)));
             valueNode = SelectOrCreateNode("/brand/layout/mdicontainer/leftcontainer/panel/colors/backcolor", leftContainerNode, string.Format("<backcolor>{0}</backcolor>", Color2Text(GarreLor.Controls.TreeMenu.PanelBackColor)));
 
-            bottomContainerNode = SelectOrCreateNode("/brand/layout/mdicontainer/bottomcontainer/panel", mdiContainerNode, "<leftpanel/>");
+            bottomContainerNode = SelectOrCreateNode("/brand/layout/mdicontainer/bottomcontainer/panel", mdiContainerNode, "<bottomcontainer><panel/></bottomcontainer>");
             valueNode = SelectOrCreateNode("/brand/layout/mdicontainer/bottomcontainer/panel/colors/forecolor", bottomContainerNode, string.Format("<forecolor>{0}</forecolor>", Color2Text(GarreLor.Controls.TreeMenu.PanelForeColor)));
             valueNode = SelectOrCreateNode("/brand/layout/mdicontainer/bottomcontainer/panel/colors/backcolor", bottomContainerNode, string.Format("<backcolor>{0}</backcolor>", Color2Text(GarreLor.Controls.TreeMenu.PanelBackColor)));
 
