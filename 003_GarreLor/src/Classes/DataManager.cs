@@ -377,7 +377,10 @@ namespace GarreLor.Classes
                     //
                     retValue = DataManager.daoFactory.Pratiche_Save(selectedPratica);
                     if (!retValue)
+                    {
                         LogManager.Log(LogManager.GetCurrentMethodName(), "error executing method daoFactory.Pratiche_Save()", LogManager.LogTypeEnum.Critical);
+                        return false;
+                    }
                     //
                     // cancella tutti gli articoli installati inserendo dei nuovi
                     //
@@ -1512,7 +1515,7 @@ namespace GarreLor.Classes
             {
                 tblInfo.GetDBVersion(ref dbVersion, DataManager.daoFactory);
                 LogManager.Log(LogManager.GetCurrentMethodName(), "database version: " + DBVersion, LogManager.LogTypeEnum.Information);
-                if (DBVersion.CompareTo(DBMinimumRequiredVersion) < 0)
+                if (CompareDBVersions(DBVersion, DBMinimumRequiredVersion) < 0)
                     Common.MessageBox.Show(GlobalizationManager.GetString("MDI_MBOX05_DESCRIPTION", new string[] { DBVersion, DBMinimumRequiredVersion }), GlobalizationManager.GetString("MDI_MBOX05_TITLE"), CustomMessageBox.IconEnum.Error, GlobalizationManager.GetString("MBOX_IDS_RES04"));
             }
         }
@@ -1538,6 +1541,17 @@ namespace GarreLor.Classes
         public static string DBMinimumRequiredVersion
         {
             get { return dbMinimumRequiredVersion; }
+        }
+        private static int CompareDBVersions(string current, string minimum)
+        {
+            try
+            {
+                return new Version(current).CompareTo(new Version(minimum));
+            }
+            catch (Exception)
+            {
+                return current.CompareTo(minimum);
+            }
         }
         #endregion
 
