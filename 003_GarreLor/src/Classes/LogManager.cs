@@ -159,7 +159,9 @@ namespace GarreLor.Classes
                 )
             );
             // Windows Forms requires an STA thread for clipboard access.
-            System.Windows.Forms.Clipboard.SetText(GetLog(), System.Windows.Forms.TextDataFormat.Text);
+            string log = GetLog();
+            if (!string.IsNullOrEmpty(log))
+                System.Windows.Forms.Clipboard.SetText(log, System.Windows.Forms.TextDataFormat.Text);
         }
         
         public static void CheckSize()
