@@ -114,7 +114,7 @@ namespace GarreLor.Classes
         public class PluginInfo
         {
             /// <summary>
-            /// -32768 until LoadPlugin sets -1. LoadPlugins then numbers accepted plugins from 1.
+            /// -32768 until LoadPlugin sets -1. LoadPlugins then numbers accepted plugins after those already loaded.
             /// </summary>
             public int ID = -32768;
             public PluginTypeEnum Type = PluginTypeEnum.Unknown;
@@ -229,10 +229,9 @@ namespace GarreLor.Classes
         /// <param name="pluginTypes"></param>
         public static void LoadPlugins(string folder, List<PluginTypeEnum> pluginTypes)
         {
-            // IDs restart at 1 on every call while earlier entries stay in the list, so a second
-            // call yields duplicate IDs. GetPluginByID returns the first match. A missing folder
-            // returns silently.
-            int pluginCounter = 1;
+            // IDs continue after the entries already in the list, so every loaded plugin keeps a
+            // distinct ID. A missing folder returns silently.
+            int pluginCounter = (loadedPlugins != null) ? loadedPlugins.Count + 1 : 1;
             PluginInfo pluginInfo = null;
 
             LogManager.Log(LogManager.GetCurrentMethodName(), "start loading Plugins..");
