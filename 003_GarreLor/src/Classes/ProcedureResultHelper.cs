@@ -1490,6 +1490,9 @@ namespace GarreLor.Classes
             if (Procedure.TMDnanoModule.Result == ResultEnum.EndedWithErrors)
 				result |= DBProcedureResultEnum.TMDnanoModuleError;
 
+            if (Procedure.Diagnosis.Result == ResultEnum.EndedWithErrors)
+                result |= DBProcedureResultEnum.DiagnosisError;
+
             if (Procedure.DIAGFile.Result == ResultEnum.EndedWithErrors)
                 result |= DBProcedureResultEnum.DIAGFileError;
 
