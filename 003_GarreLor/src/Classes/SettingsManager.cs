@@ -428,7 +428,7 @@ $@"      <external_kits>{ApplicationSettings.Resources.GenericInstallationGuides
                         }
                 }
                 //proxy username
-                paramNode = SelectOrCreateNode("/settings/network/proxy/username", prNode, "<username/>");
+                paramNode = SelectOrCreateNode("/settings/network/proxy/user", prNode, "<user/>");
                 if (paramNode != null)
                 {
                         ApplicationSettings.NetworkSettings.Proxy.Username = paramNode.InnerText;
@@ -545,13 +545,13 @@ $@"      <external_kits>{ApplicationSettings.Resources.GenericInstallationGuides
             reporttemplateNode = SelectOrCreateNode("/settings/resources/reporttemplates", resourceNode, "<reporttemplates/>");
 
             //template vetture
-            paramNode = SelectOrCreateNode("/settings/resources/reporttemplates/passengerscar", reporttemplateNode, "<passengerscar/>");
+            paramNode = SelectOrCreateNode("/settings/resources/reporttemplates/passengerscar", reporttemplateNode, $"<passengerscar>{ApplicationSettings.Resources.ReportTemplates.PassengersCar.PatternName}</passengerscar>");
             if (paramNode != null)
             {
                 ApplicationSettings.Resources.ReportTemplates.PassengersCar.PatternName = paramNode.InnerText;
             }
             //template veicoli commerciali leggeri
-            paramNode = SelectOrCreateNode("/settings/resources/reporttemplates/lighttruck", reporttemplateNode, "<lighttruck/>");
+            paramNode = SelectOrCreateNode("/settings/resources/reporttemplates/lighttruck", reporttemplateNode, $"<lighttruck>{ApplicationSettings.Resources.ReportTemplates.LightTruck.PatternName}</lighttruck>");
             if (paramNode != null)
             {
                 ApplicationSettings.Resources.ReportTemplates.LightTruck.PatternName = paramNode.InnerText;
@@ -566,25 +566,25 @@ $@"      <external_kits>{ApplicationSettings.Resources.GenericInstallationGuides
             //installation guides info
             installationguideNode = SelectOrCreateNode("/settings/resources/installationguides", resourceNode, "<installationguides/>");
             //installazione kit lorratix2
-            paramNode = SelectOrCreateNode("/settings/resources/installationguides/module_lorratix2", installationguideNode, "<module_lorratix2/>");
+            paramNode = SelectOrCreateNode("/settings/resources/installationguides/module_lorratix2", installationguideNode, $"<module_lorratix2>{ApplicationSettings.Resources.GenericInstallationGuides.ModuleLORRATIX2.PatternName}</module_lorratix2>");
             if (paramNode != null)
             {
                 ApplicationSettings.Resources.GenericInstallationGuides.ModuleLORRATIX2.PatternName = paramNode.InnerText;
             }
             //installazione kit tmdnano 12v
-            paramNode = SelectOrCreateNode("/settings/resources/installationguides/module_tmdnano_12v", installationguideNode, "<module_tmdnano_12v/>");
+            paramNode = SelectOrCreateNode("/settings/resources/installationguides/module_tmdnano_12v", installationguideNode, $"<module_tmdnano_12v>{ApplicationSettings.Resources.GenericInstallationGuides.ModuleTMDnano12v.PatternName}</module_tmdnano_12v>");
             if (paramNode != null)
             {
                 ApplicationSettings.Resources.GenericInstallationGuides.ModuleTMDnano12v.PatternName = paramNode.InnerText;
             }
             //installazione kit tmdnano 24v
-            paramNode = SelectOrCreateNode("/settings/resources/installationguides/module_tmdnano_24v", installationguideNode, "<module_tmdnano_24v/>");
+            paramNode = SelectOrCreateNode("/settings/resources/installationguides/module_tmdnano_24v", installationguideNode, $"<module_tmdnano_24v>{ApplicationSettings.Resources.GenericInstallationGuides.ModuleTMDnano24v.PatternName}</module_tmdnano_24v>");
             if (paramNode != null)
             {
                 ApplicationSettings.Resources.GenericInstallationGuides.ModuleTMDnano24v.PatternName = paramNode.InnerText;
             }
             //installazione kit opzionali
-            paramNode = SelectOrCreateNode("/settings/resources/installationguides/external_kits", installationguideNode, "<external_kits/>");
+            paramNode = SelectOrCreateNode("/settings/resources/installationguides/external_kits", installationguideNode, $"<external_kits>{ApplicationSettings.Resources.GenericInstallationGuides.ExternalKits.PatternName}</external_kits>");
             if (paramNode != null)
             {
                 ApplicationSettings.Resources.GenericInstallationGuides.ExternalKits.PatternName = paramNode.InnerText;
