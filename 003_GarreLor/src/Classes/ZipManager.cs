@@ -22,13 +22,6 @@ namespace GarreLor.Classes
             // log
             LogManager.Log(LogManager.GetCurrentMethodName(), "creating compressed archive..", LogManager.LogTypeEnum.Information);
             LogManager.Log(LogManager.GetCurrentMethodName(), "  output archive: " + ArchiveName, LogManager.LogTypeEnum.Information);
-            // This runs outside the try, so a failure deleting the old archive propagates to the
-            // caller instead of returning false, and the old archive is gone even if the new save
-            // fails.
-            if (File.Exists(ArchiveName)) {
-                File.Delete(ArchiveName);
-            }
-
             try {
 
                 // compression level
@@ -61,7 +54,14 @@ namespace GarreLor.Classes
 
                 // output ZIP file
                 LogManager.Log(LogManager.GetCurrentMethodName(), "  generating archive..", LogManager.LogTypeEnum.Information);
-                zip.Save(ArchiveName);
+                string tempArchive = Path.GetTempFileName();
+                zip.Save(tempArchive);
+
+                // The old archive is replaced only after the new one has been saved.
+                if (File.Exists(ArchiveName)) {
+                    File.Delete(ArchiveName);
+                }
+                File.Move(tempArchive, ArchiveName);
 
                 LogManager.Log(LogManager.GetCurrentMethodName(), "compressed archive created successfully", LogManager.LogTypeEnum.Information);
 
