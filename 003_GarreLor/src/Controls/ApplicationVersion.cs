@@ -9,10 +9,11 @@ namespace GarreLor.Controls {
         // implementation of IDisposable interface
         public void Dispose()
         {
-            // fontText is static, so this disposes the font shared by every instance; TextFont
-            // then returns null until a new font is assigned.
-            fontText.Dispose();
-            fontText = null;
+            // Each instance owns a copy of the shared font, so only that copy is disposed here.
+            if(labelFont != null) {
+                labelFont.Dispose();
+                labelFont = null;
+            }
         }
 
         /// <summary>
@@ -27,6 +28,7 @@ namespace GarreLor.Controls {
 
         private Control panelContainer;
         private Label lblVersion;
+        private Font labelFont;
 
         public ApplicationVersion(Control container) {
             panelContainer = container;
@@ -39,6 +41,8 @@ namespace GarreLor.Controls {
             // yields null.
             lblVersion = (Label)GetControlByName("lblVersion");
             SetLabelProperties(lblVersion);
+            labelFont = (Font)fontText.Clone();
+            lblVersion.Font = labelFont;
             lblVersion.Text = string.Empty;
         }
 
