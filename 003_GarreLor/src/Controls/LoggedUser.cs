@@ -32,6 +32,8 @@ namespace GarreLor.Controls
         private Control panelContainer ; 
         private Label lblTitle;
         private Label lblDescription;
+        private static int instanceCount;
+        private bool disposed;
 
         public LoggedUser(Control container)
         {
@@ -54,6 +56,7 @@ namespace GarreLor.Controls
             SetLabelDescriptionProperties(lblDescription);
             lblTitle.Text = GlobalizationManager.GetString("MDI_CTL_USER_TITLE");
             lblDescription.Left = lblTitle.Right; //SET AFTER TITLE HAS BEEN SET
+            instanceCount++;
         }
 
  
@@ -170,14 +173,21 @@ namespace GarreLor.Controls
 
 
         /// <summary>
-        /// The fonts are static, so disposing one instance releases them for all instances and
-        /// leaves TitleFont and DescriptionFont null.
+        /// The fonts are static, so they are released only when the last instance is disposed,
+        /// which leaves TitleFont and DescriptionFont null.
         /// </summary>
         public void Dispose()
         {
-            fontTitle.Dispose();
+            if (disposed)
+                return;
+            disposed = true;
+            if (--instanceCount > 0)
+                return;
+            if (fontTitle != null)
+                fontTitle.Dispose();
             fontTitle = null;
-            fontDescription.Dispose();
+            if (fontDescription != null)
+                fontDescription.Dispose();
             fontDescription = null;
         }
     }
