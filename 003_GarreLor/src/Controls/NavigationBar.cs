@@ -57,6 +57,7 @@ namespace GarreLor.Controls
     private static Color   activeBackColor = Color.FromArgb(255, 160, 0);                //#FFA000
 
     private Control panelContainer;
+    private Font    scaledFontButton;
 
     private List<NavigationBarButton> navigationButtons;
 
@@ -85,7 +86,7 @@ namespace GarreLor.Controls
       SetControlLayout();
       
       // SetControlLayout must run before SetButtonProperties, because on a Netbook layout it
-      // replaces the static font with the scaled one the buttons then receive. Panel colours are
+      // creates a scaled copy of the static font, which the buttons then receive. Panel colours are
       // read from the static fields only here, so changing PanelForeColor or PanelBackColor later
       // affects only bars built afterwards.
       panelContainer.ForeColor = panelForeColor;
@@ -147,7 +148,7 @@ namespace GarreLor.Controls
         case WindowsManager.LayoutStyleEnum.Netbook:
 
           // change buttons font
-          fontButton = FormLayout.ScaledFont(fontButton);
+          scaledFontButton = FormLayout.ScaledFont(fontButton);
 
           FormLayout.Apply(panelContainer.Controls, true);
 
@@ -234,7 +235,7 @@ namespace GarreLor.Controls
 
     internal void SetButtonProperties(Button button)
     {
-      button.Font = fontButton;
+      button.Font = (scaledFontButton != null) ? scaledFontButton : fontButton;
     }
 
     public void SetButtonState(NavigationButtonEnum buttonID, NavigationButtonStateEnum state)
@@ -643,11 +644,12 @@ namespace GarreLor.Controls
     public void Dispose()
     {
 
-      // dispose static fonts
-      fontButton.Dispose();
-      // The font is static and shared, so disposing one bar leaves the field null for every bar.
-      // Until ButtonFont is set again, later bars pass null in its place.
-      fontButton = null;
+      // dispose this bar's scaled font; the static font is shared by every bar and is kept
+      if (scaledFontButton != null)
+      {
+        scaledFontButton.Dispose();
+      }
+      scaledFontButton = null;
 
       // dispose navigation buttons
       foreach (NavigationBarButton navigationButton in navigationButtons)
