@@ -82,6 +82,10 @@ namespace GarreLor.Controls
         System.Windows.Forms.Label lblTipologiaTitle, lblTipologiaDescription, lblVeicoloTitle, lblVeicoloTarga, lblVeicoloDescription;
 
         bool visible;
+        bool disposed;
+
+        static bool fontsScaled;
+        static int instanceCount;
         #endregion
 
         public VehicleData(System.Windows.Forms.Control container)
@@ -126,6 +130,8 @@ namespace GarreLor.Controls
             lblOrdineTitle.Text = GlobalizationManager.GetString("MDI_CTL_VEHICLE_ORDINE_TITLE");
             lblTipologiaTitle.Text = GlobalizationManager.GetString("MDI_CTL_VEHICLE_TIPOLOGIA_TITLE");
             lblVeicoloTitle.Text = GlobalizationManager.GetString("MDI_CTL_VEHICLE_VEICOLO_TITLE");
+
+            instanceCount++;
         }
 
         /// <summary>
@@ -214,8 +220,12 @@ namespace GarreLor.Controls
                 case WindowsManager.LayoutStyleEnum.Netbook:
                     // Assigning to the static fields means every later instance is styled with the
                     // scaled fonts too.
-                    fontTitle = FormLayout.ScaledFont(fontTitle);
-                    fontDescription = FormLayout.ScaledFont(fontDescription);
+                    if (!fontsScaled)
+                    {
+                        fontTitle = FormLayout.ScaledFont(fontTitle);
+                        fontDescription = FormLayout.ScaledFont(fontDescription);
+                        fontsScaled = true;
+                    }
 
                     FormLayout.Apply(panelContainer.Controls, true);
                     return;
@@ -240,6 +250,12 @@ namespace GarreLor.Controls
 
         public void Dispose()
         {
+            if (disposed)
+                return;
+            disposed = true;
+            if (--instanceCount > 0)
+                return;
+
             fontTitle.Dispose();
             fontTitle = null;
 
