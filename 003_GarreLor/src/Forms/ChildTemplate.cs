@@ -353,6 +353,37 @@ namespace GarreLor.Forms
         {
         }
 
+        /// <summary>
+        /// Waits up to one second for viewStateApplied, which is null once the form has been
+        /// closed; returns whether it was signaled.
+        /// </summary>
+        private bool ViewStateApplied_Wait()
+        {
+            ManualResetEvent stateApplied = viewStateApplied;
+            return stateApplied != null && stateApplied.WaitOne(1000);
+        }
+
+        /// <summary>
+        /// Invoke marshals onto the UI thread and blocks the pool thread until the coordinator call
+        /// returns. A request still queued when the form is closed is dropped.
+        /// </summary>
+        private void Invoke_WhileOpen(Delegate method, params object[] args)
+        {
+            try
+            {
+                if (!this.IsDisposed)
+                    this.Invoke(method, args);
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
+                if (!this.IsDisposed)
+                    throw;
+            }
+        }
+
         internal void On_Next()
         {
             ThreadPool.QueueUserWorkItem(new WaitCallback(this.On_Next_Callback));
@@ -364,16 +395,14 @@ namespace GarreLor.Forms
         /// </summary>
         private void On_Next_Callback(Object stateInfo)
         {
-            bool waited = viewStateApplied.WaitOne(1000);
+            bool waited = ViewStateApplied_Wait();
 
             if (!waited)
             {
                 return;
             }
 
-            // Invoke marshals onto the UI thread and blocks this pool thread until the coordinator
-            // call returns.
-            this.Invoke(new MethodInvoker(this.On_Next_Safe));
+            Invoke_WhileOpen(new MethodInvoker(this.On_Next_Safe));
         }
 
         private void On_Next_Safe()
@@ -392,14 +421,14 @@ namespace GarreLor.Forms
         /// </summary>
         private void On_Previous_Callback(Object stateInfo)
         {
-            bool waited = viewStateApplied.WaitOne(1000);
+            bool waited = ViewStateApplied_Wait();
 
             if (!waited)
             {
                 return;
             }
 
-            this.Invoke(new MethodInvoker(this.On_Previous_Safe));
+            Invoke_WhileOpen(new MethodInvoker(this.On_Previous_Safe));
         }
 
         private void On_Previous_Safe()
@@ -419,8 +448,8 @@ namespace GarreLor.Forms
         /// </summary>
         private void On_Exit_Callback(Object stateInfo)
         {
-            viewStateApplied.WaitOne(1000);
-            this.Invoke(new MethodInvoker(this.On_Exit_Safe));
+            ViewStateApplied_Wait();
+            Invoke_WhileOpen(new MethodInvoker(this.On_Exit_Safe));
         }
 
         private void On_Exit_Safe()
@@ -436,8 +465,8 @@ namespace GarreLor.Forms
 
         private void On_Pratices_Callback(Object stateInfo)
         {
-            viewStateApplied.WaitOne(1000);
-            this.Invoke(new MethodInvoker(this.On_Pratices_Safe));
+            ViewStateApplied_Wait();
+            Invoke_WhileOpen(new MethodInvoker(this.On_Pratices_Safe));
         }
 
         /// <summary>
@@ -460,8 +489,8 @@ namespace GarreLor.Forms
         private void On_Step_Callback(Object stateInfo)
         {
             // The timeout is ignored here too, so the step change always proceeds.
-            viewStateApplied.WaitOne(1000);
-            this.Invoke(new Action<WindowsManager.StepEnum>(On_Step_Safe), stateInfo);
+            ViewStateApplied_Wait();
+            Invoke_WhileOpen(new Action<WindowsManager.StepEnum>(On_Step_Safe), stateInfo);
         }
 
         private void On_Step_Safe(WindowsManager.StepEnum RequestedStep)
