@@ -423,6 +423,11 @@ namespace GarreLor.Forms {
 
         public void ForceClose(CustomMessageBox.DialogResultEnum forcedButtonSelection)
         {
+            if (this.InvokeRequired) {
+                this.Invoke(new MethodInvoker(delegate { ForceClose(forcedButtonSelection); }));
+                return;
+            }
+
             // This must be set before DialogResult or Close, because either can start closing a
             // modal form and the FormClosing handler checks it.
             this.formClosing = true;
@@ -490,6 +495,11 @@ namespace GarreLor.Forms {
 
         public void UpdateIcon(IconEnum icon)
         {
+            if (this.InvokeRequired) {
+                this.Invoke(new MethodInvoker(delegate { UpdateIcon(icon); }));
+                return;
+            }
+
             this.messageIcon = icon;
             SetIconProperties();
         }
@@ -584,6 +594,9 @@ namespace GarreLor.Forms {
 
         private void Button_Leave(object sender, System.EventArgs e)
         {
+            if (!((System.Windows.Forms.Button)sender).Enabled) {
+                return;
+            }
             SetButtonState((System.Windows.Forms.Button)sender, ButtonStateEnum.Enabled);
         }
 
