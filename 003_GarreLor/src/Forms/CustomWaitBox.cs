@@ -280,6 +280,11 @@ namespace GarreLor.Forms {
     /// DialogResult unchanged, and the form still closes.
     /// </summary>
     public void ForceClose(CustomMessageBox.DialogResultEnum forcedButtonSelection) {
+      if (InvokeRequired) {
+        Invoke(new MethodInvoker(delegate { ForceClose(forcedButtonSelection); }));
+        return;
+      }
+
       formClosing = true;
 
       switch (forcedButtonSelection) {
@@ -330,8 +335,12 @@ namespace GarreLor.Forms {
     }
 
     public void UpdateIcon(IconEnum icon) {
-      messageIcon = icon;
-      SetIconProperties();
+      if (InvokeRequired) {
+        Invoke(new MethodInvoker(delegate { UpdateIcon(icon); }));
+      } else {
+        messageIcon = icon;
+        SetIconProperties();
+      }
     }
 
     /// <summary>
@@ -412,6 +421,9 @@ namespace GarreLor.Forms {
     }
 
     private void Button_Leave(object sender, EventArgs e) {
+      if (!((Button)sender).Enabled) {
+        return;
+      }
       SetButtonState((Button)sender, ButtonStateEnum.Enabled);
     }
 
