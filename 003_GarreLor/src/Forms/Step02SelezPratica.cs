@@ -1076,6 +1076,7 @@ namespace GarreLor.Forms
         /// </summary>
         private void Filter_Apply(object MasterField)
         {
+            bool previousDiscardEvent = discardEvent;
             discardEvent = true;
 
             if (MasterField == null)
@@ -1138,7 +1139,7 @@ namespace GarreLor.Forms
             //Aggiorna gli stati
             Filter_States_Refresh();
 
-            discardEvent = true;
+            discardEvent = previousDiscardEvent;
         }
 
         private void Filter_States_Refresh()
