@@ -1028,6 +1028,10 @@ namespace GarreLor.Forms
 
         private void On_NewAccelerationDataAvailable_Safe()
         {
+            // A packet queued before the step went Idle is dropped here as well.
+            if (this.currentViewState != ViewStateEnum.RefreshData)
+                return;
+
             // Each packet is applied by re-entering RefreshData, which makes ApplyViewState run
             // View_RefreshData.
             this.SetViewState(ViewStateEnum.RefreshData);
