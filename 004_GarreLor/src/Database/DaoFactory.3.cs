@@ -268,8 +268,8 @@ namespace GarreLor.Database
         }
 
         /// <summary>
-        /// Requires both the product and the family to exist, but the family is only checked; it is
-        /// never assigned to the product, so the product's family stays unchanged.
+        /// Requires both the product and the family to exist; the family is assigned to the
+        /// product.
         /// </summary>
         public bool Articoli_Mod(Int16 id, String descrizione, String codicearticolo, String id_traduzione, DateTime data_ins, DateTime data_mod, String versioneswminima, byte id_famigliaarticolo)
         {
@@ -282,8 +282,8 @@ namespace GarreLor.Database
                 bool result = false;
                 using (Entities ctx = new Entities(this.connection))
                 {
-                    // Loaded through a separate, already disposed context and attached below.
-                    tblArticoli articolo = this.Articoli_GetByID(id);
+                    // Loaded through the same context as the family.
+                    tblArticoli articolo = this.Articoli_GetByID(id, ctx);
                     tblFamiglieArticoli famiglia = FamiglieArticoli_GetByID(id_famigliaarticolo, ctx);
                     if ((articolo != null) && (famiglia != null))
                     {
@@ -293,6 +293,7 @@ namespace GarreLor.Database
                         articolo.DataIns = data_ins;
                         articolo.DataMod = data_mod;
                         articolo.VersioneSWMinima = versioneswminima;
+                        articolo.tblFamiglieArticoli = famiglia;
                         this.AttachUpdated(ctx, articolo);
                         ctx.SaveChanges();
                         result = true;
@@ -541,8 +542,7 @@ namespace GarreLor.Database
         }
 
         /// <summary>
-        /// The row itself is loaded from a separate context while the product and version come from
-        /// ctx, so attaching it links entities from two contexts.
+        /// The row, the product and the version are all loaded from ctx.
         /// </summary>
         public bool VersioniMinimeSWArticoli_Mod(Int16 id, Int16 IDArticolo, byte IDVersioneSW, String VersioneMin, DateTime data_ins, DateTime data_mod)
         {
@@ -555,7 +555,7 @@ namespace GarreLor.Database
                 bool result = false;
                 using (Entities ctx = new Entities(this.connection))
                 {
-                    tblVersioniMinimeSWArticoli vers = this.VersioniMinimeSWArticoli_GetByID(id);
+                    tblVersioniMinimeSWArticoli vers = this.VersioniMinimeSWArticoli_GetByID(id, ctx);
                     tblArticoli articoloscelto = this.Articoli_GetByID(IDArticolo, ctx);
                     tblVersioniSW versioneswsel = VersioniSW_GetByID(IDVersioneSW, ctx);
                     if ((vers != null) && (articoloscelto != null) && (versioneswsel != null))
