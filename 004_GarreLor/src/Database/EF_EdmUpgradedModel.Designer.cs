@@ -90,6 +90,7 @@ namespace GarreLor.Database
             }
             set
             {
+                if (this._ID == value) return;
                 this.ReportPropertyChanging("ID");
                 this._ID = StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("ID");
@@ -197,6 +198,7 @@ namespace GarreLor.Database
             }
             set
             {
+                if (this._ID == value) return;
                 this.ReportPropertyChanging("ID");
                 this._ID = StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("ID");
@@ -376,6 +378,7 @@ namespace GarreLor.Database
             }
             set
             {
+                if (this._ID == value) return;
                 this.ReportPropertyChanging("ID");
                 this._ID = StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("ID");
@@ -532,6 +535,7 @@ namespace GarreLor.Database
             }
             set
             {
+                if (this._ID == value) return;
                 this.ReportPropertyChanging("ID");
                 this._ID = StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("ID");

@@ -42,6 +42,7 @@ namespace GarreLor.Database {
                 return _ID;
             }
             set {
+                if (_ID == value) return;
                 // This is the entity key. Once the object is tracked as unchanged or modified,
                 // reporting a change to a key property makes the change tracker throw. The ID can
                 // only be set while the object is detached or newly added. That is why the factory
@@ -300,6 +301,7 @@ namespace GarreLor.Database {
                 return _ID;
             }
             set {
+                if (_ID == value) return;
                 // The key is a byte, so job type identifiers are limited to 0 to 255. Changing it
                 // on a tracked entity throws for the same reason as on the article key.
                 this.ReportPropertyChanging("ID");
@@ -437,6 +439,7 @@ namespace GarreLor.Database {
                 return _ID;
             }
             set {
+                if (_ID == value) return;
                 // Byte key: job state identifiers run from 0 to 255. The same rule applies as for
                 // other keys: it can only be changed before the entity is attached and unchanged.
                 this.ReportPropertyChanging("ID");
@@ -646,6 +649,7 @@ namespace GarreLor.Database {
                 return _ID;
             }
             set {
+                if (_ID == value) return;
                 // Int key for installed articles. It can only be changed while the entity is
                 // detached or added; otherwise the change tracker throws.
                 this.ReportPropertyChanging("ID");
@@ -904,6 +908,7 @@ namespace GarreLor.Database {
                 return _ID;
             }
             set {
+                if (_ID == value) return;
                 // Int key for test records, with the same rule: it can be set only while the
                 // entity is detached or added.
                 this.ReportPropertyChanging("ID");

@@ -45,6 +45,7 @@ namespace GarreLor.Database
             }
             set
             {
+                if (_ID == value) return;
                 ReportPropertyChanging("ID");
                 _ID = StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ID");
@@ -555,6 +556,7 @@ namespace GarreLor.Database
             }
             set
             {
+                if (_ID == value) return;
                 ReportPropertyChanging("ID");
                 _ID = StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ID");

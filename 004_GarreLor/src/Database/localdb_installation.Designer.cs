@@ -77,6 +77,7 @@ namespace GarreLor.Database
 			}
 			set
 			{
+				if (this._ID == value) return;
 				this.ReportPropertyChanging("ID");
 				this._ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
 				this.ReportPropertyChanged("ID");
@@ -267,6 +268,7 @@ namespace GarreLor.Database
 			}
 			set
 			{
+				if (this._ID == value) return;
 				this.ReportPropertyChanging("ID");
 				this._ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
 				this.ReportPropertyChanged("ID");

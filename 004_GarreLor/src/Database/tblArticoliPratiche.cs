@@ -40,6 +40,7 @@ namespace GarreLor.Database
             }
             set
             {
+                if (_ID == value) return;
                 this.ReportPropertyChanging("ID");
                 _ID = StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("ID");

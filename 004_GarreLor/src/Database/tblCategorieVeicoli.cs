@@ -47,6 +47,7 @@ namespace GarreLor.Database
             }
             set
             {
+                if (_ID == value) return;
                 // These notifications let the entity's change tracker record edits to the key.
                 this.ReportPropertyChanging("ID");
                 _ID = StructuralObject.SetValidValue(value);

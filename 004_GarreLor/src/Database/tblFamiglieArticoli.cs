@@ -47,6 +47,7 @@ namespace GarreLor.Database
             }
             set
             {
+                if (_ID == value) return;
                 // The changing and changed notifications tell the entity's change tracker that the
                 // key was modified.
                 this.ReportPropertyChanging("ID");

@@ -73,6 +73,7 @@ namespace GarreLor.Database {
 	        }
 	        set
 	        {
+	            if (_ID == value) return;
 	            OnIDChanging(value);
 	            ReportPropertyChanging("ID");
 	            // ID is the entity key and not nullable; passing false makes a null value rejected

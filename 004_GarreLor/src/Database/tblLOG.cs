@@ -118,6 +118,7 @@ namespace GarreLor.Database
             }
             set
             {
+                if (_ID == value) return;
                 // The key property still raises change events; changing the key of an entity
                 // already attached to an ObjectContext is rejected, so set it only before
                 // attaching or adding.

@@ -77,6 +77,7 @@ namespace GarreLor.Database
             }
             set
             {
+                if (_ID == value) return;
                 // This call must come before the field changes, so the change tracker can record
                 // the old value. ID is the entity key, so once the entity is tracked as a row
                 // already in the store, Entity Framework rejects the change with an exception. Set
