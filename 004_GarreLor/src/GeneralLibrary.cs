@@ -133,7 +133,7 @@ namespace GarreLor
 
             try
             {
-                FileStream file = new FileStream(fileName, FileMode.Open);
+                FileStream file = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 MD5 md5Hasher = new MD5CryptoServiceProvider();
                 byte[] retVal = md5Hasher.ComputeHash(file);
                 file.Close();
