@@ -115,6 +115,15 @@ namespace GarreLor.Tests
 
             Assert.Equal(Oggi, dao.Traduzioni_LCID_GetMaxDateMod());
             Assert.Equal("Da installare", dao.Pratiche_GetByID(1).tblStatiPratica.GetTranslated(dao));
+
+            // a product moved to another family and a minimum version changed, as the synchronization applies them
+            Assert.True(dao.FamiglieArticoli_Add((byte)IDFamiglieArticoliEnum.Cavi, "Cavi", "T_CAVI", Ieri, Ieri));
+            Assert.True(dao.Articoli_Mod(7, "Box", "ART7", "T_ART7", Ieri, Oggi, "1.0", (byte)IDFamiglieArticoliEnum.Cavi));
+            Assert.Equal(new[] { 1 }, Ids(dao.Pratiche_GetByDeviceSN("SN-100", IDFamiglieArticoliEnum.Cavi, null)));
+            Assert.True(dao.VersioniSW_Add(1, "Standard", Ieri, Ieri));
+            Assert.True(dao.VersioniMinimeSWArticoli_Add(1, 7, 1, "2.0", Ieri, Ieri));
+            Assert.True(dao.VersioniMinimeSWArticoli_Mod(1, 7, 1, "2.1", Ieri, Oggi));
+            Assert.Equal("2.1", dao.VersioniMinimeSWArticoli_GetVersioneMinimaSW_ByArticoloVersioneSW(7, 1));
         }
 
         [Fact]

@@ -171,6 +171,7 @@ namespace GarreLor.Tests
             result.LORRATIX2Module.DetectedFWVersion = "2.1.0";
             result.LORRATIX2Module.Result = ProcedureResultHelper.ResultEnum.EndedSuccessfully;
             result.GPSAntenna.Result = ProcedureResultHelper.ResultEnum.EndedWithErrors;
+            result.Diagnosis.Result = ProcedureResultHelper.ResultEnum.EndedWithErrors;
             result.ExternalKits.TRFID.DetectedSerialNumber = "TR0001";
             result.ExternalKits.TRFID.Result = ProcedureResultHelper.ResultEnum.EndedSuccessfully;
             result.CustomData.Targa = "ZZ999ZZ";
@@ -195,6 +196,7 @@ namespace GarreLor.Tests
             var esito = (ProcedureResultHelper.DBProcedureResultEnum)salvata.IDEsito;
             Assert.True(esito.HasFlag(ProcedureResultHelper.DBProcedureResultEnum.CompletedSuccessfully));
             Assert.True(esito.HasFlag(ProcedureResultHelper.DBProcedureResultEnum.TestGPSAntennaError));
+            Assert.True(esito.HasFlag(ProcedureResultHelper.DBProcedureResultEnum.DiagnosisError));
             Assert.True(esito.HasFlag(ProcedureResultHelper.DBProcedureResultEnum.DiagSystemPartialMAPError));
 
             // the installed articles with the detected serial numbers, and their tests (five for the LORRATIX2)
@@ -256,6 +258,40 @@ namespace GarreLor.Tests
             finally
             {
                 Forms.Settings.ChangeLanguage(GlobalizationManager.SupportedLanguages.Single(l => l.Name == "it-IT"));
+            }
+        }
+
+        [Fact]
+        public void FilesOfAnOlderVersionAreReadWithTheBuiltInValuesForWhatTheyLack()
+        {
+            // the shipped files next to the GarreLor.exe the tests load, as the start reads them
+            string settingsFile = Path.Combine(Common.Folders.ApplicationData, Properties.Settings.Default.APPSETTINGS_XML);
+            string brandFile = Path.Combine(Common.Folders.ApplicationData, Properties.Settings.Default.APPBRAND_XML);
+            string shippedSettings = File.ReadAllText(settingsFile), shippedBrand = File.ReadAllText(brandFile);
+            try
+            {
+                // settings without resources and confirmations, with a proxy user; a brand without the side and bottom panels
+                var xml = new XmlDocument();
+                xml.LoadXml(shippedSettings);
+                foreach (string section in new[] { "/settings/resources", "/settings/mboxconfirmations" })
+                    xml.DocumentElement.RemoveChild(xml.SelectSingleNode(section));
+                xml.SelectSingleNode("/settings/network/proxy/user").InnerText = "proxyuser";
+                xml.Save(settingsFile);
+                xml.LoadXml(shippedBrand);
+                foreach (string panel in new[] { "leftcontainer", "bottomcontainer" })
+                    xml.SelectSingleNode("/brand/layout/mdicontainer").RemoveChild(xml.SelectSingleNode("/brand/layout/mdicontainer/" + panel));
+                xml.Save(brandFile);
+
+                Assert.True(SettingsManager.ReadSettings());
+                Assert.Equal("proxyuser", SettingsManager.ApplicationSettings.NetworkSettings.Proxy.Username);
+                Assert.Equal("template_passengerscar{0}.pdf", SettingsManager.ApplicationSettings.Resources.ReportTemplates.PassengersCar.PatternName);
+                Assert.Equal("lorratix2_manual{0}.pdf", SettingsManager.ApplicationSettings.Resources.GenericInstallationGuides.ModuleLORRATIX2.PatternName);
+                Assert.True(BrandManager.ReadSettings());
+            }
+            finally
+            {
+                File.WriteAllText(settingsFile, shippedSettings);
+                File.WriteAllText(brandFile, shippedBrand);
             }
         }
 
