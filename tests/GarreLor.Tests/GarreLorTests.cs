@@ -13,7 +13,7 @@ using Xunit;
 namespace GarreLor.Tests
 {
     /// <summary>
-    /// GarreLor (003): its start-up as users run it, and the login and job list through DataManager as
+    /// GarreLor: its start-up as users run it, and the login and job list through DataManager as
     /// its forms call it, on a copy of the empty database with one installer and his jobs.
     /// </summary>
     public class GarreLorTests

@@ -40,7 +40,7 @@ namespace GarreLor.Tests
         // in tblInfo, and without the tblPratiche columns that version did not have yet.
         static string MakeDb(string path, string version, params string[] missingColumns)
         {
-            string sql = File.ReadAllText(Path.Combine(TestPaths.Root, "004_GarreLor", "src", "Database", "GarreLor_1_1_4.sql"))
+            string sql = File.ReadAllText(Path.Combine(TestPaths.Root, "GarreLor.Data", "src", "Database", "GarreLor_1_1_4.sql"))
                 + File.ReadAllText(Path.Combine(TestPaths.Root, "tests", "GarreLor.Tests", "Data", "ValleToRows.sql"))
                 + "UPDATE tblInfo SET Valore = '" + version + "';\n"
                 + string.Concat(missingColumns.Select(c => "ALTER TABLE tblPratiche DROP COLUMN " + c + ";\n"));
