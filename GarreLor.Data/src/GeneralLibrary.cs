@@ -15,7 +15,7 @@ namespace GarreLor
 
         private const string EncryptionKey = "CHANGEME";
 
-        private static byte[] myBytes;
+        private static byte[] keyBytes;
 
   
 
@@ -43,17 +43,17 @@ namespace GarreLor
 
 
 
-        private static byte[] GetBytes()
+        private static byte[] GetKeyBytes()
         {
-            if (myBytes == null)
+            if (keyBytes == null)
             {
-                myBytes = System.Text.Encoding.ASCII.GetBytes(EncryptionKey);
+                keyBytes = System.Text.Encoding.ASCII.GetBytes(EncryptionKey);
 
             }
 
 
 
-            return myBytes;
+            return keyBytes;
 
 
         }
@@ -64,7 +64,7 @@ namespace GarreLor
         public static string Encrypt_For_Server_DB(string password)
         {
 
-            byte[] key = GetBytes();
+            byte[] key = GetKeyBytes();
 
             using (var ms = new MemoryStream())
             {
@@ -93,7 +93,7 @@ namespace GarreLor
         public static string Decrypt_From_Server_DB(string encryptedPassword)
         {
 
-            byte[] key = GetBytes();
+            byte[] key = GetKeyBytes();
 
             try
             {

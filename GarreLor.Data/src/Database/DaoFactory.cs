@@ -91,7 +91,7 @@ namespace GarreLor.Database
             {
                 // Only the connection object is built here; nothing is opened until a query or
                 // TryConnection runs, so a bad path or password surfaces later.
-                this.connection = this.GetConnectionString(this.CreateConnectionString(db_path, db_pwd));
+                this.connection = this.CreateEntityConnection(this.CreateConnectionString(db_path, db_pwd));
             }
         }
 
@@ -157,7 +157,7 @@ namespace GarreLor.Database
 
         private string error_connection = "";
         //Ritorna la connessione 
-        private EntityConnection GetConnectionString(string connectionString)
+        private EntityConnection CreateEntityConnection(string connectionString)
         {
             this.error_connection = "";
             // The provider name must match the SQL Server Compact 3.5 provider registered on the
@@ -173,10 +173,10 @@ namespace GarreLor.Database
                     |res://*/Model1.msl"
             };
                  
-            string connetcionString = entityBuilder.ToString();
+            string entityConnectionString = entityBuilder.ToString();
             try
             {
-                EntityConnection conn = new EntityConnection(connetcionString);
+                EntityConnection conn = new EntityConnection(entityConnectionString);
                 return conn;
             }
             catch (Exception ex)

@@ -453,13 +453,13 @@ namespace GarreLor.WebServices
 			{
 				#region table LCID
 				
-				GarreLor.GarreLorWebService.LCID[] tihs_is_a_void = 
+				GarreLor.GarreLorWebService.LCID[] updated_LCID = 
 					this.client.GetUpdatedLCID(this.header, this.dao_factory.LCID_GetMaxDateMod());
-				foreach (GarreLor.GarreLorWebService.LCID item in tihs_is_a_void)
+				foreach (GarreLor.GarreLorWebService.LCID item in updated_LCID)
 				{
 
-					GarreLor.Database.tblLCID deleted_LCID = this.dao_factory.LCID_GetByID(item.ID);
-					if (deleted_LCID != null)
+					GarreLor.Database.tblLCID existing_LCID = this.dao_factory.LCID_GetByID(item.ID);
+					if (existing_LCID != null)
 					{
 						this.dao_factory.LCID_Mod(item.ID, item.Lingua, item.Descrizione, item.CultureInfo, item.DataIns, item.DataMod);
 					}
@@ -512,8 +512,8 @@ namespace GarreLor.WebServices
 				foreach (GarreLor.GarreLorWebService.VersioniDiagnosi item in updated_VersioniDiagnosi)
 				{
 
-					GarreLor.Database.tblVersioniDiagnosi deleted_VersioniDiagnosi = this.dao_factory.VersioniDiagnosi_GetByID(item.ID);
-					if (deleted_VersioniDiagnosi != null)
+					GarreLor.Database.tblVersioniDiagnosi existing_VersioniDiagnosi = this.dao_factory.VersioniDiagnosi_GetByID(item.ID);
+					if (existing_VersioniDiagnosi != null)
 					{
 						this.dao_factory.VersioniDiagnosi_Mod(item.ID, item.Descrizione, item.Path, item.Url, item.Utente, item.Password, item.DataIns, item.DataMod);
 					}
@@ -560,8 +560,8 @@ namespace GarreLor.WebServices
 				foreach (GarreLor.GarreLorWebService.Traduzione item in updated_Traduzioni)
 				{
 
-					GarreLor.Database.tblTraduzioni deleted_Traduzioni = this.dao_factory.Traduzioni_GetByID(item.ID);
-					if (deleted_Traduzioni != null)
+					GarreLor.Database.tblTraduzioni existing_Traduzioni = this.dao_factory.Traduzioni_GetByID(item.ID);
+					if (existing_Traduzioni != null)
 					{
 						this.dao_factory.Traduzioni_Mod(item.ID, item.Descrizione, item.DataIns, item.DataMod);
 					}
@@ -610,8 +610,8 @@ namespace GarreLor.WebServices
 				foreach (GarreLor.GarreLorWebService.Traduzione_LCID item in updated_Traduzioni_LCID)
 				{
 
-					GarreLor.Database.tblTraduzioni_LCID deleted_Traduzioni_LCID = this.dao_factory.Traduzioni_LCID_GetByID(item.ID);
-					if (deleted_Traduzioni_LCID != null)
+					GarreLor.Database.tblTraduzioni_LCID existing_Traduzioni_LCID = this.dao_factory.Traduzioni_LCID_GetByID(item.ID);
+					if (existing_Traduzioni_LCID != null)
 					{
 						this.dao_factory.Traduzioni_LCID_Mod(item.ID, item.Descrizione, item.DataIns, item.DataMod, item.LCID, item.IDTraduzione);
 					}
@@ -663,8 +663,8 @@ namespace GarreLor.WebServices
 				foreach (GarreLor.GarreLorWebService.StatiPratica item in updated_StatiPratiche)
 				{
 
-					GarreLor.Database.tblStatiPratica deleted_StatiPratica = this.dao_factory.StatiPratica_GetByID(item.ID);
-					if (deleted_StatiPratica != null)
+					GarreLor.Database.tblStatiPratica existing_StatiPratica = this.dao_factory.StatiPratica_GetByID(item.ID);
+					if (existing_StatiPratica != null)
 					{
 						this.dao_factory.StatiPratica_Mod(item.ID, item.Descrizione, item.IDLingua, item.DataIns, item.DataMod);
 					}
@@ -715,8 +715,8 @@ namespace GarreLor.WebServices
 				foreach (GarreLor.GarreLorWebService.TipologiePratica item in updated_TipologiePratica)
 				{
 
-					GarreLor.Database.tblTipologiePratica deleted_TipologiePratica = this.dao_factory.TipologiePratica_GetByID(item.ID);
-					if (deleted_TipologiePratica != null)
+					GarreLor.Database.tblTipologiePratica existing_TipologiePratica = this.dao_factory.TipologiePratica_GetByID(item.ID);
+					if (existing_TipologiePratica != null)
 					{
 						this.dao_factory.TipologiePratica_Mod(item.ID, item.Descrizione, item.IDLingua, item.DataIns, item.DataMod);
 					}
@@ -768,8 +768,8 @@ namespace GarreLor.WebServices
 					
 					// Here the ID is cast to int for the lookup, but the raw item.ID is passed to
 					// Mod and Add.
-					GarreLor.Database.tblCategorieVeicoli deleted_CategorieVeicoli = this.dao_factory.CategorieVeicoli_GetByID((int)item.ID);
-					if (deleted_CategorieVeicoli != null)
+					GarreLor.Database.tblCategorieVeicoli existing_CategorieVeicoli = this.dao_factory.CategorieVeicoli_GetByID((int)item.ID);
+					if (existing_CategorieVeicoli != null)
 					{
 						this.dao_factory.CategorieVeicoli_Mod(item.ID, item.Descrizione, item.IDLingua, item.DataIns, item.DataMod);
 					}
@@ -819,8 +819,8 @@ namespace GarreLor.WebServices
 				foreach (GarreLor.GarreLorWebService.FamiglieArticoli item in updated_FamiglieArticoli)
 				{
 					
-					GarreLor.Database.tblFamiglieArticoli deleted_FamiglieArticoli = this.dao_factory.FamiglieArticoli_GetByID(item.ID);
-					if (deleted_FamiglieArticoli != null)
+					GarreLor.Database.tblFamiglieArticoli existing_FamiglieArticoli = this.dao_factory.FamiglieArticoli_GetByID(item.ID);
+					if (existing_FamiglieArticoli != null)
 					{
 						this.dao_factory.FamiglieArticoli_Mod(item.ID, item.Descrizione, item.IDLingua, item.DataIns, item.DataMod);
 					}
@@ -871,8 +871,8 @@ namespace GarreLor.WebServices
 
 				foreach (GarreLor.GarreLorWebService.Articoli item in updated_Articoli)
 				{
-					GarreLor.Database.tblArticoli deleted_Articoli = this.dao_factory.Articoli_GetByID(item.ID);
-					if (deleted_Articoli != null)
+					GarreLor.Database.tblArticoli existing_Articoli = this.dao_factory.Articoli_GetByID(item.ID);
+					if (existing_Articoli != null)
 					{
 						this.dao_factory.Articoli_Mod(item.ID, item.Descrizione, item.Codice, item.IDLingua, item.DataIns, item.DataMod, item.VersioneSWMinima, item.IDFamigliaArticoli);
 					}
@@ -889,8 +889,8 @@ namespace GarreLor.WebServices
 
 				foreach (GarreLor.GarreLorWebService.VersioniSW item in updated_VersioniSW)
 				{
-					GarreLor.Database.tblVersioniSW deleted_Versioni = this.dao_factory.VersioniSW_GetByID(item.ID);
-					if (deleted_Versioni != null)
+					GarreLor.Database.tblVersioniSW existing_VersioniSW = this.dao_factory.VersioniSW_GetByID(item.ID);
+					if (existing_VersioniSW != null)
 					{
 						this.dao_factory.VersioniSW_Mod(item.ID,
 														item.Descrizione,
@@ -916,8 +916,8 @@ namespace GarreLor.WebServices
 
 				foreach (GarreLor.GarreLorWebService.VersioniMinimeSWArticoli item in updated_VersioniMinimeSWArticoli)
 				{
-					GarreLor.Database.tblVersioniMinimeSWArticoli deleted_Versioni = this.dao_factory.VersioniMinimeSWArticoli_GetByID(item.ID);
-					if (deleted_Versioni != null)
+					GarreLor.Database.tblVersioniMinimeSWArticoli existing_VersioniMinimeSWArticoli = this.dao_factory.VersioniMinimeSWArticoli_GetByID(item.ID);
+					if (existing_VersioniMinimeSWArticoli != null)
 					{
 						this.dao_factory.VersioniMinimeSWArticoli_Mod(
 														item.ID,
@@ -1304,10 +1304,10 @@ namespace GarreLor.WebServices
 								// without dashes, with the MD5 from the server. A 16-byte hash
 								// gives 32 characters. The comparison is case-sensitive, and on a
 								// mismatch nothing is written to disk.
-								MD5 mds = new MD5CryptoServiceProvider();
-								byte[] bytesds = mds.ComputeHash(sistemaDtoResult.file_content);
-								String stringds = BitConverter.ToString(bytesds).Replace("-", "").ToLower();
-								if (sistemaDtoResult.md5 != stringds) throw new Exception("md5 error.");
+								MD5 md5_sistemi = new MD5CryptoServiceProvider();
+								byte[] bytesmd5_sistemi = md5_sistemi.ComputeHash(sistemaDtoResult.file_content);
+								String stringmd5_sistemi = BitConverter.ToString(bytesmd5_sistemi).Replace("-", "").ToLower();
+								if (sistemaDtoResult.md5 != stringmd5_sistemi) throw new Exception("md5 error.");
 								
 								// The folder tree repository/Cartella/Versione_Diagnosi is created
 								// one level at a time before the file is written.
@@ -1778,12 +1778,12 @@ namespace GarreLor.WebServices
 			
 			try
 			{
-				SendFileResponseDto sendFileRespone = client.SendFile(this.header, sendFileRequest);
+				SendFileResponseDto sendFileResponse = client.SendFile(this.header, sendFileRequest);
             
-				if (sendFileRespone == null) throw new Exception("WS error.");
+				if (sendFileResponse == null) throw new Exception("WS error.");
 				// A reply with ResponseState false is reported with the server's own
 				// ErrorDescription.
-				if (!sendFileRespone.ResponseState) throw new Exception(sendFileRespone.ErrorDescription);
+				if (!sendFileResponse.ResponseState) throw new Exception(sendFileResponse.ErrorDescription);
            
 				result.operation_result = true;
 				result.error_description = "";
