@@ -36,9 +36,7 @@ namespace GarreLor
             // Convert MD5 password to UTF8 Format - Required for Service Passing
             byte[] myBinaryUTF8Data;
             myBinaryUTF8Data = System.Text.Encoding.UTF8.GetBytes(strResult);
-            string strUTF8PWD = Convert.ToBase64String(myBinaryUTF8Data);
-
-            return strUTF8PWD;
+            return Convert.ToBase64String(myBinaryUTF8Data);
         }
 
 

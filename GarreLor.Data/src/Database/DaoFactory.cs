@@ -176,8 +176,7 @@ namespace GarreLor.Database
             string entityConnectionString = entityBuilder.ToString();
             try
             {
-                EntityConnection conn = new EntityConnection(entityConnectionString);
-                return conn;
+                return new EntityConnection(entityConnectionString);
             }
             catch (Exception ex)
             {
@@ -260,8 +259,7 @@ namespace GarreLor.Database
                                 orderby cu.Descrizione
 				                select cu;
 
-			        List<tblStatiPratica> resultQuery = query.ToList();
-                    stati = resultQuery;
+			        stati = query.ToList();
                 }
             }
             catch (Exception exc)
@@ -292,8 +290,7 @@ namespace GarreLor.Database
                                 orderby cu.Descrizione
                                 select cu;
 
-                    List<tblInstallatori> resultQuery = query.ToList();
-                    items = resultQuery;
+                    items = query.ToList();
                 }
             }
             catch (Exception exc)
@@ -326,8 +323,7 @@ namespace GarreLor.Database
                                 orderby cu.Descrizione
 				                select cu;
 
-			        List<tblInstallatori> resultQuery = query.ToList();
-                    items = resultQuery;
+			        items = query.ToList();
                 }
             }
             catch (Exception exc)
@@ -382,8 +378,7 @@ namespace GarreLor.Database
                                     orderby cu.DataScadenzaPratica
 				                    select cu;
 				
-				        List<tblPratiche> resultQuery = query.ToList();
-                        risultato = resultQuery;                        
+				        risultato = query.ToList();
 			        }
 			        else //tutti gli istallatori
 			        {
@@ -391,8 +386,7 @@ namespace GarreLor.Database
                                     orderby cu.DataScadenzaPratica
 				                    select cu;
                        
-				        List<tblPratiche> resultQuery = query.ToList();
-                        risultato = resultQuery;                        
+				        risultato = query.ToList();
 			        }   
                 }
             }
@@ -422,8 +416,7 @@ namespace GarreLor.Database
                                 orderby cu.DataScadenzaPratica
                                 select cu;
 
-                    List<tblPratiche> resultQuery = query.ToList();
-                    risultato = resultQuery;
+                    risultato = query.ToList();
                 }
             }
             catch (Exception exc)
@@ -461,8 +454,7 @@ namespace GarreLor.Database
                                         orderby cu.DataScadenzaPratica
 					                    select cu;
 					
-				            List<tblPratiche> resultQuery = query.ToList();
-				            risultato = resultQuery;
+				            risultato = query.ToList();
 				        
 			            }
 			            else //tutti gli istallatori
@@ -471,8 +463,7 @@ namespace GarreLor.Database
                                         where cu.tblStatiPratica.ID == stato_pratica.ID
                                         orderby cu.DataScadenzaPratica
 					                    select cu;
-				            List<tblPratiche> resultQuery = query.ToList();
-				            risultato = resultQuery;				        
+				            risultato = query.ToList();
 			            }
                     }
                 }
@@ -517,8 +508,7 @@ namespace GarreLor.Database
                                          orderby cu.DataScadenzaPratica
 						                   select cu;
                   
-                            List<tblPratiche> resultQuery = query.ToList();
-                            risultato = resultQuery;
+                            risultato = query.ToList();
                         }
                         else
                         {
@@ -528,8 +518,7 @@ namespace GarreLor.Database
                                         orderby cu.DataScadenzaPratica
 						                select cu;
                   
-                            List<tblPratiche> resultQuery = query.ToList();
-                            risultato = resultQuery;
+                            risultato = query.ToList();
                         }
                     }
                     else
@@ -541,8 +530,7 @@ namespace GarreLor.Database
                                         orderby cu.DataScadenzaPratica
 						                select cu;
 					
-				            List<tblPratiche> resultQuery = query.ToList();
-                            risultato = resultQuery;
+				            risultato = query.ToList();
                         }
                         else
                         {
@@ -551,8 +539,7 @@ namespace GarreLor.Database
                                         orderby cu.DataScadenzaPratica
 						                select cu;
 					
-				            List<tblPratiche> resultQuery = query.ToList();
-                            risultato = resultQuery;
+				            risultato = query.ToList();
                     	}
                     }
 			    }

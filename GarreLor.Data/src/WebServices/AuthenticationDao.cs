@@ -122,14 +122,14 @@ namespace GarreLor.WebServices
                     {
                         if (ret_values.Length != 1)
                         {
-                            if ((ret_values[0].IDState == 2) || 
-                                (ret_values[0].IDState == 3))
+                            if ((ret_values[0].IDState == (int)Enumerators.StatiCheckSWVersion.Aggiorna) || 
+                                (ret_values[0].IDState == (int)Enumerators.StatiCheckSWVersion.Blocca))
                             {
                                 DoNotifyApplicationOutOfDate(local_sw_version, l_new_sw_version, l_new_version_url);
                             }
 
-                            if ((ret_values[1].IDState == 2) || 
-                                (ret_values[1].IDState == 3))
+                            if ((ret_values[1].IDState == (int)Enumerators.StatiCheckSWVersion.Aggiorna) || 
+                                (ret_values[1].IDState == (int)Enumerators.StatiCheckSWVersion.Blocca))
                             {
                                 DoNotifyDBOutOfDate(local_db_version, l_new_db_version);
                             }

@@ -766,9 +766,7 @@ namespace GarreLor.WebServices
 				foreach (GarreLor.GarreLorWebService.CategorieVeicoli item in updated_CategorieVeicoli)
 				{
 					
-					// Here the ID is cast to int for the lookup, but the raw item.ID is passed to
-					// Mod and Add.
-					GarreLor.Database.tblCategorieVeicoli existing_CategorieVeicoli = this.dao_factory.CategorieVeicoli_GetByID((int)item.ID);
+					GarreLor.Database.tblCategorieVeicoli existing_CategorieVeicoli = this.dao_factory.CategorieVeicoli_GetByID(item.ID);
 					if (existing_CategorieVeicoli != null)
 					{
 						this.dao_factory.CategorieVeicoli_Mod(item.ID, item.Descrizione, item.IDLingua, item.DataIns, item.DataMod);
@@ -1702,8 +1700,7 @@ namespace GarreLor.WebServices
 			{
 				#region aggiornamento della tabella LOG
 		
-				List<GarreLor.Database.tblLOG> tmpLogList = this.dao_factory.LOG_ALL();
-				LOG_Application[] updated_LOG = TranslateDTOLibrary.GetDtoLOG(tmpLogList);
+				LOG_Application[] updated_LOG = TranslateDTOLibrary.GetDtoLOG(this.dao_factory.LOG_ALL());
 								
 				ResultUpdateLOG[] logs_updated = client.UpdateLOG(header, updated_LOG);
                 
