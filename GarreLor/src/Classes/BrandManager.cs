@@ -365,7 +365,7 @@ namespace GarreLor.Classes
             XmlNode vehicleDataNode = null;
             XmlNode applicationVersionNode = null;
             XmlNode loggedUserNode = null;
-            XmlNode navigationBar = null;
+            XmlNode navigationBarNode = null;
             XmlNode statusBarNode = null;
 
             XmlNode clientAreaNode = null;
@@ -579,57 +579,57 @@ namespace GarreLor.Classes
                 GarreLor.Controls.LoggedUser.PanelBackColor = Text2Color(valueNode.InnerText);
             }
 
-            navigationBar = SelectOrCreateNode("/brand/layout/mdicontainer/navigationbar", mdiContainerNode, "<navigationbar/>");
+            navigationBarNode = SelectOrCreateNode("/brand/layout/mdicontainer/navigationbar", mdiContainerNode, "<navigationbar/>");
 
-            valueNode = SelectOrCreateNode("/brand/layout/mdicontainer/navigationbar/panel/colors/forecolor", navigationBar, string.Format("<forecolor>{0}</forecolor>", Color2Text(GarreLor.Controls.NavigationBar.EnabledForeColor)));
+            valueNode = SelectOrCreateNode("/brand/layout/mdicontainer/navigationbar/panel/colors/forecolor", navigationBarNode, string.Format("<forecolor>{0}</forecolor>", Color2Text(GarreLor.Controls.NavigationBar.EnabledForeColor)));
             if (valueNode != null)
             {
                 GarreLor.Controls.NavigationBar.PanelForeColor = Text2Color(valueNode.InnerText);
             }
 
-            valueNode = SelectOrCreateNode("/brand/layout/mdicontainer/navigationbar/panel/colors/backcolor", navigationBar, string.Format("<backcolor>{0}</backcolor>", Color2Text(GarreLor.Controls.NavigationBar.EnabledBackColor)));
+            valueNode = SelectOrCreateNode("/brand/layout/mdicontainer/navigationbar/panel/colors/backcolor", navigationBarNode, string.Format("<backcolor>{0}</backcolor>", Color2Text(GarreLor.Controls.NavigationBar.EnabledBackColor)));
             if (valueNode != null)
             {
                 GarreLor.Controls.NavigationBar.PanelBackColor = Text2Color(valueNode.InnerText);
             }
 
-            valueNode = SelectOrCreateNode("/brand/layout/mdicontainer/navigationbar/button/font", navigationBar, string.Format("<font>{0}</font>", Font2Text(GarreLor.Controls.NavigationBar.ButtonFont)));
+            valueNode = SelectOrCreateNode("/brand/layout/mdicontainer/navigationbar/button/font", navigationBarNode, string.Format("<font>{0}</font>", Font2Text(GarreLor.Controls.NavigationBar.ButtonFont)));
             if (valueNode != null)
             {
                 GarreLor.Controls.NavigationBar.ButtonFont = Text2Font(valueNode.InnerText);
             }
 
-            valueNode = SelectOrCreateNode("/brand/layout/mdicontainer/navigationbar/button/colors/enabled/forecolor", navigationBar, string.Format("<forecolor>{0}</forecolor>", Color2Text(GarreLor.Controls.NavigationBar.EnabledForeColor)));
+            valueNode = SelectOrCreateNode("/brand/layout/mdicontainer/navigationbar/button/colors/enabled/forecolor", navigationBarNode, string.Format("<forecolor>{0}</forecolor>", Color2Text(GarreLor.Controls.NavigationBar.EnabledForeColor)));
             if (valueNode != null)
             {
                 GarreLor.Controls.NavigationBar.EnabledForeColor = Text2Color(valueNode.InnerText);
             }
 
-            valueNode = SelectOrCreateNode("/brand/layout/mdicontainer/navigationbar/button/colors/enabled/backcolor", navigationBar, string.Format("<backcolor>{0}</backcolor>", Color2Text(GarreLor.Controls.NavigationBar.EnabledBackColor)));
+            valueNode = SelectOrCreateNode("/brand/layout/mdicontainer/navigationbar/button/colors/enabled/backcolor", navigationBarNode, string.Format("<backcolor>{0}</backcolor>", Color2Text(GarreLor.Controls.NavigationBar.EnabledBackColor)));
             if (valueNode != null)
             {
                 GarreLor.Controls.NavigationBar.EnabledBackColor = Text2Color(valueNode.InnerText);
             }
 
-            valueNode = SelectOrCreateNode("/brand/layout/mdicontainer/navigationbar/button/colors/disabled/forecolor", navigationBar, string.Format("<forecolor>{0}</forecolor>", Color2Text(GarreLor.Controls.NavigationBar.DisabledForeColor)));
+            valueNode = SelectOrCreateNode("/brand/layout/mdicontainer/navigationbar/button/colors/disabled/forecolor", navigationBarNode, string.Format("<forecolor>{0}</forecolor>", Color2Text(GarreLor.Controls.NavigationBar.DisabledForeColor)));
             if (valueNode != null)
             {
                 GarreLor.Controls.NavigationBar.DisabledForeColor = Text2Color(valueNode.InnerText);
             }
 
-            valueNode = SelectOrCreateNode("/brand/layout/mdicontainer/navigationbar/button/colors/disabled/backcolor", navigationBar, string.Format("<backcolor>{0}</backcolor>", Color2Text(GarreLor.Controls.NavigationBar.DisabledBackColor)));
+            valueNode = SelectOrCreateNode("/brand/layout/mdicontainer/navigationbar/button/colors/disabled/backcolor", navigationBarNode, string.Format("<backcolor>{0}</backcolor>", Color2Text(GarreLor.Controls.NavigationBar.DisabledBackColor)));
             if (valueNode != null)
             {
                 GarreLor.Controls.NavigationBar.DisabledBackColor = Text2Color(valueNode.InnerText);
             }
 
-            valueNode = SelectOrCreateNode("/brand/layout/mdicontainer/navigationbar/button/colors/active/forecolor", navigationBar, string.Format("<forecolor>{0}</forecolor>", Color2Text(GarreLor.Controls.NavigationBar.ActiveForeColor)));
+            valueNode = SelectOrCreateNode("/brand/layout/mdicontainer/navigationbar/button/colors/active/forecolor", navigationBarNode, string.Format("<forecolor>{0}</forecolor>", Color2Text(GarreLor.Controls.NavigationBar.ActiveForeColor)));
             if (valueNode != null)
             {
                 GarreLor.Controls.NavigationBar.ActiveForeColor = Text2Color(valueNode.InnerText);
             }
 
-            valueNode = SelectOrCreateNode("/brand/layout/mdicontainer/navigationbar/button/colors/active/backcolor", navigationBar, string.Format("<backcolor>{0}</backcolor>", Color2Text(GarreLor.Controls.NavigationBar.ActiveBackColor)));
+            valueNode = SelectOrCreateNode("/brand/layout/mdicontainer/navigationbar/button/colors/active/backcolor", navigationBarNode, string.Format("<backcolor>{0}</backcolor>", Color2Text(GarreLor.Controls.NavigationBar.ActiveBackColor)));
             if (valueNode != null)
             {
                 GarreLor.Controls.NavigationBar.ActiveBackColor = Text2Color(valueNode.InnerText);

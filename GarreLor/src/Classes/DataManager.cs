@@ -309,7 +309,7 @@ namespace GarreLor.Classes
                 bool retValue = false;
                 int newID = 0;
                 string strPlugin;
-                ProcedureResultHelper.ExternalKitSensoreTemperaturaHelper externaKitSensoreTemperaturaItem;
+                ProcedureResultHelper.ExternalKitSensoreTemperaturaHelper externalKitSensoreTemperaturaItem;
                 tblSistemi systemItem;
                 tblStatiParametri statoItem = null;
 
@@ -401,11 +401,11 @@ namespace GarreLor.Classes
                                     procedureResult.LORRATIX2Module.DetectedSerialNumber,
                                     procedureResult.LORRATIX2Module.DetectedFWVersion,
                                     out newID);
-                                retValue = DataManager.Collaudi.Save(newID, 1, procedureResult.LORRATIX2Module.Result, (int)procedureResult.LORRATIX2Module.Lenght.TotalMilliseconds, procedureResult.LORRATIX2Module.Exception);
-                                retValue = DataManager.Collaudi.Save(newID, 2, procedureResult.GPSAntenna.Result, (int)procedureResult.GPSAntenna.Lenght.TotalMilliseconds, procedureResult.GPSAntenna.Exception);
-                                retValue = DataManager.Collaudi.Save(newID, 3, procedureResult.GPSModule.Result, (int)procedureResult.GPSModule.Lenght.TotalMilliseconds, procedureResult.GPSModule.Exception);
-                                retValue = DataManager.Collaudi.Save(newID, 4, procedureResult.GPRSModule.Result, (int)procedureResult.GPRSModule.Lenght.TotalMilliseconds, procedureResult.GPRSModule.Exception);
-                                retValue = DataManager.Collaudi.Save(newID, 5, procedureResult.LORRATIX2Location.Orientation.Result, (int)procedureResult.LORRATIX2Location.Orientation.Lenght.TotalMilliseconds, procedureResult.LORRATIX2Location.Orientation.Exception);
+                                retValue = DataManager.Collaudi.Save(newID, 1, procedureResult.LORRATIX2Module.Result, (int)procedureResult.LORRATIX2Module.Length.TotalMilliseconds, procedureResult.LORRATIX2Module.Exception);
+                                retValue = DataManager.Collaudi.Save(newID, 2, procedureResult.GPSAntenna.Result, (int)procedureResult.GPSAntenna.Length.TotalMilliseconds, procedureResult.GPSAntenna.Exception);
+                                retValue = DataManager.Collaudi.Save(newID, 3, procedureResult.GPSModule.Result, (int)procedureResult.GPSModule.Length.TotalMilliseconds, procedureResult.GPSModule.Exception);
+                                retValue = DataManager.Collaudi.Save(newID, 4, procedureResult.GPRSModule.Result, (int)procedureResult.GPRSModule.Length.TotalMilliseconds, procedureResult.GPRSModule.Exception);
+                                retValue = DataManager.Collaudi.Save(newID, 5, procedureResult.LORRATIX2Location.Orientation.Result, (int)procedureResult.LORRATIX2Location.Orientation.Length.TotalMilliseconds, procedureResult.LORRATIX2Location.Orientation.Exception);
                                 break;
                             case IDFamiglieArticoliEnum.LORRATIX2nano12v:
                             case IDFamiglieArticoliEnum.LORRATIX2nano24v:
@@ -415,7 +415,7 @@ namespace GarreLor.Classes
                                     procedureResult.TMDnanoModule.SerialNumber,
                                     procedureResult.TMDnanoModule.DetectedFWVersion,
                                     out newID);
-                                retValue = DataManager.Collaudi.Save(newID, 1, procedureResult.TMDnanoModule.Result, (int)procedureResult.TMDnanoModule.Lenght.TotalMilliseconds, procedureResult.TMDnanoModule.Exception);
+                                retValue = DataManager.Collaudi.Save(newID, 1, procedureResult.TMDnanoModule.Result, (int)procedureResult.TMDnanoModule.Length.TotalMilliseconds, procedureResult.TMDnanoModule.Exception);
                                 break;
                             case IDFamiglieArticoliEnum.Kit_TRFID:
                                 retValue = DataManager.ArticoliInstallati.Save(
@@ -424,7 +424,7 @@ namespace GarreLor.Classes
                                     procedureResult.ExternalKits.TRFID.DetectedSerialNumber,
                                     procedureResult.ExternalKits.TRFID.DetectedFWVersion,
                                     out newID);
-                                retValue = DataManager.Collaudi.Save(newID, 1, procedureResult.ExternalKits.TRFID.Result, (int)procedureResult.ExternalKits.TRFID.Lenght.TotalMilliseconds, procedureResult.ExternalKits.TRFID.Exception);
+                                retValue = DataManager.Collaudi.Save(newID, 1, procedureResult.ExternalKits.TRFID.Result, (int)procedureResult.ExternalKits.TRFID.Length.TotalMilliseconds, procedureResult.ExternalKits.TRFID.Exception);
                                 break;
                             case IDFamiglieArticoliEnum.TTK:
                                 retValue = DataManager.ArticoliInstallati.Save(
@@ -433,7 +433,7 @@ namespace GarreLor.Classes
                                     procedureResult.ExternalKits.TastNumerico.DetectedSerialNumber,
                                     procedureResult.ExternalKits.TastNumerico.DetectedFWVersion,
                                     out newID);
-                                retValue = DataManager.Collaudi.Save(newID, 1, procedureResult.ExternalKits.TastNumerico.Result, (int)procedureResult.ExternalKits.TastNumerico.Lenght.TotalMilliseconds, procedureResult.ExternalKits.TastNumerico.Exception);
+                                retValue = DataManager.Collaudi.Save(newID, 1, procedureResult.ExternalKits.TastNumerico.Result, (int)procedureResult.ExternalKits.TastNumerico.Length.TotalMilliseconds, procedureResult.ExternalKits.TastNumerico.Exception);
                                 break;
                             case IDFamiglieArticoliEnum.Kit_BloccoMotore:
                                 retValue = DataManager.ArticoliInstallati.Save(
@@ -442,19 +442,19 @@ namespace GarreLor.Classes
                                     procedureResult.ExternalKits.BloccoMotore.PraticeSerialNumber,
                                     procedureResult.ExternalKits.BloccoMotore.MinimumRequiredFWVersion,
                                     out newID);
-                                retValue = DataManager.Collaudi.Save(newID, 1, procedureResult.ExternalKits.BloccoMotore.Result, (int)procedureResult.ExternalKits.BloccoMotore.Lenght.TotalMilliseconds, procedureResult.ExternalKits.BloccoMotore.Exception);
+                                retValue = DataManager.Collaudi.Save(newID, 1, procedureResult.ExternalKits.BloccoMotore.Result, (int)procedureResult.ExternalKits.BloccoMotore.Length.TotalMilliseconds, procedureResult.ExternalKits.BloccoMotore.Exception);
                                 break;
                             case IDFamiglieArticoliEnum.Kit_SensoreTemperatura:
-                                externaKitSensoreTemperaturaItem = procedureResult.ExternalKits.SensoreTemperatura.GetItemByRowID(articolo.ID);
-                                if (externaKitSensoreTemperaturaItem != null)
+                                externalKitSensoreTemperaturaItem = procedureResult.ExternalKits.SensoreTemperatura.GetItemByRowID(articolo.ID);
+                                if (externalKitSensoreTemperaturaItem != null)
                                 {
                                 retValue = DataManager.ArticoliInstallati.Save(
                                     selectedPratica.ID,
                                     articolo.tblArticoli.ID,
-                                        externaKitSensoreTemperaturaItem.DetectedSerialNumber,
-                                        externaKitSensoreTemperaturaItem.DetectedFWVersion,
+                                        externalKitSensoreTemperaturaItem.DetectedSerialNumber,
+                                        externalKitSensoreTemperaturaItem.DetectedFWVersion,
                                     out newID);
-                                retValue = DataManager.Collaudi.Save(newID, 1, procedureResult.ExternalKits.SensoreTemperatura.Result, (int)procedureResult.ExternalKits.SensoreTemperatura.Lenght.TotalMilliseconds, procedureResult.ExternalKits.SensoreTemperatura.Exception);
+                                retValue = DataManager.Collaudi.Save(newID, 1, procedureResult.ExternalKits.SensoreTemperatura.Result, (int)procedureResult.ExternalKits.SensoreTemperatura.Length.TotalMilliseconds, procedureResult.ExternalKits.SensoreTemperatura.Exception);
                                 }
                                 break;
                             case IDFamiglieArticoliEnum.PMAMachineTablet:
@@ -889,18 +889,18 @@ namespace GarreLor.Classes
             }
             private static bool CheckServerConnection(out DateTime? serverDateTime, out string ErrorDescription)
             {
-                string v;
+                string connectionError;
                 bool retValue = false;
 
                 serverDateTime = null;
                 ErrorDescription = null;
                 try
                 {
-                    retValue = DataManager.daoAuthentication.CheckConnection(out v, out serverDateTime);
-                    if (v != null)
+                    retValue = DataManager.daoAuthentication.CheckConnection(out connectionError, out serverDateTime);
+                    if (connectionError != null)
                     {
-                        if (v.Length > 300)
-                            v = v.Substring(0, 300);
+                        if (connectionError.Length > 300)
+                            connectionError = connectionError.Substring(0, 300);
                     }
                 }
                 catch (Exception ex)
@@ -1744,7 +1744,7 @@ namespace GarreLor.Classes
             #region METHODS
             public static LoginResultEnum TryLogin(string username, string password, bool connectionAvailable, out tblInstallatori installatore, out string errorDescription)
             {
-                LoginResultEnum sLoginResult = LoginResultEnum.Success;
+                LoginResultEnum loginResult = LoginResultEnum.Success;
                 bool bWSLogin;
 
                 errorDescription = null;
@@ -1758,13 +1758,13 @@ namespace GarreLor.Classes
                     if (installatore.Password == password)
                     {
                         LogManager.Log(LogManager.GetCurrentMethodName(), "user " + username + " authenticated locally", LogManager.LogTypeEnum.Information);
-                        sLoginResult = LoginResultEnum.Success;
+                        loginResult = LoginResultEnum.Success;
                         DataManager.daoFactory.Installatore = installatore;
                     }
                     else
                     {
                         LogManager.Log(LogManager.GetCurrentMethodName(), "error authenticating user " + username + " locally", LogManager.LogTypeEnum.Information);
-                        sLoginResult = LoginResultEnum.WrongPassword;
+                        loginResult = LoginResultEnum.WrongPassword;
                     }
                 }
                 else
@@ -1777,7 +1777,7 @@ namespace GarreLor.Classes
                     if (!connectionAvailable)
                     {
                         LogManager.Log(LogManager.GetCurrentMethodName(), "no connection available to connect to server for authentication", LogManager.LogTypeEnum.Warning);
-                        sLoginResult = LoginResultEnum.ConnectionNotAvailable;
+                        loginResult = LoginResultEnum.ConnectionNotAvailable;
                     }
                     else
                     {
@@ -1788,25 +1788,25 @@ namespace GarreLor.Classes
                             if (installatore != null)
                             {
                                 LogManager.Log(LogManager.GetCurrentMethodName(), "user " + username + " authenticated on server and added locally", LogManager.LogTypeEnum.Warning);
-                                sLoginResult = LoginResultEnum.Success;
+                                loginResult = LoginResultEnum.Success;
 
                                 DataManager.daoFactory.Installatore = installatore;
                             }
                             else
                             {
                                 LogManager.Log(LogManager.GetCurrentMethodName(), "error authenticating user " + username + " on server", LogManager.LogTypeEnum.Warning);
-                                sLoginResult = LoginResultEnum.NotExistingUser;
+                                loginResult = LoginResultEnum.NotExistingUser;
                             }
                         }
                         else
                         {
                             LogManager.Log(LogManager.GetCurrentMethodName(), "error contacting WS. " + errorDescription, LogManager.LogTypeEnum.Critical);
-                            sLoginResult = LoginResultEnum.WSError;
+                            loginResult = LoginResultEnum.WSError;
                         }
                     }
                 }
 
-                return sLoginResult;
+                return loginResult;
             }
             #endregion
         }        

@@ -15,7 +15,7 @@ namespace GarreLor.Classes
 
       public int LCID;
       public string Name;
-      public string Desctiption;
+      public string Description;
       public Bitmap Flag;
 
       public Language(string Name, Bitmap Flag)
@@ -36,15 +36,15 @@ namespace GarreLor.Classes
         // store info
         this.LCID = cultureInfo.LCID;
         this.Name = cultureInfo.Name;
-        this.Desctiption = cultureInfo.DisplayName;
+        this.Description = cultureInfo.DisplayName;
         this.Flag = Flag;
 
       }
 
     }
 
-    public static string NA = "N/A";
-    public static string MT = "[Missing translation]";
+    public static string NotAvailable = "N/A";
+    public static string MissingTranslation = "[Missing translation]";
     
     public static Language[] SupportedLanguages = new Language[]
                                                    {
@@ -119,7 +119,7 @@ namespace GarreLor.Classes
         {
           // A missing key yields the marker text rather than null, and so does any exception
           // below.
-          result = MT;
+          result = MissingTranslation;
         }
 
         // eventually replace special characters
@@ -147,7 +147,7 @@ namespace GarreLor.Classes
       catch
       {
 
-        result = MT;
+        result = MissingTranslation;
 
       }
 

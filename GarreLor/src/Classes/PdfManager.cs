@@ -97,7 +97,7 @@ namespace GarreLor.Classes
         /// downward. They must match the printed template, so moving a template box means changing
         /// these values.
         /// </summary>
-        private static class FiledsLocation
+        private static class FieldsLocation
         {
             //Allestitore
             public static System.Drawing.Rectangle Allestitore_Azienda = new System.Drawing.Rectangle(120, 130, 150, 30);
@@ -264,7 +264,7 @@ namespace GarreLor.Classes
             SetFieldText(field, text, -1);
         }
 
-        public static void SetFieldText(FieldEnum field, string text, int maxLenght)        
+        public static void SetFieldText(FieldEnum field, string text, int maxLength)        
         {
             textArea = new System.Drawing.Rectangle();
             textFont = fontRegular;
@@ -272,8 +272,8 @@ namespace GarreLor.Classes
                 text = string.Empty;
             // -1 means no limit. Any other negative value passes this test and makes Substring
             // throw ArgumentOutOfRangeException, so callers must pass -1 or a non-negative length.
-            if(maxLenght!=-1 && maxLenght<text.Length)
-                text = text.Substring(0, maxLenght);
+            if(maxLength!=-1 && maxLength<text.Length)
+                text = text.Substring(0, maxLength);
 
             // All draws the same text into every text field. The checkbox and location fields fall
             // through to the early return in the switch below. Truncation has already been
@@ -290,25 +290,25 @@ namespace GarreLor.Classes
 
             switch (field)
             {
-                case FieldEnum.Allestitore_Azienda: textArea = FiledsLocation.Allestitore_Azienda; break;
-                case FieldEnum.Allestitore_Installatore: textArea = FiledsLocation.Allestitore_Installatore; break;
-                case FieldEnum.Installazione_Buono_Ordine: textArea = FiledsLocation.Installazione_Buono_Ordine; break;
-                case FieldEnum.Installazione_Utilizzatore: textArea = FiledsLocation.Installazione_Utilizzatore; break;
-                case FieldEnum.Installazione_LORRATIX2_SN: textArea = FiledsLocation.Installazione_LORRATIX2_SN; break;
-                case FieldEnum.Installazione_TMDnano_SN: textArea = FiledsLocation.Installazione_TMDnano_SN; break;
-                case FieldEnum.Veicolo_Telaio: textArea = FiledsLocation.Veicolo_Telaio; break;
-                case FieldEnum.Veicolo_Targa: textArea = FiledsLocation.Veicolo_Targa; break;
+                case FieldEnum.Allestitore_Azienda: textArea = FieldsLocation.Allestitore_Azienda; break;
+                case FieldEnum.Allestitore_Installatore: textArea = FieldsLocation.Allestitore_Installatore; break;
+                case FieldEnum.Installazione_Buono_Ordine: textArea = FieldsLocation.Installazione_Buono_Ordine; break;
+                case FieldEnum.Installazione_Utilizzatore: textArea = FieldsLocation.Installazione_Utilizzatore; break;
+                case FieldEnum.Installazione_LORRATIX2_SN: textArea = FieldsLocation.Installazione_LORRATIX2_SN; break;
+                case FieldEnum.Installazione_TMDnano_SN: textArea = FieldsLocation.Installazione_TMDnano_SN; break;
+                case FieldEnum.Veicolo_Telaio: textArea = FieldsLocation.Veicolo_Telaio; break;
+                case FieldEnum.Veicolo_Targa: textArea = FieldsLocation.Veicolo_Targa; break;
                 // Brand and model use the 8-point font because their boxes are narrower than the
                 // other vehicle fields.
-                case FieldEnum.Veicolo_Marca: textArea = FiledsLocation.Veicolo_Marca; textFont = fontSmall; break;
-                case FieldEnum.Veicolo_Modello: textArea = FiledsLocation.Veicolo_Modello; textFont = fontSmall; break;
-                case FieldEnum.Veicolo_Motorizzazione: textArea = FiledsLocation.Veicolo_Motorizzazione; break;
-                case FieldEnum.Veicolo_CodiceMotore: textArea = FiledsLocation.Veicolo_CodiceMotore; break;
-                case FieldEnum.Veicolo_Odometro: textArea = FiledsLocation.Veicolo_Odometro; break;
-                case FieldEnum.Installazione_Descrizione: textArea = FiledsLocation.Installazione_Descrizione; break;
-                case FieldEnum.Collaudo_Note: textArea = FiledsLocation.Collaudo_Note; break;
-                case FieldEnum.Attestato_Data: textArea = FiledsLocation.Attestato_Data; break;
-                case FieldEnum.Attestato_TimbroFirma: textArea = FiledsLocation.Attestato_TimbroFirma; break;
+                case FieldEnum.Veicolo_Marca: textArea = FieldsLocation.Veicolo_Marca; textFont = fontSmall; break;
+                case FieldEnum.Veicolo_Modello: textArea = FieldsLocation.Veicolo_Modello; textFont = fontSmall; break;
+                case FieldEnum.Veicolo_Motorizzazione: textArea = FieldsLocation.Veicolo_Motorizzazione; break;
+                case FieldEnum.Veicolo_CodiceMotore: textArea = FieldsLocation.Veicolo_CodiceMotore; break;
+                case FieldEnum.Veicolo_Odometro: textArea = FieldsLocation.Veicolo_Odometro; break;
+                case FieldEnum.Installazione_Descrizione: textArea = FieldsLocation.Installazione_Descrizione; break;
+                case FieldEnum.Collaudo_Note: textArea = FieldsLocation.Collaudo_Note; break;
+                case FieldEnum.Attestato_Data: textArea = FieldsLocation.Attestato_Data; break;
+                case FieldEnum.Attestato_TimbroFirma: textArea = FieldsLocation.Attestato_TimbroFirma; break;
                 // Checkbox and location fields have no text box, so they are ignored here. They
                 // are drawn through the bool overload of SetFieldText and through
                 // SetFieldLocation.
@@ -345,7 +345,7 @@ namespace GarreLor.Classes
         /// <summary>
         /// The field argument is not used. Text always goes to the three Collaudo_Note rows.
         /// </summary>
-        public static void SetFieldTextNote(FieldEnum field, string text, int maxLenght)
+        public static void SetFieldTextNote(FieldEnum field, string text, int maxLength)
         {
             System.Drawing.Rectangle textArea;
             textArea = new System.Drawing.Rectangle();
@@ -357,12 +357,12 @@ namespace GarreLor.Classes
             textFont = fontRegular;
             if (text == null)
                 text = string.Empty;
-            if (maxLenght != -1 && maxLenght < text.Length)
-                text = text.Substring(0, maxLenght);
+            if (maxLength != -1 && maxLength < text.Length)
+                text = text.Substring(0, maxLength);
 
-            textArea = FiledsLocation.Collaudo_Note;
-            textArea1 = FiledsLocation.Collaudo_Note1;
-            textArea2 = FiledsLocation.Collaudo_Note2;
+            textArea = FieldsLocation.Collaudo_Note;
+            textArea1 = FieldsLocation.Collaudo_Note1;
+            textArea2 = FieldsLocation.Collaudo_Note2;
 
             // An empty note draws nothing and leaves the template boxes blank.
             if (text != string.Empty)
@@ -396,7 +396,7 @@ namespace GarreLor.Classes
         /// The field argument is not used. Text always goes to the six Installazione_Descrizione
         /// rows.
         /// </summary>
-        public static void SetFieldTextDescrizione(FieldEnum field, string text, int maxLenght)
+        public static void SetFieldTextDescrizione(FieldEnum field, string text, int maxLength)
         {
             System.Drawing.Rectangle textArea;
             textArea = new System.Drawing.Rectangle();
@@ -413,15 +413,15 @@ namespace GarreLor.Classes
             textFont = fontRegular;
             if (text == null)
                 text = string.Empty;
-            if (maxLenght != -1 && maxLenght < text.Length)
-                text = text.Substring(0, maxLenght);
+            if (maxLength != -1 && maxLength < text.Length)
+                text = text.Substring(0, maxLength);
 
-            textArea = FiledsLocation.Installazione_Descrizione;
-            textArea1 = FiledsLocation.Installazione_Descrizione1;
-            textArea2 = FiledsLocation.Installazione_Descrizione2;
-            textArea3 = FiledsLocation.Installazione_Descrizione3;
-            textArea4 = FiledsLocation.Installazione_Descrizione4;
-            textArea5 = FiledsLocation.Installazione_Descrizione5;
+            textArea = FieldsLocation.Installazione_Descrizione;
+            textArea1 = FieldsLocation.Installazione_Descrizione1;
+            textArea2 = FieldsLocation.Installazione_Descrizione2;
+            textArea3 = FieldsLocation.Installazione_Descrizione3;
+            textArea4 = FieldsLocation.Installazione_Descrizione4;
+            textArea5 = FieldsLocation.Installazione_Descrizione5;
 
             if (text != string.Empty)
             {
@@ -462,17 +462,17 @@ namespace GarreLor.Classes
 
             switch (field)
             {
-                case FieldEnum.Installazione_Tipologia_Nuova: textArea = FiledsLocation.Installazione_Tipologia_Nuova; break;
-                case FieldEnum.Installazione_Tipologia_Trasferimento: textArea = FiledsLocation.Installazione_Tipologia_Trasferimento; break;
-                case FieldEnum.Kit_LettoreTRFID: textArea = FiledsLocation.Kit_LettoreTRFID; break;
-                case FieldEnum.Kit_TastNumerico: textArea = FiledsLocation.Kit_TastNumerico; break;
-                case FieldEnum.Kit_BloccoMotore: textArea = FiledsLocation.Kit_BloccoMotore; break;
-                case FieldEnum.Kit_SensoreTemp: textArea = FiledsLocation.Kit_SensoreTemp; break;
-                case FieldEnum.Collaudo_Cavo_Alimentazione: textArea = FiledsLocation.Collaudo_Cavo_Alimentazione; break;
-                case FieldEnum.Collaudo_Orientamento_LORRATIX2: textArea = FiledsLocation.Collaudo_Orientamento_LORRATIX2; break;
-                case FieldEnum.Collaudo_GPS_Fix: textArea = FiledsLocation.Collaudo_GPS_Fix; break;
-                case FieldEnum.Collaudo_GPRS: textArea = FiledsLocation.Collaudo_GPRS; break;
-                case FieldEnum.Collaudo_Server_Jalvefen: textArea = FiledsLocation.Collaudo_Server_Jalvefen; break;
+                case FieldEnum.Installazione_Tipologia_Nuova: textArea = FieldsLocation.Installazione_Tipologia_Nuova; break;
+                case FieldEnum.Installazione_Tipologia_Trasferimento: textArea = FieldsLocation.Installazione_Tipologia_Trasferimento; break;
+                case FieldEnum.Kit_LettoreTRFID: textArea = FieldsLocation.Kit_LettoreTRFID; break;
+                case FieldEnum.Kit_TastNumerico: textArea = FieldsLocation.Kit_TastNumerico; break;
+                case FieldEnum.Kit_BloccoMotore: textArea = FieldsLocation.Kit_BloccoMotore; break;
+                case FieldEnum.Kit_SensoreTemp: textArea = FieldsLocation.Kit_SensoreTemp; break;
+                case FieldEnum.Collaudo_Cavo_Alimentazione: textArea = FieldsLocation.Collaudo_Cavo_Alimentazione; break;
+                case FieldEnum.Collaudo_Orientamento_LORRATIX2: textArea = FieldsLocation.Collaudo_Orientamento_LORRATIX2; break;
+                case FieldEnum.Collaudo_GPS_Fix: textArea = FieldsLocation.Collaudo_GPS_Fix; break;
+                case FieldEnum.Collaudo_GPRS: textArea = FieldsLocation.Collaudo_GPRS; break;
+                case FieldEnum.Collaudo_Server_Jalvefen: textArea = FieldsLocation.Collaudo_Server_Jalvefen; break;
                 case FieldEnum.Installazione_Descrizione: 
                     return;
                 default: return;
@@ -506,7 +506,7 @@ namespace GarreLor.Classes
 
             switch (field)
             {
-                case FieldEnum.Ubicazione_LORRATIX2_GPS: drawArea = FiledsLocation.Ubicazione_LORRATIX2_GPS; break;
+                case FieldEnum.Ubicazione_LORRATIX2_GPS: drawArea = FieldsLocation.Ubicazione_LORRATIX2_GPS; break;
                 default: return;
             }
 
@@ -601,7 +601,7 @@ namespace GarreLor.Classes
         /// Fills every field with placeholder or maximum-length values, such as a 17-character
         /// chassis number and a 15-digit order number, to check that each box is wide enough.
         /// </summary>
-        public static bool GenerateTestDocument1(TemplateTypeEnum TemplateType)
+        public static bool GenerateMaxLengthTestDocument(TemplateTypeEnum TemplateType)
         {
             bool result = false;
             string outputFile = null;

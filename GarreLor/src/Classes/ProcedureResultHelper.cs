@@ -620,7 +620,7 @@ namespace GarreLor.Classes
             /// <summary>
             /// Ritorna la durata del test
             /// </summary>
-            public TimeSpan Lenght
+            public TimeSpan Length
             {
                 get
                 {
@@ -808,7 +808,7 @@ namespace GarreLor.Classes
 			public string Error;
 
 			private int currentIndex;
-			private int totalndex;
+			private int totalIndex;
             private SistemaHelper sistemaHelper;
 
 			public MAPFileHelper()
@@ -836,11 +836,11 @@ namespace GarreLor.Classes
 			{
                 get
                 {
-                    return totalndex;
+                    return totalIndex;
                 }
                 set
                 {
-                    totalndex = value;
+                    totalIndex = value;
                 }
 			}
 
@@ -1028,18 +1028,18 @@ namespace GarreLor.Classes
 
 			public string Description = GlobalizationManager.GetString("IDS_RES18");
 
-			private List<ExternalKitSensoreTemperaturaHelper> Item;
+			private List<ExternalKitSensoreTemperaturaHelper> items;
 
 			public ExternalKitsSensoreTemperaturaHelper()
 			{
-				Item = new List<ExternalKitSensoreTemperaturaHelper>();
+				items = new List<ExternalKitSensoreTemperaturaHelper>();
 			}
 
 			public List<ExternalKitSensoreTemperaturaHelper> Items
 			{
 				get
 				{
-					return Item;
+					return items;
 				}
 			}
 
@@ -1049,10 +1049,10 @@ namespace GarreLor.Classes
 			/// </summary>
 			public ExternalKitSensoreTemperaturaHelper GetItemByRowID(int RowID)
 			{
-				foreach ( ExternalKitSensoreTemperaturaHelper rs in Item )
+				foreach ( ExternalKitSensoreTemperaturaHelper item in items )
 				{
-					if ( rs.RowID == RowID )
-						return rs;
+					if ( item.RowID == RowID )
+						return item;
 				}
 
 				return null;
@@ -1183,7 +1183,7 @@ namespace GarreLor.Classes
             private int totalBytes;
             private int sendedBytes;
             private int currentIndex;
-            private int totalndex;
+            private int totalIndex;
 
             public SendedFileHelper()
 			{
@@ -1244,11 +1244,11 @@ namespace GarreLor.Classes
 			{
                 get
                 {
-                    return totalndex;
+                    return totalIndex;
                 }
                 set
                 {
-                    totalndex = value;
+                    totalIndex = value;
                 }
 			}
 
@@ -1285,7 +1285,7 @@ namespace GarreLor.Classes
 		{
 			private string fileName;
 			private int currentIndex;
-			private int totalndex;
+			private int totalIndex;
 
 			public ReceivedFileHelper()
 			{
@@ -1322,11 +1322,11 @@ namespace GarreLor.Classes
 			{
 				get
 				{
-					return totalndex;
+					return totalIndex;
 				}
 				set
 				{
-					totalndex = value;
+					totalIndex = value;
 				}
 			}
 		}
@@ -1442,70 +1442,70 @@ namespace GarreLor.Classes
         /// Unknown, still Running or EndedByUserAbort add nothing. So a run where nothing failed
         /// and the procedure did not end successfully stores 0.
         /// </summary>
-        public static DBProcedureResultEnum ProcedureResult(ProcedureResultHelper Procedure, DiagConfigurationHelper DiagConfiguration)
+        public static DBProcedureResultEnum ProcedureResult(ProcedureResultHelper procedureResult, DiagConfigurationHelper DiagConfiguration)
         {
             DBProcedureResultEnum result = DBProcedureResultEnum.NotDefined;
 
-			if ( Procedure.PraticeDataPrepare.Result == ResultEnum.EndedWithErrors )
+			if ( procedureResult.PraticeDataPrepare.Result == ResultEnum.EndedWithErrors )
 				result |= DBProcedureResultEnum.PraticeDataPrepareError;
 
-			if ( Procedure.DiagSystemsPrepare.Result == ResultEnum.EndedWithErrors )
+			if ( procedureResult.DiagSystemsPrepare.Result == ResultEnum.EndedWithErrors )
 				result |= DBProcedureResultEnum.DiagSystemsPrepare;
 
-            if (Procedure.SerialPort.Result == ResultEnum.EndedWithErrors)
+            if (procedureResult.SerialPort.Result == ResultEnum.EndedWithErrors)
                 result |= DBProcedureResultEnum.SerialPortError;
 
-            if (Procedure.Warnings.Safety.Result == ResultEnum.EndedWithErrors)
+            if (procedureResult.Warnings.Safety.Result == ResultEnum.EndedWithErrors)
                 result |= DBProcedureResultEnum.WarningSafetyNotAccepted;
             
-            if (Procedure.Warnings.LORRATIX2.Result == ResultEnum.EndedWithErrors)
+            if (procedureResult.Warnings.LORRATIX2.Result == ResultEnum.EndedWithErrors)
                 result |= DBProcedureResultEnum.WarningLORRATIX2PowerOn;
 
-            if (Procedure.Warnings.TMDnano.Result == ResultEnum.EndedWithErrors)
+            if (procedureResult.Warnings.TMDnano.Result == ResultEnum.EndedWithErrors)
                 result |= DBProcedureResultEnum.WarningLORRATIXNanoPowerOn;
 
-            if (Procedure.PluginsLoad.Result == ResultEnum.EndedWithErrors)
+            if (procedureResult.PluginsLoad.Result == ResultEnum.EndedWithErrors)
 				result |= DBProcedureResultEnum.PluginsLoadError;
 
-            if (Procedure.PluginsUnload.Result == ResultEnum.EndedWithErrors)
+            if (procedureResult.PluginsUnload.Result == ResultEnum.EndedWithErrors)
 				result |= DBProcedureResultEnum.PluginsUnloadError;
 
-            if (Procedure.ConnectionToLORRATIX2.Result == ResultEnum.EndedWithErrors)
+            if (procedureResult.ConnectionToLORRATIX2.Result == ResultEnum.EndedWithErrors)
 				result |= DBProcedureResultEnum.ConnectionToLORRATIX2Error;
 
-            if (Procedure.DisconnectionFromLORRATIX2.Result == ResultEnum.EndedWithErrors)
+            if (procedureResult.DisconnectionFromLORRATIX2.Result == ResultEnum.EndedWithErrors)
 				result |= DBProcedureResultEnum.DisconnectionFromLORRATIX2Error;
 
-            if (Procedure.LORRATIX2Module.Result == ResultEnum.EndedWithErrors)
+            if (procedureResult.LORRATIX2Module.Result == ResultEnum.EndedWithErrors)
                 result |= DBProcedureResultEnum.LORRATIX2ModuleError;
 
             // Reads the orientation's Result, not LORRATIX2Location's own, so only the orientation
             // sub-step decides LORRATIX2OrientationError.
-            if (Procedure.LORRATIX2Location.Orientation.Result == ResultEnum.EndedWithErrors)
+            if (procedureResult.LORRATIX2Location.Orientation.Result == ResultEnum.EndedWithErrors)
 				result |= DBProcedureResultEnum.LORRATIX2OrientationError;
 
-            if (Procedure.LORRATIX2FactoryDefault.Result == ResultEnum.EndedWithErrors)
+            if (procedureResult.LORRATIX2FactoryDefault.Result == ResultEnum.EndedWithErrors)
                 result |= DBProcedureResultEnum.LORRATIX2SetToFactoryDefault;
 
-            if (Procedure.TMDnanoModule.Result == ResultEnum.EndedWithErrors)
+            if (procedureResult.TMDnanoModule.Result == ResultEnum.EndedWithErrors)
 				result |= DBProcedureResultEnum.TMDnanoModuleError;
 
-            if (Procedure.Diagnosis.Result == ResultEnum.EndedWithErrors)
+            if (procedureResult.Diagnosis.Result == ResultEnum.EndedWithErrors)
                 result |= DBProcedureResultEnum.DiagnosisError;
 
-            if (Procedure.DIAGFile.Result == ResultEnum.EndedWithErrors)
+            if (procedureResult.DIAGFile.Result == ResultEnum.EndedWithErrors)
                 result |= DBProcedureResultEnum.DIAGFileError;
 
-            if (Procedure.LoadTemplateConfig.Result == ResultEnum.EndedWithErrors)
+            if (procedureResult.LoadTemplateConfig.Result == ResultEnum.EndedWithErrors)
 				result |= DBProcedureResultEnum.LoadTemplateConfigError;
 
-			if ( Procedure.GPSAntenna.Result == ResultEnum.EndedWithErrors )
+			if ( procedureResult.GPSAntenna.Result == ResultEnum.EndedWithErrors )
 				result |= DBProcedureResultEnum.TestGPSAntennaError;
 
-			if ( Procedure.GPSModule.Result == ResultEnum.EndedWithErrors )
+			if ( procedureResult.GPSModule.Result == ResultEnum.EndedWithErrors )
 				result |= DBProcedureResultEnum.TestGPSModuleError;
 
-			if ( Procedure.GPRSModule.Result == ResultEnum.EndedWithErrors )
+			if ( procedureResult.GPRSModule.Result == ResultEnum.EndedWithErrors )
 				result |= DBProcedureResultEnum.TestGPRSModuleError;
 
             // The mapping bits are added only when diagnosis is enabled, so a stale MAPResult on a
@@ -1540,7 +1540,7 @@ namespace GarreLor.Classes
 			// bits. Example: a GPS antenna error in a run that still ended successfully gives
 			// 0x400000 | 0x1 = 0x400001. Readers of the stored value must test bits, not compare
 			// against CompletedSuccessfully.
-			if ( Procedure.Procedure.Result == ResultEnum.EndedSuccessfully )
+			if ( procedureResult.Procedure.Result == ResultEnum.EndedSuccessfully )
 				result |= DBProcedureResultEnum.CompletedSuccessfully;
 
             return result;

@@ -248,7 +248,7 @@ $@"      <external_kits>{ApplicationSettings.Resources.GenericInstallationGuides
             XmlNode logNode = null;
             XmlNode dbNode = null;
             XmlNode netNode = null;
-            XmlNode plugsNode = null;
+            XmlNode pluginsNode = null;
             XmlNode serialportNode = null;
             XmlNode mboxconfirmationsNode = null;
             XmlNode resourceNode = null;
@@ -390,10 +390,10 @@ $@"      <external_kits>{ApplicationSettings.Resources.GenericInstallationGuides
 
             //links
             {
-                XmlNode pNode = SelectOrCreateNode("/settings/network/links", netNode, "<links/>");
+                XmlNode linksNode = SelectOrCreateNode("/settings/network/links", netNode, "<links/>");
 
                     //onlineresources
-                    paramNode = SelectOrCreateNode("/settings/network/links/onlineresources", pNode, "<onlineresources/>");
+                    paramNode = SelectOrCreateNode("/settings/network/links/onlineresources", linksNode, "<onlineresources/>");
                 if (paramNode != null)
                 {
                         ApplicationSettings.NetworkSettings.Links.OnLineResources.Address = paramNode.InnerText;
@@ -402,10 +402,10 @@ $@"      <external_kits>{ApplicationSettings.Resources.GenericInstallationGuides
 
             //proxy
             {
-                XmlNode prNode = SelectOrCreateNode("/settings/network/proxy", netNode, "<proxy/>");
+                XmlNode proxyNode = SelectOrCreateNode("/settings/network/proxy", netNode, "<proxy/>");
 
                 //uso proxy
-                paramNode = SelectOrCreateNode("/settings/network/proxy/useproxy", prNode, "<useproxy/>");
+                paramNode = SelectOrCreateNode("/settings/network/proxy/useproxy", proxyNode, "<useproxy/>");
                 if (paramNode.InnerText != null)
                 {
                         // Only the exact text "1" turns the proxy on; "true", "yes" or an empty
@@ -413,13 +413,13 @@ $@"      <external_kits>{ApplicationSettings.Resources.GenericInstallationGuides
                         ApplicationSettings.NetworkSettings.Proxy.UseProxy = (paramNode.InnerText == "1");
                 }
                 //proxy address
-                paramNode = SelectOrCreateNode("/settings/network/proxy/address", prNode, "<address/>");
+                paramNode = SelectOrCreateNode("/settings/network/proxy/address", proxyNode, "<address/>");
                 if (paramNode != null)
                 {
                         ApplicationSettings.NetworkSettings.Proxy.Address = paramNode.InnerText;
                 }
                 //proxy port
-                paramNode = SelectOrCreateNode("/settings/network/proxy/port", prNode, "<port/>");
+                paramNode = SelectOrCreateNode("/settings/network/proxy/port", proxyNode, "<port/>");
                 if (paramNode != null)
                 {
                         if (Common.IsInt16(paramNode.InnerText))
@@ -428,19 +428,19 @@ $@"      <external_kits>{ApplicationSettings.Resources.GenericInstallationGuides
                         }
                 }
                 //proxy username
-                paramNode = SelectOrCreateNode("/settings/network/proxy/user", prNode, "<user/>");
+                paramNode = SelectOrCreateNode("/settings/network/proxy/user", proxyNode, "<user/>");
                 if (paramNode != null)
                 {
                         ApplicationSettings.NetworkSettings.Proxy.Username = paramNode.InnerText;
                 }
                 //proxy password
-                paramNode = SelectOrCreateNode("/settings/network/proxy/password", prNode, "<password/>");
+                paramNode = SelectOrCreateNode("/settings/network/proxy/password", proxyNode, "<password/>");
                 if (paramNode != null)
                 {
                         ApplicationSettings.NetworkSettings.Proxy.Password = paramNode.InnerText;
                 }
                 //proxy domain
-                paramNode = SelectOrCreateNode("/settings/network/proxy/domain", prNode, "<domain/>");
+                paramNode = SelectOrCreateNode("/settings/network/proxy/domain", proxyNode, "<domain/>");
                 if (paramNode != null)
                 {
                         ApplicationSettings.NetworkSettings.Proxy.Domain = paramNode.InnerText;
@@ -453,14 +453,14 @@ $@"      <external_kits>{ApplicationSettings.Resources.GenericInstallationGuides
             }
 
             //plugins
-            plugsNode = SelectOrCreateNode("/settings/plugins", settingsNode, "<plugins/>");
+            pluginsNode = SelectOrCreateNode("/settings/plugins", settingsNode, "<plugins/>");
             
             //plugin lorratix2.comm.manager
             {
-                XmlNode pinNode = SelectOrCreateNode("/settings/plugins/lorratix2.comm.manager", plugsNode, "<lorratix2.comm.manager/>");
+                XmlNode commManagerNode = SelectOrCreateNode("/settings/plugins/lorratix2.comm.manager", pluginsNode, "<lorratix2.comm.manager/>");
                 
                 //timeout start diagnosis                
-                paramNode = SelectOrCreateNode("/settings/plugins/lorratix2.comm.manager/timeouts/startdiagnosis", pinNode, "<startdiagnosis/>");
+                paramNode = SelectOrCreateNode("/settings/plugins/lorratix2.comm.manager/timeouts/startdiagnosis", commManagerNode, "<startdiagnosis/>");
                 // Every timeout below follows the same rule: text that Common.IsInt16 rejects
                 // keeps the default from LORRATIX2CommManagerSettingsHelper.
                 if (paramNode != null)
@@ -471,7 +471,7 @@ $@"      <external_kits>{ApplicationSettings.Resources.GenericInstallationGuides
                     }
                 }
                 //timeout stop diagnosis                
-                paramNode = SelectOrCreateNode("/settings/plugins/lorratix2.comm.manager/timeouts/stopdiagnosis", pinNode, "<stopdiagnosis/>");
+                paramNode = SelectOrCreateNode("/settings/plugins/lorratix2.comm.manager/timeouts/stopdiagnosis", commManagerNode, "<stopdiagnosis/>");
                 if (paramNode != null)
                 {
                     if (Common.IsInt16(paramNode.InnerText))
@@ -480,7 +480,7 @@ $@"      <external_kits>{ApplicationSettings.Resources.GenericInstallationGuides
                     }
                 }
                 //timeout loadcfg                
-                paramNode = SelectOrCreateNode("/settings/plugins/lorratix2.comm.manager/timeouts/loadcfg", pinNode, "<loadcfg/>");
+                paramNode = SelectOrCreateNode("/settings/plugins/lorratix2.comm.manager/timeouts/loadcfg", commManagerNode, "<loadcfg/>");
                 if (paramNode != null)
                 {
                     if (Common.IsInt16(paramNode.InnerText))
@@ -489,7 +489,7 @@ $@"      <external_kits>{ApplicationSettings.Resources.GenericInstallationGuides
                     }
                 }
                 //timeout connect to tmdnano
-                paramNode = SelectOrCreateNode("/settings/plugins/lorratix2.comm.manager/timeouts/connecttotmdnano", pinNode, "<connecttotmdnano/>");
+                paramNode = SelectOrCreateNode("/settings/plugins/lorratix2.comm.manager/timeouts/connecttotmdnano", commManagerNode, "<connecttotmdnano/>");
                 if (paramNode != null)
                 {
                     if (Common.IsInt16(paramNode.InnerText))
@@ -498,7 +498,7 @@ $@"      <external_kits>{ApplicationSettings.Resources.GenericInstallationGuides
                     }
                 }
                 //timeout create map file
-                paramNode = SelectOrCreateNode("/settings/plugins/lorratix2.comm.manager/timeouts/createmapfile", pinNode, "<createmapfile/>");
+                paramNode = SelectOrCreateNode("/settings/plugins/lorratix2.comm.manager/timeouts/createmapfile", commManagerNode, "<createmapfile/>");
                 if (paramNode != null)
                 {
                     // This timeout is taken from the file only when it is larger than the current
@@ -510,7 +510,7 @@ $@"      <external_kits>{ApplicationSettings.Resources.GenericInstallationGuides
                     }
                 }
                 //timeout create map file (check gps antenna)
-                paramNode = SelectOrCreateNode("/settings/plugins/lorratix2.comm.manager/timeouts/gpsantenna", pinNode, "<gpsantenna/>");
+                paramNode = SelectOrCreateNode("/settings/plugins/lorratix2.comm.manager/timeouts/gpsantenna", commManagerNode, "<gpsantenna/>");
                 if (paramNode != null)
                 {
                     if (Common.IsInt16(paramNode.InnerText))
@@ -519,7 +519,7 @@ $@"      <external_kits>{ApplicationSettings.Resources.GenericInstallationGuides
                     }
                 }
                 //timeout create map file (check gps module)
-                paramNode = SelectOrCreateNode("/settings/plugins/lorratix2.comm.manager/timeouts/gpsmodule", pinNode, "<gpsmodule/>");
+                paramNode = SelectOrCreateNode("/settings/plugins/lorratix2.comm.manager/timeouts/gpsmodule", commManagerNode, "<gpsmodule/>");
                 if (paramNode != null)
                 {
                     if (Common.IsInt16(paramNode.InnerText))
@@ -528,7 +528,7 @@ $@"      <external_kits>{ApplicationSettings.Resources.GenericInstallationGuides
                     }
                 }
                 //timeout create map file (check gprs module)
-                paramNode = SelectOrCreateNode("/settings/plugins/lorratix2.comm.manager/timeouts/gprsmodule", pinNode, "<gprsmodule/>");
+                paramNode = SelectOrCreateNode("/settings/plugins/lorratix2.comm.manager/timeouts/gprsmodule", commManagerNode, "<gprsmodule/>");
                 if (paramNode != null)
                 {
                     if (Common.IsInt16(paramNode.InnerText))
@@ -597,9 +597,9 @@ $@"      <external_kits>{ApplicationSettings.Resources.GenericInstallationGuides
             // how CreateDefault and UpdateMboxConfirmationsNode write them. AddItem uses
             // Dictionary.Add, so a repeated id in the file, or a second ReadSettings in the same
             // run, throws ArgumentException.
-            foreach (XmlNode cmbNode in mboxconfirmationsNode.ChildNodes)
+            foreach (XmlNode mboxNode in mboxconfirmationsNode.ChildNodes)
             {
-                    ApplicationSettings.MessageBoxConfirmations.AddItem(Common.String2Int(cmbNode.Attributes[0].Value), Common.String2Int(cmbNode.Attributes[1].Value), true);
+                    ApplicationSettings.MessageBoxConfirmations.AddItem(Common.String2Int(mboxNode.Attributes[0].Value), Common.String2Int(mboxNode.Attributes[1].Value), true);
             }
 
             return true;
@@ -626,9 +626,9 @@ $@"      <external_kits>{ApplicationSettings.Resources.GenericInstallationGuides
             retValue = UpdateNode("/settings/serialport/type", PortType2String(ApplicationSettings.SerialPortSettings.Type));
             retValue = UpdateNode("/settings/serialport/name", ApplicationSettings.SerialPortSettings.Name);
             
-            foreach (KeyValuePair<int, int> cmb in ApplicationSettings.MessageBoxConfirmations.Items)
+            foreach (KeyValuePair<int, int> confirmation in ApplicationSettings.MessageBoxConfirmations.Items)
             {
-                retValue = UpdateMboxConfirmationsNode("/settings/mboxconfirmations/mbox", $"[@id='{cmb.Key.ToString()}']", xmlDocument.SelectSingleNode("/settings/mboxconfirmations"), cmb.Key.ToString(), cmb.Value.ToString());
+                retValue = UpdateMboxConfirmationsNode("/settings/mboxconfirmations/mbox", $"[@id='{confirmation.Key.ToString()}']", xmlDocument.SelectSingleNode("/settings/mboxconfirmations"), confirmation.Key.ToString(), confirmation.Value.ToString());
             }
 
             retValue = Save();

@@ -1066,7 +1066,7 @@ namespace GarreLor.Classes
 		/// </summary>
 		private bool DataManager_Initialize(bool silent)
 		{
-			bool step1 = false, step2 = false;
+			bool daoFactoryCreated = false, databaseAvailable = false;
 			string errorMessage = null;
 
 			LogManager.Log(LogManager.GetCurrentMethodName(), "check database connection..", LogManager.LogTypeEnum.Information);
@@ -1075,14 +1075,14 @@ namespace GarreLor.Classes
             DataManager.Initialize(true);
 
 			//wait for dao are created
-			step1 = DataManager.WaitForDaoFactoryAvailable(30000);
+			daoFactoryCreated = DataManager.WaitForDaoFactoryAvailable(30000);
 
 			// After 30000 ms (30 s) with no data access objects, the method returns false.
-			if (step1)
+			if (daoFactoryCreated)
 			{
                 //check they are properly working
-				step2 = DataManager.IsDaoFactoryAvailable(out errorMessage);
-				if (step2)
+				databaseAvailable = DataManager.IsDaoFactoryAvailable(out errorMessage);
+				if (databaseAvailable)
 				{
 					LogManager.Log(LogManager.GetCurrentMethodName(), "database available", LogManager.LogTypeEnum.Information);
 
@@ -1111,17 +1111,17 @@ namespace GarreLor.Classes
                         if (mbResult == CustomMessageBox.DialogResultEnum.FirstButton) //OK
                         {
                             //..and try to re-open
-                            step2 = DataManager.RestoreEmptyDatabase();
+                            databaseAvailable = DataManager.RestoreEmptyDatabase();
 
                             // The restored database goes through the full initialization again,
                             // silently.
-                            if (step2)
+                            if (databaseAvailable)
                             {
                                 //repeat code above for dao validation
-                                step2 = DataManager_Initialize(true);
+                                databaseAvailable = DataManager_Initialize(true);
                             }
 
-                            if (step2)
+                            if (databaseAvailable)
                             {
                                 LogManager.Log(LogManager.GetCurrentMethodName(), "database restored successfully", LogManager.LogTypeEnum.Critical);
                             }
@@ -1155,7 +1155,7 @@ namespace GarreLor.Classes
                 #endregion
 			}
 
-            return step2;
+            return databaseAvailable;
 		}
 		#endregion
 

@@ -20,7 +20,7 @@ namespace GarreLor.Controls
         private MethodInvoker safeDelegate;
         private ToolStripItem itemStatus;
         private ToolStripItem itemConnection;
-        private ToolStripItem itemSeriaPort;
+        private ToolStripItem itemSerialPort;
         private ToolStripItem itemDateTime;
         private ToolTip balloon;
         private System.Threading.Timer timer;
@@ -52,7 +52,7 @@ namespace GarreLor.Controls
             // throws.
             itemStatus = statusStrip.Items[0];
             itemConnection = statusStrip.Items[1];
-            itemSeriaPort = statusStrip.Items[2];
+            itemSerialPort = statusStrip.Items[2];
             itemDateTime = statusStrip.Items[3];
 
             // datetime pattern
@@ -69,7 +69,7 @@ namespace GarreLor.Controls
             timer.Change(60000, 60000);   // 60 seconds
 
             // initialize balloon tooltip
-            Balloon_Initilize();
+            Balloon_Initialize();
 
             // dynamic update date time
             DateTime_Refresh();
@@ -143,7 +143,7 @@ namespace GarreLor.Controls
             }
         }
 
-        private void Balloon_Initilize()
+        private void Balloon_Initialize()
         {
             balloon = new ToolTip();
             balloon.UseFading = true;
@@ -189,7 +189,7 @@ namespace GarreLor.Controls
 
                 // date time item
                 case StatusBarItemEnum.DateTime:
-                    show_point.X += itemStatus.Width + itemConnection.Width + itemSeriaPort.Width;
+                    show_point.X += itemStatus.Width + itemConnection.Width + itemSerialPort.Width;
                     break;
             }
 
@@ -224,15 +224,15 @@ namespace GarreLor.Controls
             switch (state)
             {
                 case SerialPortStateEnum.Available:
-                    itemSeriaPort.Text = GlobalizationManager.GetString("MDI_CTL_STBAR_RES02");
+                    itemSerialPort.Text = GlobalizationManager.GetString("MDI_CTL_STBAR_RES02");
                     // fixes issue when setting bitmap to buttons image
-                    itemSeriaPort.Image = (Bitmap)Resources.com_available.Clone();
+                    itemSerialPort.Image = (Bitmap)Resources.com_available.Clone();
                     break;
 
                 case SerialPortStateEnum.NotAvailable:
-                    itemSeriaPort.Text = GlobalizationManager.GetString("MDI_CTL_STBAR_RES01");
+                    itemSerialPort.Text = GlobalizationManager.GetString("MDI_CTL_STBAR_RES01");
                     // fixes issue when setting bitmap to buttons image
-                    itemSeriaPort.Image = (Bitmap)Resources.com_unavailable.Clone();
+                    itemSerialPort.Image = (Bitmap)Resources.com_unavailable.Clone();
                     break;
             }
 
@@ -369,7 +369,7 @@ namespace GarreLor.Controls
             balloon = null;
             itemStatus = null;
             itemConnection = null;
-            itemSeriaPort = null;
+            itemSerialPort = null;
             itemDateTime = null;
             statusStrip = null;
 

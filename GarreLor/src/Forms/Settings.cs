@@ -90,7 +90,7 @@ namespace GarreLor.Forms
 
             // the languages are named by their culture, not by the language resource
             for (int index = 0; index < GlobalizationManager.SupportedLanguages.Length; index++)
-                lvwLanguages.Items.Add(GlobalizationManager.SupportedLanguages[index].Desctiption, index);
+                lvwLanguages.Items.Add(GlobalizationManager.SupportedLanguages[index].Description, index);
 
             // Initialize the navigation bar
             NavigationBar_Initialize();

@@ -424,7 +424,7 @@ namespace GarreLor.Forms
             Log_AddNewItem(LogIconEnum.Success, GlobalizationManager.GetString("STP06_LOG_RES21"), null);
             // Only the Minutes and Seconds parts go into the text. For a TimeSpan of 1 h 2 min 5 s
             // that gives 2 and 5, and the hour is not shown.
-            View_ProcedureLenght(LogIconEnum.Success);
+            View_ProcedureLength(LogIconEnum.Success);
 
             MessageBox.Show(GlobalizationManager.GetString("STP06_MBOX06_DESCRIPTION", WindowsManager.ProcedureResult.LORRATIX2Module.Description),
                 GlobalizationManager.GetString("STP06_MBOX06_TITLE"),
@@ -445,7 +445,7 @@ namespace GarreLor.Forms
             Icons_Status();
 
             Log_AddNewItem(LogIconEnum.Error, GlobalizationManager.GetString("STP06_LOG_RES22"), null);
-            View_ProcedureLenght(LogIconEnum.Error);
+            View_ProcedureLength(LogIconEnum.Error);
 
             MessageBox.Show(GlobalizationManager.GetString("STP06_MBOX07_DESCRIPTION"),
                 GlobalizationManager.GetString("STP06_MBOX07_TITLE"),
@@ -464,7 +464,7 @@ namespace GarreLor.Forms
             Icons_Status();
 
             Log_AddNewItem(LogIconEnum.Warning, GlobalizationManager.GetString("STP06_LOG_RES26"), null);
-            View_ProcedureLenght(LogIconEnum.Warning);
+            View_ProcedureLength(LogIconEnum.Warning);
 
             MessageBox.Show(GlobalizationManager.GetString("STP06_MBOX04_DESCRIPTION"),
                 GlobalizationManager.GetString("STP06_MBOX04_TITLE"),
@@ -478,11 +478,11 @@ namespace GarreLor.Forms
         /// <summary>
         /// Adds the duration row with the same icon as the outcome row just above it.
         /// </summary>
-        private void View_ProcedureLenght(LogIconEnum icon)
+        private void View_ProcedureLength(LogIconEnum icon)
         {
             Log_AddNewItem(icon, GlobalizationManager.GetString("STP06_LOG_RES117",
-                WindowsManager.ProcedureResult.Procedure.Lenght.Minutes.ToString(),
-                WindowsManager.ProcedureResult.Procedure.Lenght.Seconds.ToString()),
+                WindowsManager.ProcedureResult.Procedure.Length.Minutes.ToString(),
+                WindowsManager.ProcedureResult.Procedure.Length.Seconds.ToString()),
                 null);
         }
 
