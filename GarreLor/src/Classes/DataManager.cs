@@ -74,7 +74,7 @@ namespace GarreLor.Classes
 
                 if (pratica.SNSbloccati.HasValue)
                 {
-                    if (pratica.SNSbloccati.GetValueOrDefault() == 0 && pratica.SNSbloccati.HasValue)
+                    if (pratica.SNSbloccati.GetValueOrDefault() == (byte)SNSbloccatiEnum.Bloccati && pratica.SNSbloccati.HasValue)
                         returnValue = true; 
                 }
 
@@ -98,7 +98,7 @@ namespace GarreLor.Classes
 
                 if (pratica.DatiConsumiInseribili.HasValue)
                 {
-                    if (pratica.DatiConsumiInseribili.GetValueOrDefault() >= 1 && pratica.DatiConsumiInseribili.HasValue)
+                    if (pratica.DatiConsumiInseribili.GetValueOrDefault() >= (byte)DatiConsumiInseribiliEnum.Inseribili && pratica.DatiConsumiInseribili.HasValue)
                         returnValue = true;
                 }
 
@@ -122,7 +122,7 @@ namespace GarreLor.Classes
 
                 if (pratica.RichiestaOdometro.HasValue)
                 {
-                    if (pratica.RichiestaOdometro.GetValueOrDefault() == 1 && pratica.RichiestaOdometro.HasValue)
+                    if (pratica.RichiestaOdometro.GetValueOrDefault() == (byte)RichiestaOdometroEnum.Obbligatori && pratica.RichiestaOdometro.HasValue)
                         returnValue = true;
                 }
 

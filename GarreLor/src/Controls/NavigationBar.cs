@@ -305,12 +305,12 @@ namespace GarreLor.Controls
     {
 
       // populate buttons state list
-      navigationButtons[0].State = buttonsState.Exit;
+      navigationButtons[(int)NavigationButtonEnum.Exit].State = buttonsState.Exit;
       // Every assignment reapplies the state even when unchanged. Each Active button takes focus
       // in turn, so with several Active the last in this order holds focus.
-      navigationButtons[1].State = buttonsState.Pratices;
-      navigationButtons[2].State = buttonsState.Next;
-      navigationButtons[3].State = buttonsState.Previous;
+      navigationButtons[(int)NavigationButtonEnum.Pratices].State = buttonsState.Pratices;
+      navigationButtons[(int)NavigationButtonEnum.Next].State = buttonsState.Next;
+      navigationButtons[(int)NavigationButtonEnum.Previous].State = buttonsState.Previous;
 
     }
 

@@ -197,10 +197,9 @@ namespace GarreLor.Controls
             show_point.Y += 2;
 
             // show balloon
-            int value = -78;
             // Net vertical offset is 2 + (-78) = -76 px from the strip's top, so the balloon sits
             // above the strip.
-            show_point.Y += value;  // (-78) based on debug
+            show_point.Y -= 78;  // based on debug
             // The balloon stays up for 10 000 ms (10 s).
             balloon.Show(message, statusStrip, show_point, 10000);
         }
@@ -354,12 +353,12 @@ namespace GarreLor.Controls
         #region IDisposable Members
 
         /// <summary>
-        /// -1 for both due time and period stops further timer callbacks.
+        /// Timeout.Infinite (-1) for both due time and period stops further timer callbacks.
         /// </summary>
         public void Dispose()
         {
             // dispose unmanaged objects
-            timer.Change(-1, -1);
+            timer.Change(Timeout.Infinite, Timeout.Infinite);
             // fontText is static, so this affects every StatusBar, not just this one.
             fontText.Dispose();
             fontText = null;
