@@ -664,6 +664,6 @@ namespace GarreLor.Forms
         {
         }
 
-        protected delegate void SafeViewStateEventHandler(object sender);
+        protected delegate void SafeViewStateEventHandler(object stateInfo);
     }
 }

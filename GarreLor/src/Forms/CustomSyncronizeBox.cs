@@ -217,8 +217,8 @@ namespace GarreLor.Forms {
             this.MinimizeBox = false;
             this.Name = "CustomSyncronizeBox";
             this.ShowInTaskbar = false;
-            this.Shown += new System.EventHandler(this.CustomMessageBox_Shown);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CustomMessageBox_FormClosing);
+            this.Shown += new System.EventHandler(this.CustomSyncronizeBox_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CustomSyncronizeBox_FormClosing);
 
             this.pnlTitle.ResumeLayout(false);
             this.pnlButtons.ResumeLayout(false);
@@ -562,7 +562,7 @@ namespace GarreLor.Forms {
             GarreLor.Controls.FormLayout.Apply(this, true);
         }
 
-        private void CustomMessageBox_Shown(object sender, System.EventArgs e)
+        private void CustomSyncronizeBox_Shown(object sender, System.EventArgs e)
         {
         }
 
@@ -576,7 +576,7 @@ namespace GarreLor.Forms {
             On_Button2();
         }
 
-        private void CustomMessageBox_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        private void CustomSyncronizeBox_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             // Closing is only allowed after a button or ForceClose has set formClosing. Other
             // close reasons, such as a Windows shutdown, are not blocked.

@@ -196,26 +196,26 @@ namespace GarreLor.Forms {
     private void Form_Globalize() { }
 
     private void Form_CalculateSize() {
-      Size stringSize = new Size(0, 0);
-      Size messageBoxSize = new Size(0, 0);
+      Size maximumMessageSize = new Size(0, 0);
+      Size messageSize = new Size(0, 0);
 
       // Calculates the message box size depending on the text. Wrap is at 50% of the screen width,
       // which is the .NET message box behavior and is the common practice on Windows applications.
-      stringSize = new Size((int)((float)Screen.PrimaryScreen.WorkingArea.Width * 0.5), int.MaxValue);
+      maximumMessageSize = new Size((int)((float)Screen.PrimaryScreen.WorkingArea.Width * 0.5), int.MaxValue);
       // Wraps at half the primary screen's working width, e.g. 960 px on a 1920 px screen. The
       // unbounded height means long text grows the box instead of being cut.
-      messageBoxSize = TextRenderer.MeasureText(messageText, messageFont, stringSize, TextFormatFlags.WordBreak);
+      messageSize = TextRenderer.MeasureText(messageText, messageFont, maximumMessageSize, TextFormatFlags.WordBreak);
 
       // Enforce message area minimum size
-      if (messageBoxSize.Width < messageMinimumSize.Width)
-        messageBoxSize.Width = messageMinimumSize.Width;
-      if (messageBoxSize.Height < messageMinimumSize.Height)
-        messageBoxSize.Height = messageMinimumSize.Height;
+      if (messageSize.Width < messageMinimumSize.Width)
+        messageSize.Width = messageMinimumSize.Width;
+      if (messageSize.Height < messageMinimumSize.Height)
+        messageSize.Height = messageMinimumSize.Height;
 
-      lblMessage.Height = messageBoxSize.Height;
+      lblMessage.Height = messageSize.Height;
       // If the form is 116 px wider than the label before measuring, a 400 px message gives a 516
       // px wide form.
-      this.Size = new Size(formEmptySize.Width + messageBoxSize.Width, formEmptySize.Height + messageBoxSize.Height);
+      this.Size = new Size(formEmptySize.Width + messageSize.Width, formEmptySize.Height + messageSize.Height);
 
       // A single button is centred on the form. Two buttons sit 8 px apart around the panel
       // centre, e.g. a 476 px panel with 130 px buttons puts them at 104 and 242. NoButton also
@@ -390,7 +390,7 @@ namespace GarreLor.Forms {
       FormLayout.Apply(this, true);
     }
 
-    private void CustomMessageBox_Shown(object sender, EventArgs e) {
+    private void CustomWaitBox_Shown(object sender, EventArgs e) {
 
     }
 
@@ -407,7 +407,7 @@ namespace GarreLor.Forms {
 
 
     // Form
-    private void CustomMessageBox_FormClosing(object sender, FormClosingEventArgs e) {
+    private void CustomWaitBox_FormClosing(object sender, FormClosingEventArgs e) {
       // Blocks user closes such as Alt+F4 unless a button or ForceClose set formClosing first.
       // Closes for any other reason are never cancelled.
       if (e.CloseReason == CloseReason.UserClosing && !formClosing)
@@ -583,8 +583,8 @@ namespace GarreLor.Forms {
             this.MinimizeBox = false;
             this.Name = "CustomWaitBox";
             this.ShowInTaskbar = false;
-            this.Shown += new System.EventHandler(this.CustomMessageBox_Shown);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CustomMessageBox_FormClosing);
+            this.Shown += new System.EventHandler(this.CustomWaitBox_Shown);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CustomWaitBox_FormClosing);
             this.pnlTitle.ResumeLayout(false);
             this.pnlButtons.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.picIcon)).EndInit();

@@ -51,7 +51,7 @@ namespace GarreLor.Forms
         #endregion
 
         #region "Delegati"
-        private delegate void FilterApplyEventHandler(object MasterFiled);
+        private delegate void FilterApplyEventHandler(object MasterField);
         #endregion
 
         #region "Costanti"
@@ -437,24 +437,24 @@ namespace GarreLor.Forms
         /// </summary>
         private DataGridViewTextBoxColumn Grid_CreateColumn(string columnName, string headerText, int width, DataGridViewContentAlignment textAlignment, string textFormat, DataGridViewAutoSizeColumnMode autoSizeMode)
         {
-            DataGridViewTextBoxColumn e = new DataGridViewTextBoxColumn();
+            DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
 
-            e.AutoSizeMode = autoSizeMode;
-            e.DataPropertyName = columnName;
-            e.HeaderText = headerText;
-            e.MinimumWidth = 10;
-            e.ReadOnly = true;
+            column.AutoSizeMode = autoSizeMode;
+            column.DataPropertyName = columnName;
+            column.HeaderText = headerText;
+            column.MinimumWidth = 10;
+            column.ReadOnly = true;
             // Mono refuses a width under MinimumWidth (the Fill column passes 0) where .NET raises it.
-            e.Width = Math.Max(width, e.MinimumWidth);
-            e.DefaultCellStyle.Alignment = textAlignment;
-            e.SortMode = DataGridViewColumnSortMode.Automatic;
+            column.Width = Math.Max(width, column.MinimumWidth);
+            column.DefaultCellStyle.Alignment = textAlignment;
+            column.SortMode = DataGridViewColumnSortMode.Automatic;
 
             if (textFormat != null)
             {
-                e.DefaultCellStyle.Format = textFormat;
+                column.DefaultCellStyle.Format = textFormat;
             }
 
-            return e;
+            return column;
         }
         #endregion
 

@@ -879,7 +879,7 @@ namespace GarreLor.Forms
             }
         }
 
-        private void ApplyViewState(object sender)
+        private void ApplyViewState(object stateInfo)
         {
             // Async transitions arrive on a pool thread and are marshalled to the UI thread before
             // any control is touched.
@@ -887,7 +887,7 @@ namespace GarreLor.Forms
             {
                 SafeViewStateEventHandler handler = new SafeViewStateEventHandler(ApplyViewState);
 
-                object[] args = { sender };
+                object[] args = { stateInfo };
                 this.Invoke(handler, args);
                 return;
             }

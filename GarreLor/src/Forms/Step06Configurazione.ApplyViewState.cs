@@ -27,11 +27,11 @@ public partial class Step06Configurazione : GarreLor.Forms.ChildTemplate
         {
             // The delegate wraps this same method, so the call comes back in with InvokeRequired
             // false and runs the switch on the control's thread.
-            ChildTemplate.SafeViewStateEventHandler stateInfoArgument = new ChildTemplate.SafeViewStateEventHandler(ApplyViewState);
+            ChildTemplate.SafeViewStateEventHandler handler = new ChildTemplate.SafeViewStateEventHandler(ApplyViewState);
             // Invoke is synchronous: the calling thread blocks until the UI thread has applied the
             // state and set the event. The return below keeps the switch from also running on this
             // thread, where it would touch the controls off their own thread.
-            this.Invoke(stateInfoArgument, new object[] {stateInfo});
+            this.Invoke(handler, new object[] {stateInfo});
             return;
         }
 

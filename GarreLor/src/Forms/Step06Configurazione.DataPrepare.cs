@@ -26,7 +26,7 @@ namespace GarreLor.Forms
             // other kit is still filled.
             Boolean ok = true;
             String currentSnToTest;
-            String userInputString = null;
+            String logText = null;
             // ibRes is always reassigned by InputBox.Show before it is read; the initial value is
             // never used.
             CustomInputBox.DialogResultEnum ibRes = CustomInputBox.DialogResultEnum.FirstButton;
@@ -42,8 +42,8 @@ namespace GarreLor.Forms
              */
             GarreLor.Database.tblArticoliPratiche lorratix2ModuleArticle = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.LORRATIX2, WindowsManager.ArticoliPratica);
 
-            GarreLor.Database.tblArticoliPratiche tmdnanoModuleArticle = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.LORRATIX2nano12v, WindowsManager.ArticoliPratica);
-            GarreLor.Database.tblArticoliPratiche tmdnano2ModuleArticle = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.LORRATIX2nano24v, WindowsManager.ArticoliPratica);
+            GarreLor.Database.tblArticoliPratiche tmdnano12vModuleArticle = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.LORRATIX2nano12v, WindowsManager.ArticoliPratica);
+            GarreLor.Database.tblArticoliPratiche tmdnano24vModuleArticle = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.LORRATIX2nano24v, WindowsManager.ArticoliPratica);
 
             GarreLor.Database.tblArticoliPratiche trfidModuleArticle = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.Kit_TRFID, WindowsManager.ArticoliPratica);
             GarreLor.Database.tblArticoliPratiche tnModuleArticle = DataManager.ArticoliPratiche.GetArticleByCategory(IDFamiglieArticoliEnum.TTK, WindowsManager.ArticoliPratica);
@@ -95,7 +95,7 @@ namespace GarreLor.Forms
             /*
              * TMDnano device
              */
-            if (tmdnanoModuleArticle != null)
+            if (tmdnano12vModuleArticle != null)
             {
                 WindowsManager.ProcedureResult.TMDnanoModule.Description = GlobalizationManager.GetString("IDS_RES02");
                 // The nano serial and MAC come from the device the user selected, not from the
@@ -103,14 +103,14 @@ namespace GarreLor.Forms
                 // LORRATIXNanoUserSelected must be set whenever either nano article exists.
                 WindowsManager.ProcedureResult.TMDnanoModule.SerialNumber = WindowsManager.LORRATIXNanoUserSelected.NSerie;
                 WindowsManager.ProcedureResult.TMDnanoModule.MACAddress = WindowsManager.LORRATIXNanoUserSelected.MACAddress;
-                WindowsManager.ProcedureResult.TMDnanoModule.MinimumRequiredFWVersion = DataManager.Articoli.MinimumRequiredVersion(tmdnanoModuleArticle.tblArticoli.ID, SelectedVersionSwID);
+                WindowsManager.ProcedureResult.TMDnanoModule.MinimumRequiredFWVersion = DataManager.Articoli.MinimumRequiredVersion(tmdnano12vModuleArticle.tblArticoli.ID, SelectedVersionSwID);
             }
-            else if (tmdnano2ModuleArticle != null)
+            else if (tmdnano24vModuleArticle != null)
             {
                 WindowsManager.ProcedureResult.TMDnanoModule.Description = GlobalizationManager.GetString("IDS_RES03");
                 WindowsManager.ProcedureResult.TMDnanoModule.SerialNumber = WindowsManager.LORRATIXNanoUserSelected.NSerie;
                 WindowsManager.ProcedureResult.TMDnanoModule.MACAddress = WindowsManager.LORRATIXNanoUserSelected.MACAddress;
-                WindowsManager.ProcedureResult.TMDnanoModule.MinimumRequiredFWVersion = DataManager.Articoli.MinimumRequiredVersion(tmdnano2ModuleArticle.tblArticoli.ID, SelectedVersionSwID);
+                WindowsManager.ProcedureResult.TMDnanoModule.MinimumRequiredFWVersion = DataManager.Articoli.MinimumRequiredVersion(tmdnano24vModuleArticle.tblArticoli.ID, SelectedVersionSwID);
             }
             else
             {
@@ -118,7 +118,7 @@ namespace GarreLor.Forms
             }
             // The prompts are shared by both nano variants and run after Description is set,
             // because the prompt text includes it.
-            if (tmdnanoModuleArticle != null || tmdnano2ModuleArticle != null)
+            if (tmdnano12vModuleArticle != null || tmdnano24vModuleArticle != null)
             {
                 if (LogManager.Level == LogManager.LogLevelEnum.DebugJALVEFEN)
                 {
@@ -283,13 +283,13 @@ namespace GarreLor.Forms
             /*
              * Logging
              */
-            userInputString = "NULL";
+            logText = "NULL";
             if (WindowsManager.ProcedureResult.LORRATIX2Module.TemplateConfParziale != null)
             {
                 // Newlines are replaced so the whole template fits on one log line.
-                userInputString = WindowsManager.ProcedureResult.LORRATIX2Module.TemplateConfParziale.Replace("\n", "<LF>");
+                logText = WindowsManager.ProcedureResult.LORRATIX2Module.TemplateConfParziale.Replace("\n", "<LF>");
             }
-            LogManager.Log(LogManager.GetCurrentMethodName(), "pratice partial configuration template: " + userInputString, LogManager.LogTypeEnum.Debug);
+            LogManager.Log(LogManager.GetCurrentMethodName(), "pratice partial configuration template: " + logText, LogManager.LogTypeEnum.Debug);
 
 
             /*
@@ -311,7 +311,7 @@ namespace GarreLor.Forms
             Sistemi sistemi = null;
             FileInfo file = null;
             String fName = null;
-            String userInputString = null;
+            String logText = null;
             Boolean hasDiaNotExpectedMessage = false;
             Boolean hasDiaMissingMessage = false;
             Boolean hasDiaBlankMessage = false;
@@ -415,20 +415,20 @@ namespace GarreLor.Forms
                         LogManager.Log(LogManager.GetCurrentMethodName(), String.Format("  DIAtiming : {0}", newSistemaHelper.DiaTiming), LogManager.LogTypeEnum.Debug);
                         LogManager.Log(LogManager.GetCurrentMethodName(), String.Format("  Flag init : {0}", newSistemaHelper.FlagInit), LogManager.LogTypeEnum.Debug);
                         LogManager.Log(LogManager.GetCurrentMethodName(), String.Format("  system MD5: {0}", newSistemaHelper.MD5), LogManager.LogTypeEnum.Debug);
-                        userInputString = "NULL";
+                        logText = "NULL";
                         if (sPratica.CFG != null)
                         {
-                            userInputString = sPratica.CFG.Replace("\n", "<LF>");
+                            logText = sPratica.CFG.Replace("\n", "<LF>");
                         }
-                        LogManager.Log(LogManager.GetCurrentMethodName(), String.Format("  CFG       : {0}", userInputString), LogManager.LogTypeEnum.Debug);
-                        userInputString = "NULL";
+                        LogManager.Log(LogManager.GetCurrentMethodName(), String.Format("  CFG       : {0}", logText), LogManager.LogTypeEnum.Debug);
+                        logText = "NULL";
                         if (sPratica.MAP != null)
                         {
                             // MAP is logged with CRLF pairs collapsed, while CFG above only
                             // replaces LF; a lone LF in MAP still breaks the log line.
-                            userInputString = sPratica.MAP.Replace("\r\n", "<CR><LF>");
+                            logText = sPratica.MAP.Replace("\r\n", "<CR><LF>");
                         }
-                        LogManager.Log(LogManager.GetCurrentMethodName(), String.Format("  MAP       : {0}", userInputString), LogManager.LogTypeEnum.Debug);
+                        LogManager.Log(LogManager.GetCurrentMethodName(), String.Format("  MAP       : {0}", logText), LogManager.LogTypeEnum.Debug);
                         LogManager.Log(LogManager.GetCurrentMethodName(), "  parameters/states expected by pratice: " + sPratica.tblStatiParametri.Count, LogManager.LogTypeEnum.Debug);
 
                         foreach (tblStatiParametri SPPratica in sPratica.tblStatiParametri)

@@ -25,7 +25,7 @@ namespace GarreLor.Forms
 
         private void DiagConfiguration_Update(DiagConfigurationHelper pluginDiagConfiguration)
         {
-            string strError = null;
+            string logText = null;
 
             LogManager.Log(LogManager.GetCurrentMethodName(), "updating diagnosis configuration from plugin result", LogManager.LogTypeEnum.Debug);
 
@@ -39,14 +39,14 @@ namespace GarreLor.Forms
                 LogManager.Log(LogManager.GetCurrentMethodName(), "  diag system " + pluginDiagConfiguration.Sistemi[s].Sistema, LogManager.LogTypeEnum.Debug);
                 LogManager.Log(LogManager.GetCurrentMethodName(), "    RESULT: " + pluginDiagConfiguration.Sistemi[s].MAPResult.ToString(), LogManager.LogTypeEnum.Debug);
 
-                strError = "NULL";
+                logText = "NULL";
                 if (pluginDiagConfiguration.Sistemi[s].ErrorCode != null) 
                 {
                     // The code is logged as it arrives, with "0x" prepended and no conversion.
-                    strError = "0x" + pluginDiagConfiguration.Sistemi[s].ErrorCode;
+                    logText = "0x" + pluginDiagConfiguration.Sistemi[s].ErrorCode;
                 }
                  
-                LogManager.Log(LogManager.GetCurrentMethodName(), "    Error code: " + strError, LogManager.LogTypeEnum.Debug);
+                LogManager.Log(LogManager.GetCurrentMethodName(), "    Error code: " + logText, LogManager.LogTypeEnum.Debug);
 
 
                 // Only CFG, MAP and the per-item Mapped flags are copied. Each system's MAPResult
@@ -54,27 +54,27 @@ namespace GarreLor.Forms
                 WindowsManager.DiagConfiguration.Sistemi[s].CFG = pluginDiagConfiguration.Sistemi[s].CFG;
                 WindowsManager.DiagConfiguration.Sistemi[s].MAP = pluginDiagConfiguration.Sistemi[s].MAP;
 
-                strError = "NULL";
+                logText = "NULL";
                 if (pluginDiagConfiguration.Sistemi[s].CFG != null)
                 {
                     // ASCII decoding turns any byte above 0x7F into '?', so the log line shows the
                     // content but cannot rebuild it. Only bare "\n" is marked here, so a "\r"
                     // stays in the text.
-                    strError = System.Text.Encoding.ASCII.GetString(pluginDiagConfiguration.Sistemi[s].CFG).Replace("\n", "<LF>");
+                    logText = System.Text.Encoding.ASCII.GetString(pluginDiagConfiguration.Sistemi[s].CFG).Replace("\n", "<LF>");
                 }
 
-                LogManager.Log(LogManager.GetCurrentMethodName(), "    CFG: " + strError, LogManager.LogTypeEnum.Debug);
+                LogManager.Log(LogManager.GetCurrentMethodName(), "    CFG: " + logText, LogManager.LogTypeEnum.Debug);
 
 
-                strError = "NULL";
+                logText = "NULL";
                 if (pluginDiagConfiguration.Sistemi[s].MAP != null)
                 {
                     // Only "\r\n" pairs are marked here, so a lone "\n" in MAP still breaks the
                     // log line.
-                    strError = System.Text.Encoding.ASCII.GetString(pluginDiagConfiguration.Sistemi[s].MAP).Replace("\r\n", "<CR><LF>");
+                    logText = System.Text.Encoding.ASCII.GetString(pluginDiagConfiguration.Sistemi[s].MAP).Replace("\r\n", "<CR><LF>");
                 }
 
-                LogManager.Log(LogManager.GetCurrentMethodName(), "    MAP: " + strError, LogManager.LogTypeEnum.Debug);
+                LogManager.Log(LogManager.GetCurrentMethodName(), "    MAP: " + logText, LogManager.LogTypeEnum.Debug);
 
                 LogManager.Log(LogManager.GetCurrentMethodName(), "    parameters result: ", LogManager.LogTypeEnum.Debug);
                 if (pluginDiagConfiguration.Sistemi[s].Parametri.Count == 0)
@@ -180,7 +180,7 @@ namespace GarreLor.Forms
 
         private void DiagConfiguration_GetMAPFileResult(SistemaHelper Sistema, out DiagManager.MAPResultEnum Result, out string Detail, out LogIconEnum Icon)
         {
-            string strTemp = null;
+            string resultText = null;
             string strGenerale = null;
 
             //Default values
@@ -193,29 +193,29 @@ namespace GarreLor.Forms
             switch (Sistema.MAPResult) 
             {
                 case MAPResultEnum.SUCCESS:
-                    strTemp = GlobalizationManager.GetString("STP06_LOG_RES105");
+                    resultText = GlobalizationManager.GetString("STP06_LOG_RES105");
                     Result = DiagManager.MAPResultEnum.SUCCESS;
                     Icon = LogIconEnum.Success;
                     break;
                 case MAPResultEnum.PARTIAL:
-                    strTemp = GlobalizationManager.GetString("STP06_LOG_RES106");
+                    resultText = GlobalizationManager.GetString("STP06_LOG_RES106");
                     Result = DiagManager.MAPResultEnum.PARTIAL;
                     Icon = LogIconEnum.Warning;
                     break;
                 case MAPResultEnum.NOTMAPPED:
-                    strTemp = GlobalizationManager.GetString("STP06_LOG_RES107");
+                    resultText = GlobalizationManager.GetString("STP06_LOG_RES107");
                     Result = DiagManager.MAPResultEnum.NOTMAPPED;
                     Icon = LogIconEnum.Warning;
                     break;
                 case MAPResultEnum.FAULT:
-                    strTemp = GlobalizationManager.GetString("STP06_LOG_RES108");
+                    resultText = GlobalizationManager.GetString("STP06_LOG_RES108");
                     Result = DiagManager.MAPResultEnum.FAULT;
                     Icon = LogIconEnum.Error;
                     break;
             }
             // The arguments are {0} the result text, {1}/{2} mapped/total parameters and {3}/{4}
             // mapped/total states. Unlike the configuration summary, this keeps its trailing "\n".
-            Detail = string.Format(strGenerale, new string[]{ strTemp, Sistema.Parametri.MappedCount.ToString(), Sistema.Parametri.TotalCount.ToString(), Sistema.Stati.MappedCount.ToString(), Sistema.Stati.TotalCount.ToString() }) + "\n";
+            Detail = string.Format(strGenerale, new string[]{ resultText, Sistema.Parametri.MappedCount.ToString(), Sistema.Parametri.TotalCount.ToString(), Sistema.Stati.MappedCount.ToString(), Sistema.Stati.TotalCount.ToString() }) + "\n";
 
             return;
         }
@@ -224,7 +224,7 @@ namespace GarreLor.Forms
         {
             FileInfo SistemaInfo = default(FileInfo);
             string strSistema = null;
-            string strTemp = null;
+            string resultText = null;
             string strGenerale = null;
             DiagManager.MAPResultEnum SistemaResult = DiagManager.MAPResultEnum.FAULT;
 
@@ -257,16 +257,16 @@ namespace GarreLor.Forms
                 switch (SistemaResult) 
                 {
                     case MAPResultEnum.SUCCESS:
-                        strTemp = GlobalizationManager.GetString("STP06_LOG_RES105");
+                        resultText = GlobalizationManager.GetString("STP06_LOG_RES105");
                         break;
                     case MAPResultEnum.PARTIAL:
-                        strTemp = GlobalizationManager.GetString("STP06_LOG_RES106");
+                        resultText = GlobalizationManager.GetString("STP06_LOG_RES106");
                         break;
                     case MAPResultEnum.NOTMAPPED:
-                        strTemp = GlobalizationManager.GetString("STP06_LOG_RES107");
+                        resultText = GlobalizationManager.GetString("STP06_LOG_RES107");
                         break;
                     case MAPResultEnum.FAULT:
-                        strTemp = GlobalizationManager.GetString("STP06_LOG_RES108");
+                        resultText = GlobalizationManager.GetString("STP06_LOG_RES108");
                         break;
                 }
 
@@ -275,7 +275,7 @@ namespace GarreLor.Forms
 
                 // The arguments are {0} the system name, {1} the result text, then mapped/total
                 // parameters and mapped/total states.
-                Detail = Detail + string.Format(strGenerale, new string[]{ strSistema, strTemp, Sistema.Parametri.MappedCount.ToString(), Sistema.Parametri.TotalCount.ToString(), Sistema.Stati.MappedCount.ToString(), Sistema.Stati.TotalCount.ToString() }) + "\n";
+                Detail = Detail + string.Format(strGenerale, new string[]{ strSistema, resultText, Sistema.Parametri.MappedCount.ToString(), Sistema.Parametri.TotalCount.ToString(), Sistema.Stati.MappedCount.ToString(), Sistema.Stati.TotalCount.ToString() }) + "\n";
             }
 
         }

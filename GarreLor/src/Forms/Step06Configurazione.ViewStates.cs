@@ -53,7 +53,7 @@ namespace GarreLor.Forms
         /// </summary>
         private void View_LORRATIX2_LoadTemplateConfigurationSuccess()
         {
-            string buff = null;
+            string templateText = null;
 
             // Both the step result and the overall procedure result are set before the log and the
             // state change read them.
@@ -64,14 +64,14 @@ namespace GarreLor.Forms
             Icons_Status();
 
             // "NULL" is logged when there is no template, so the log line is never empty.
-            buff = "NULL";
+            templateText = "NULL";
             if(WindowsManager.ProcedureResult.LORRATIX2Module.TemplateConfCompleto != null)
             {
                 // Line feeds are replaced so the whole template fits on one debug log line.
-                buff = WindowsManager.ProcedureResult.LORRATIX2Module.TemplateConfCompleto.Replace("\n", "<LF>");
+                templateText = WindowsManager.ProcedureResult.LORRATIX2Module.TemplateConfCompleto.Replace("\n", "<LF>");
             }
 
-            LogManager.Log(LogManager.GetCurrentMethodName(), "pratice total configuration template: " + buff, LogManager.LogTypeEnum.Debug);
+            LogManager.Log(LogManager.GetCurrentMethodName(), "pratice total configuration template: " + templateText, LogManager.LogTypeEnum.Debug);
             Log_UpdateLastItem(LogIconEnum.Success, null, GlobalizationManager.GetString("STP06_LOG_RES44"));
 
             //Next procedure step

@@ -51,7 +51,7 @@ namespace GarreLor.Forms
 
 		private void View_WarningGPSGPRS()
 		{
-			CustomMessageBox.DialogResultEnum DialogResult = CustomMessageBox.DialogResultEnum.NoButton;
+			CustomMessageBox.DialogResultEnum result = CustomMessageBox.DialogResultEnum.NoButton;
 
 			// Set to Running before the modal box opens, so the status icons show the warning as
 			// pending while it waits.
@@ -59,12 +59,12 @@ namespace GarreLor.Forms
 			this.Icons_Status();
 			this.Log_AddNewItem(LogIconEnum.Current, GlobalizationManager.GetString("STP06_LOG_RES157"), null);
 			
-			DialogResult = GarreLor.Classes.Common.MessageBox.Show(GlobalizationManager.GetString("STP06_MBOX15_DESCRIPTION"), GlobalizationManager.GetString("STP06_MBOX15_TITLE"),
+			result = GarreLor.Classes.Common.MessageBox.Show(GlobalizationManager.GetString("STP06_MBOX15_DESCRIPTION"), GlobalizationManager.GetString("STP06_MBOX15_TITLE"),
 																		CustomMessageBox.IconEnum.GPS, GlobalizationManager.GetString("MBOX_IDS_RES04"), GlobalizationManager.GetString("MBOX_IDS_RES05"));
 
 			// A bypassed dialog counts as confirmed. Every other result, including the second
 			// button, leads to the abort path.
-			if ((DialogResult == CustomMessageBox.DialogResultEnum.FirstButton) || (DialogResult == CustomMessageBox.DialogResultEnum.Bypassed))
+			if ((result == CustomMessageBox.DialogResultEnum.FirstButton) || (result == CustomMessageBox.DialogResultEnum.Bypassed))
 			{
 				this.SetViewState(ViewStateEnum.WarningGPSGPRSConfirmed);
 			}
@@ -244,15 +244,15 @@ namespace GarreLor.Forms
 			if (WindowsManager.ProcedureResult.ExternalKits.SensoreTemperatura.Expected == true)
 			{
 				objExpectedTMDTS = new object[WindowsManager.ProcedureResult.ExternalKits.SensoreTemperatura.Items.Count];
-				int count2 = 0;
+				int sensorIndex = 0;
 
 				foreach (ProcedureResultHelper.ExternalKitSensoreTemperaturaHelper ExternalKitSensoreTemperaturaItem in WindowsManager.ProcedureResult.ExternalKits.SensoreTemperatura.Items)
 				{
-					object[] objExpectedTMDTS2 = new object[] {	ExternalKitSensoreTemperaturaItem.PraticeSerialNumber, 
+					object[] objExpectedSensor = new object[] {	ExternalKitSensoreTemperaturaItem.PraticeSerialNumber, 
 																ExternalKitSensoreTemperaturaItem.MinimumRequiredFWVersion };
 
-					objExpectedTMDTS[count2] = objExpectedTMDTS2;
-					count2 ++;
+					objExpectedTMDTS[sensorIndex] = objExpectedSensor;
+					sensorIndex ++;
 				}
 
 				// All temperature sensors travel as one entry, {TMDTS, {{serial, FW}, ...}},

@@ -29,7 +29,7 @@ namespace GarreLor.Forms
         private float validAxis1;
         private float validAxis2;
         private AxisEnum invalidAxis;
-        private AxisEnum previuosInvalidAxis;
+        private AxisEnum previousInvalidAxis;
         private GarreLor.Classes.PluginManager.Notify installAngleConfirmedNotify;
         private GarreLor.Classes.PluginManager.Notify installAngleAbortedNotify;
         private string resultSuccess;
@@ -91,7 +91,7 @@ namespace GarreLor.Forms
 
         /// <summary>
         /// The 24 rows form six blocks of four, in the order +z, -z, +y, -y, +x, -x invalid axis.
-        /// Within each block the rows run 0, 90, 180 and 270 degrees. GetResurceBaseIndex and
+        /// Within each block the rows run 0, 90, 180 and 270 degrees. GetResourceBaseIndex and
         /// GetSelectedAngleIndex depend on this order, so moving a row changes both the picture
         /// shown and the vehicle axes saved. Each row holds the resource name, the expected X, Y
         /// and Z axis states, then the three vehicle axes that On_SaveCustomData writes.
@@ -202,7 +202,7 @@ namespace GarreLor.Forms
             validAxis1 = 0;
             validAxis2 = 0;
             invalidAxis = AxisEnum.Unknown;
-            previuosInvalidAxis = AxisEnum.Unknown;
+            previousInvalidAxis = AxisEnum.Unknown;
 
             // inizializza lo stato di installazione
             installAngleState = InstallAngleStateEnum.Valid;
@@ -342,7 +342,7 @@ namespace GarreLor.Forms
         /// Unknown, and any other value, gives 0, so the +z pictures are shown until a real invalid
         /// axis arrives.
         /// </summary>
-        private int GetResurceBaseIndex(AxisEnum InvalidAxis)
+        private int GetResourceBaseIndex(AxisEnum InvalidAxis)
         {
             int i = 0;
          
@@ -432,7 +432,7 @@ namespace GarreLor.Forms
 
             // picture image
             string resourceName = null;
-            i = GetResurceBaseIndex(this.invalidAxis);
+            i = GetResourceBaseIndex(this.invalidAxis);
 
             switch (AngleImage)
             {
@@ -501,7 +501,7 @@ namespace GarreLor.Forms
         /// </summary>
         private int GetSelectedAngleIndex()
         {
-            int resourceIndex = GetResurceBaseIndex(this.invalidAxis) + 1;
+            int resourceIndex = GetResourceBaseIndex(this.invalidAxis) + 1;
             
             if (angleImageControls[(int) AngleImageEnum.Angle0].Selected)
             {
@@ -643,7 +643,7 @@ namespace GarreLor.Forms
             }
         }
 
-        private void ApplyViewState(object sender)
+        private void ApplyViewState(object stateInfo)
         {
             // From another thread the method re-enters itself on the UI thread through Invoke. The
             // argument is never read; currentViewState decides what is applied.
@@ -728,7 +728,7 @@ namespace GarreLor.Forms
             AxesValue_Refresh();
 
             // se l'asse invalido cambia deseleziona le immagini angolo e aggiorna
-            if (this.invalidAxis != this.previuosInvalidAxis)
+            if (this.invalidAxis != this.previousInvalidAxis)
             {
                 // Each invalid axis has its own four pictures, so a selection made under the old
                 // axis would point into another block. It is cleared and the pictures are
@@ -748,7 +748,7 @@ namespace GarreLor.Forms
             this.installAngleStateMem = this.installAngleState;
             // Both memos must be stored last. InstallAngle_Refresh and the axis-change test above
             // compare against them, and storing them earlier would hide every change.
-            this.previuosInvalidAxis = this.invalidAxis;
+            this.previousInvalidAxis = this.invalidAxis;
         }
 
         #endregion
@@ -914,10 +914,10 @@ namespace GarreLor.Forms
             InstallAngleStateEnum currentInstallAngleState = InstallAngleStateEnum.Invalid;
 
             // modulo della componente sui due assi validi
-            float sqrt = (float)Math.Sqrt((Axis1 * Axis1) + (Axis2 * Axis2));
+            float magnitude = (float)Math.Sqrt((Axis1 * Axis1) + (Axis2 * Axis2));
 
             // valore espresso in G
-            if (sqrt < 0.22f)
+            if (magnitude < 0.22f)
             {
                 // The tilt passes only when the length of the two valid-axis readings is strictly
                 // below 0.22 G. Example: 0.15 and 0.15 give about 0.212, which is Valid; 0.16 and
