@@ -226,7 +226,6 @@ namespace GarreLor.Forms
             string strSistema = null;
             string resultText = null;
             string strGenerale = null;
-            DiagManager.MAPResultEnum SistemaResult = DiagManager.MAPResultEnum.FAULT;
 
             Result = DiagManager.MAPResultEnum.FAULT;
             Icon = LogIconEnum.Error;
@@ -253,8 +252,7 @@ namespace GarreLor.Forms
             strGenerale = GlobalizationManager.GetString("STP06_LOG_RES99");
             foreach (SistemaHelper Sistema in DiagConfiguration.Sistemi) 
             {
-                SistemaResult = Sistema.MAPResult;
-                switch (SistemaResult) 
+                switch (Sistema.MAPResult) 
                 {
                     case MAPResultEnum.SUCCESS:
                         resultText = GlobalizationManager.GetString("STP06_LOG_RES105");

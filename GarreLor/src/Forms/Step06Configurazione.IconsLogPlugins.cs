@@ -503,8 +503,6 @@ namespace GarreLor.Forms
 
         private Boolean Plugins_Deinitialize()
         {
-            bool ok = true;
-
             // Log this step
             Log_AddNewItem(LogIconEnum.Current, GlobalizationManager.GetString("STP06_LOG_RES17"), null);
 
@@ -526,7 +524,7 @@ namespace GarreLor.Forms
             Log_UpdateLastItem(GetProcedureResultLogIcon(), null, GlobalizationManager.GetString("STP06_LOG_RES18"));
 
             // Always true.
-            return ok;
+            return true;
         }
 
         private void PluginManager_PluginNotify(PluginManager.Notify Notify)

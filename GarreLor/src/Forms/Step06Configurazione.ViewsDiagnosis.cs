@@ -308,7 +308,7 @@ namespace GarreLor.Forms
 				default:
 					// For unlisted codes the enum name is logged. A value with no defined name
 					// prints as its number.
-					Log_UpdateLastItem(LogIconEnum.Error, null, GlobalizationManager.GetString("STP06_LOG_RES84", ((ProcedureResultHelper.DiagnosisErrorEnum)WindowsManager.ProcedureResult.TMDnanoModule.Error).ToString()));
+					Log_UpdateLastItem(LogIconEnum.Error, null, GlobalizationManager.GetString("STP06_LOG_RES84", WindowsManager.ProcedureResult.TMDnanoModule.Error.ToString()));
 					break;
 			}
 		}
