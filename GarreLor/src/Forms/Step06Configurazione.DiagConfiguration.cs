@@ -359,7 +359,7 @@ namespace GarreLor.Forms
             CustomMessageBox.DialogResultEnum eRes = Classes.Common.MessageBox.Show(strText, strCaption, eMessagePopUpIcon, strButtonText1, strButtonText2);
             // The dialog result and the timeout are sent back to the requesting plugin through
             // command 100.
-            PluginManager.GetPluginByID(notify.PluginID).Interface.Execute(100, new object[]{ eRes, intTimeoutSeconds }, out objResults);
+            PluginManager.GetPluginByID(notify.PluginID).Interface.Execute((int)ActionIDEnum.UserInputResponse, new object[]{ eRes, intTimeoutSeconds }, out objResults);
         }
 
 

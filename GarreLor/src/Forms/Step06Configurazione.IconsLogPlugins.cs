@@ -365,9 +365,9 @@ namespace GarreLor.Forms
             this.lvwLog.SuspendLayout();
 
             // When expanded, the panel is hidden so the log gets its space. The column header
-            // image reflects the state: 1 when expanded, 0 when collapsed.
+            // image reflects the state: Collapse when expanded, Expand when collapsed.
             this.pnlContainer.Visible = !expanded;
-            this.lvwLog.Columns[COL_ICON].ImageIndex = (expanded ? 1 : 0);
+            this.lvwLog.Columns[COL_ICON].ImageIndex = (int)(expanded ? LogIconEnum.Collapse : LogIconEnum.Expand);
 
             this.ResumeLayout();
             this.lvwLog.ResumeLayout();

@@ -141,7 +141,7 @@ namespace GarreLor.Forms
 
             Log_AddNewItem(LogIconEnum.Busy, GlobalizationManager.GetString("STP06_LOG_RES20", WindowsManager.ProcedureResult.LORRATIX2Module.Description), null);
 
-            pluginLORRATIX2CommManager.Interface.Execute(1, new object[] { COMPortManager.SerialPortName }, out OutputParameters);
+            pluginLORRATIX2CommManager.Interface.Execute((int)ActionIDEnum.ConnectToDevice, new object[] { COMPortManager.SerialPortName }, out OutputParameters);
         }
 
         private void View_LORRATIX2_ConnectToLORRATIX2Success()
@@ -177,7 +177,7 @@ namespace GarreLor.Forms
 
             Log_AddNewItem(LogIconEnum.Busy, GlobalizationManager.GetString("STP06_LOG_RES40", WindowsManager.ProcedureResult.LORRATIX2Module.Description), null);
 
-            this.pluginLORRATIX2CommManager.Interface.Execute(10, null, out this.OutputParameters);
+            this.pluginLORRATIX2CommManager.Interface.Execute((int)ActionIDEnum.DisconnectFromDevice, null, out this.OutputParameters);
         }
         /// <summary>
         /// After a disconnect succeeds, the flow goes back to ConnectToLORRATIX2, so this path
@@ -210,7 +210,7 @@ namespace GarreLor.Forms
 
             Log_AddNewItem(LogIconEnum.Busy, GlobalizationManager.GetString("STP06_LOG_RES27", WindowsManager.ProcedureResult.LORRATIX2Module.Description), null);
 
-            pluginLORRATIX2CommManager.Interface.Execute(2, null, out OutputParameters);
+            pluginLORRATIX2CommManager.Interface.Execute((int)ActionIDEnum.GetDeviceInfo, null, out OutputParameters);
         }
 
         /// <summary>
@@ -397,7 +397,7 @@ namespace GarreLor.Forms
             object[] inputParams = new object[] {WindowsManager.ProcedureResult.LORRATIX2Location.Orientation.VehicleAxis1,
                                                  WindowsManager.ProcedureResult.LORRATIX2Location.Orientation.VehicleAxis2,
                                                  WindowsManager.ProcedureResult.LORRATIX2Location.Orientation.VehicleAxis3};
-            pluginLORRATIX2CommManager.Interface.Execute(13, inputParams, out OutputParameters);
+            pluginLORRATIX2CommManager.Interface.Execute((int)ActionIDEnum.SetDeviceOrientation, inputParams, out OutputParameters);
         }
         private void View_LORRATIX2_InstallAngleSendConfToLORRATIX2Success()
         {
@@ -445,7 +445,7 @@ namespace GarreLor.Forms
                                              SettingsManager.ApplicationSettings.LORRATIX2CommManagerSettings.LoadCFGTimeout,
                                              SettingsManager.ApplicationSettings.LORRATIX2CommManagerSettings.FormatFileSystem,
                                              (this.diagnosisRetryCounter > 0) && (LogManager.Level == LogManager.LogLevelEnum.DebugJALVEFEN)};
-            pluginLORRATIX2CommManager.Interface.Execute(15, InputParameters, out OutputParameters);
+            pluginLORRATIX2CommManager.Interface.Execute((int)ActionIDEnum.FactoryDefault, InputParameters, out OutputParameters);
         }
         private void View_LORRATIX2_SetLORRATIX2ToFactoryDefaultSuccess()
         {

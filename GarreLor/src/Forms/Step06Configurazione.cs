@@ -366,7 +366,7 @@ namespace GarreLor.Forms
             this.eventExitAccelThread = new System.Threading.ManualResetEvent(false);
             this.eventAccelThreadExited = new System.Threading.ManualResetEvent(false);
 
-            this.accelDataNotify = new Notify(7, 0, null);
+            this.accelDataNotify = new Notify((int)WindowsManager.StepEnum.AngoloInstallazione, (int)WindowsManager.NotifyEnum.NewAcceleretionDataAvailable, null);
 
             WindowsManager.ProcedureResult.Procedure.Result = ProcedureResultHelper.ResultEnum.Running;
             // The safety warning is marked Running from the start, and View_WarningUserSafety sets

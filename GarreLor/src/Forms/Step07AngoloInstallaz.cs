@@ -70,8 +70,8 @@ namespace GarreLor.Forms
 
         private void Objects_Initialize()
         {
-            this.installAngleConfirmedNotify = new GarreLor.Classes.PluginManager.Notify(6, 1, null);                                     // notifica conferma angolo di installazione
-            this.installAngleAbortedNotify = new GarreLor.Classes.PluginManager.Notify(6, 2, null);                                        // notifica annullamento angolo di installazione
+            this.installAngleConfirmedNotify = new GarreLor.Classes.PluginManager.Notify((int)WindowsManager.StepEnum.ConfigurazioneSistema, (int)WindowsManager.NotifyEnum.InstallationAngleConfirmed, null);                                     // notifica conferma angolo di installazione
+            this.installAngleAbortedNotify = new GarreLor.Classes.PluginManager.Notify((int)WindowsManager.StepEnum.ConfigurazioneSistema, (int)WindowsManager.NotifyEnum.InstallationAngleAborted, null);                                        // notifica annullamento angolo di installazione
 
             this.axisX = new AxisStateHelper();                                                                                                                                         // inizializza la struttura dedicata all'asse x
             this.axisY = new AxisStateHelper();                                                                                                                                         // inizializza la struttura dedicata all'asse y
