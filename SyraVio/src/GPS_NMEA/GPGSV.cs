@@ -27,7 +27,7 @@ namespace GPS_NMEA
             string[] splitStr;
             int numSentence;
             int totalSentences;
-            int sentInMsg;
+            int satsInMsg;
             SyraVio.LORRATIXComand.Satellite m_Satellite;
 
             try
@@ -60,15 +60,15 @@ namespace GPS_NMEA
                 ret = numSentence == totalSentences;
                 if (!ret)
                 {
-                    sentInMsg = 4;
+                    satsInMsg = 4;
                 }
                 else
                 {
                     // Every sentence except the last carries 4 satellites; the last carries the
                     // remainder. For example, 10 in view over 3 sentences gives 10 - 8 = 2.
-                    sentInMsg = (satsInView - ((4 * (totalSentences - 1))));
+                    satsInMsg = (satsInView - ((4 * (totalSentences - 1))));
                 }
-                for (int i = 0; i < sentInMsg; i++)
+                for (int i = 0; i < satsInMsg; i++)
                 {
                     m_Satellite = new SyraVio.LORRATIXComand.Satellite();
                     // Each satellite takes 4 fields starting at field 4: PRN, elevation, azimuth

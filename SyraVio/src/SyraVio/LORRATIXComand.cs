@@ -777,7 +777,7 @@ using GPS_NMEA;
         /// <returns>esito</returns>
         public bool ReceiveFile(int target, string fileName, string filePathOut)
         {
-            string dataBinHex = "";
+            string dataBase64 = "";
 
             if (fileName == "")
             {
@@ -802,11 +802,11 @@ using GPS_NMEA;
                 }
                 // Packets are joined in order. A missing or reordered packet corrupts the decode,
                 // which is then caught as a failure.
-                dataBinHex += message;
+                dataBase64 += message;
             }
             try
             {
-                Byte[] bFile =  Convert.FromBase64String(dataBinHex);
+                Byte[] bFile =  Convert.FromBase64String(dataBase64);
                 // FileMode.Create overwrites an existing output file. The file is written only
                 // after the full content has decoded.
                 FileStream fileSW = new FileStream(filePathOut, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
@@ -832,7 +832,7 @@ using GPS_NMEA;
         /// <returns>esito</returns>
         public bool ReceiveFile(int target, string fileName, out byte[] Filebuf)
         {
-            string dataBinHex = "";
+            string dataBase64 = "";
 
             if (fileName == "")
             {
@@ -857,11 +857,11 @@ using GPS_NMEA;
                     Filebuf = new byte[0];
                     return false;
                 }
-                dataBinHex += message;
+                dataBase64 += message;
             }
             try
             {
-                Byte[] bFile = Convert.FromBase64String(dataBinHex);
+                Byte[] bFile = Convert.FromBase64String(dataBase64);
                 Filebuf = bFile;
             }
             catch (Exception ex)
@@ -918,8 +918,8 @@ using GPS_NMEA;
         /// <returns>risultato</returns>
         public bool SendCommand_SETCFG(int idParameter, string strValue)
         {
-            LORRATIXCommand_SETCFG cmdSEDCFG = new LORRATIXCommand_SETCFG(LORRATIX2);
-            if (cmdSEDCFG.SendCommand(idParameter, strValue))
+            LORRATIXCommand_SETCFG cmdSETCFG = new LORRATIXCommand_SETCFG(LORRATIX2);
+            if (cmdSETCFG.SendCommand(idParameter, strValue))
             {
                 return true;
             }

@@ -46,7 +46,7 @@ namespace SyraVio
             get
             {
                 string[] commandRX;
-                string error;
+                string axisValue;
 
                 try
                 {
@@ -54,13 +54,13 @@ namespace SyraVio
                     // null answer makes the getter return "" instead of throwing, so an empty
                     // value means no reading was available.
                     commandRX = LORRATIX2.NEWCMD_answer.Split(',');
-                    error = commandRX[1];
+                    axisValue = commandRX[1];
                 }
                 catch
                 {
-                    error = "";
+                    axisValue = "";
                 }
-                return error;
+                return axisValue;
             }
         }
 
@@ -72,20 +72,20 @@ namespace SyraVio
             get
             {
                 string[] commandRX;
-                string error;
+                string axisValue;
 
                 try
                 {
                     commandRX = LORRATIX2.NEWCMD_answer.Split(',');
                     // This getter reads the same reply as gx but takes field 2. For example, for a
                     // reply "X,1,2,3" it returns "2".
-                    error = commandRX[2];
+                    axisValue = commandRX[2];
                 }
                 catch
                 {
-                    error = "";
+                    axisValue = "";
                 }
-                return error;
+                return axisValue;
             }
         }
 
@@ -97,19 +97,19 @@ namespace SyraVio
             get
             {
                 string[] commandRX;
-                string error;
+                string axisValue;
 
                 try
                 {
                     commandRX = LORRATIX2.NEWCMD_answer.Split(',');
                     // Field 3 is the last axis. A reply with fewer than four fields gives "".
-                    error = commandRX[3];
+                    axisValue = commandRX[3];
                 }
                 catch
                 {
-                    error = "";
+                    axisValue = "";
                 }
-                return error;
+                return axisValue;
             }
         }
     }

@@ -114,10 +114,10 @@ namespace SyraVio
         private void LORRATIXLoaderEventHandler(object sender, LORRATIXLoaderEventArgs e)
         {
             // Invio evento al thread Parent
-            ControlInvoker x = new ControlInvoker(_Parent);
+            ControlInvoker invoker = new ControlInvoker(_Parent);
             // ControlInvoker marshals ReturnEvent onto the thread that owns _Parent, so that form
             // subscribers can touch controls safely.
-            x.Invoke(new MethodCallInvoker(ReturnEvent), new object[] { e });
+            invoker.Invoke(new MethodCallInvoker(ReturnEvent), new object[] { e });
         }
 
         /// <summary>
@@ -143,48 +143,48 @@ namespace SyraVio
         /// <param Name="e"></param>
         private void LORRATIXLoaderDataEventHandler(object sender, LORRATIXLoaderSerialParser.LORRATIXLoaderEventArgs e)
         {
-            LORRATIXLoaderEventArgs LORRATIX2EventArgs = null;
+            LORRATIXLoaderEventArgs loaderEventArgs = null;
 
             // Gestione del mioo avvenimento
             switch (e.TypeOfEvent)
             {
                 case LORRATIXLoaderEventType.CONNECT:
-                    LORRATIX2EventArgs = new LORRATIXLoaderEventArgs();
+                    loaderEventArgs = new LORRATIXLoaderEventArgs();
                     // Messaggio partenza
-                    LORRATIX2EventArgs.TypeOfEvent = LORRATIXLoaderEventType.CONNECT;
-                    LORRATIX2EventArgs.Sentence = e.Sentence;
+                    loaderEventArgs.TypeOfEvent = LORRATIXLoaderEventType.CONNECT;
+                    loaderEventArgs.Sentence = e.Sentence;
 
                     // Invio evento al Form utilizzatore
                     if (_Parent != null)
                     {
-                        this._newLORRATIXLoaderFixEvent(this, LORRATIX2EventArgs);
+                        this._newLORRATIXLoaderFixEvent(this, loaderEventArgs);
                     }
                     else
                     {
                         if (newLORRATIXLoaderFixEvent != null)
                         {
                             // Notifico interessati del nuovo evento
-                            this.newLORRATIXLoaderFixEvent(this, LORRATIX2EventArgs);
+                            this.newLORRATIXLoaderFixEvent(this, loaderEventArgs);
                         }
                     }
                     break;
                 case LORRATIXLoaderEventType.NEWLINE:
-                    LORRATIX2EventArgs = new LORRATIXLoaderEventArgs();
+                    loaderEventArgs = new LORRATIXLoaderEventArgs();
                     // Messaggio partenza
-                    LORRATIX2EventArgs.TypeOfEvent = LORRATIXLoaderEventType.NEWLINE;
-                    LORRATIX2EventArgs.Sentence = e.Sentence;
+                    loaderEventArgs.TypeOfEvent = LORRATIXLoaderEventType.NEWLINE;
+                    loaderEventArgs.Sentence = e.Sentence;
 
                     // Invio evento al Form utilizzatore
                     if (_Parent != null)
                     {
-                        this._newLORRATIXLoaderFixEvent(this, LORRATIX2EventArgs);
+                        this._newLORRATIXLoaderFixEvent(this, loaderEventArgs);
                     }
                     else
                     {
                         if (newLORRATIXLoaderFixEvent != null)
                         {
                             // Notifico interessati del nuovo evento
-                            this.newLORRATIXLoaderFixEvent(this, LORRATIX2EventArgs);
+                            this.newLORRATIXLoaderFixEvent(this, loaderEventArgs);
                         }
                     }
                     break;
@@ -199,16 +199,16 @@ namespace SyraVio
         /// <param Name="totalBytes"></param>
         private void notifyProgress(int bytesSent, int totalBytes)
         {
-            LORRATIXLoaderEventArgs LORRATIX2EventArgs = new LORRATIXLoaderEventArgs();
-            LORRATIX2EventArgs.TypeOfEvent = LORRATIXLoaderEventType.PROGRESS;
+            LORRATIXLoaderEventArgs loaderEventArgs = new LORRATIXLoaderEventArgs();
+            loaderEventArgs.TypeOfEvent = LORRATIXLoaderEventType.PROGRESS;
 
             // The progress text is "sent/total" in bytes. For example, after 4096 of 8192 bytes
             // the text is "4096/8192".
-            LORRATIX2EventArgs.Sentence = System.Convert.ToString(bytesSent) + "/" + System.Convert.ToString(totalBytes);
+            loaderEventArgs.Sentence = System.Convert.ToString(bytesSent) + "/" + System.Convert.ToString(totalBytes);
             if (_Parent != null)
-                this._newLORRATIXLoaderFixEvent(this, LORRATIX2EventArgs);
+                this._newLORRATIXLoaderFixEvent(this, loaderEventArgs);
             else if (newLORRATIXLoaderFixEvent != null)
-                newLORRATIXLoaderFixEvent(this, LORRATIX2EventArgs);
+                newLORRATIXLoaderFixEvent(this, loaderEventArgs);
         }
 
         /// <summary>
@@ -253,7 +253,7 @@ namespace SyraVio
 
             byte[] bufferSw = new byte[DIM_SW_BUF];
             int len = 0;
-            bool strStatus = true;
+            bool fileValid = true;
 
             try
             {
@@ -266,13 +266,13 @@ namespace SyraVio
                 ushort crc = Crc.crc_1021(bufferSw, len, 0xAA55);
                 if (crc != 0)
                 {
-                    strStatus = false;
+                    fileValid = false;
                 }
                 //controllo che file incomincia con identificativo "IMGINFO"
                 string testStr = System.Text.Encoding.UTF8.GetString(bufferSw, 0x40, 7);
                 if (testStr.ToUpper() != "IMGINFO")
                 {
-                    strStatus = false;
+                    fileValid = false;
                 }
 
                 f.Close();
@@ -280,21 +280,21 @@ namespace SyraVio
             catch (Exception e)//gestione errori durante l'accesso al file
             {
                 e.Message.ToString();
-                strStatus = false;
+                fileValid = false;
             }
             // The buffer and length are returned even when validation fails, so callers must check
             // the return value before using them.
             data = bufferSw;
             lenData = len;
-            return strStatus;
+            return fileValid;
         }
 
         public bool SendFile(string filePath, ref int dimFile)
         {
             int i = 0;
-            int n_byte = 0;
+            int blockCount = 0;
             int startAddress = START_ADDR;
-            bool flashErase = true;
+            bool writeBlock = true;
             byte[] data = new byte[243];
             byte[] buffer = new byte[DIM_SW_BUF];
             int dim = 0;
@@ -323,7 +323,7 @@ namespace SyraVio
             //Invio dati per caricare sw e reset
             do
             {
-                flashErase = true;
+                writeBlock = true;
                 // Copies the next 128-byte block. The loop always copies whole blocks, so the last
                 // one may take bytes from beyond len, which are zeros left in the buffer.
                 for (int m = 0; m < NUM_BYTE; m++)
@@ -346,14 +346,14 @@ namespace SyraVio
 
                 if (testStr.CompareTo(dataFF) == 0)
                 {
-                    flashErase = false;
+                    writeBlock = false;
                 }
                 else
                 {
-                    flashErase = true;
+                    writeBlock = true;
                 }
 
-                if (flashErase)
+                if (writeBlock)
                 {
                     // The address is padded to 8 hex digits and sent as four space-separated
                     // bytes, most significant first. For example, 0x4000 becomes "00 00 40 00".
@@ -381,9 +381,9 @@ namespace SyraVio
                 // always maps to 0x4000 + i, even when a blank block is skipped.
                 i += NUM_BYTE;
                 startAddress += NUM_BYTE;
-                n_byte++;
+                blockCount++;
                 //refreash progress bar
-                if ((n_byte % 32) == 0)
+                if ((blockCount % 32) == 0)
                 {
                     notifyProgress(i, dim);
                 }

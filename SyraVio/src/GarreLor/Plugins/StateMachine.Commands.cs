@@ -700,17 +700,17 @@ namespace GarreLor.Plugins
         {
             outputParameters = new Object[1];
             Boolean result = false;
-            string timeHHMM = "";
-            string dateDDMMYY = "";
+            string resetType = "";
+            string restartMode = "";
             string outputResult = "-3";
 
             int currentTentative = 0;
             do
             {
-                timeHHMM = (string)inputParameters[0];
-                dateDDMMYY = (string)inputParameters[1];
+                resetType = (string)inputParameters[0];
+                restartMode = (string)inputParameters[1];
                 outputResult = "-3";
-                result = LORRATIXConnect.LORRATIX.SendCommand_GPSRST(timeHHMM, dateDDMMYY, ref outputResult);
+                result = LORRATIXConnect.LORRATIX.SendCommand_GPSRST(resetType, restartMode, ref outputResult);
                 if (result)
                     break;
                 else
@@ -762,7 +762,7 @@ namespace GarreLor.Plugins
             outputParameters = new Object[1];
             string outputResult = "-3";
             Boolean result = false;
-            Boolean enableSens = (Boolean)inputParameters[0];
+            Boolean enableDiag = (Boolean)inputParameters[0];
             // The wait is set once for all attempts and restored to 3000 milliseconds after the
             // loop; only the success flag is returned, and the reply string is dropped.
             LORRATIXConnect.LORRATIX.MaxTimeoutWaitRx = TIMEOUT_DIAGTEST;
@@ -770,7 +770,7 @@ namespace GarreLor.Plugins
             do
             {
                 outputResult = "-3";
-                result = LORRATIXConnect.LORRATIX.SendCommand_DIAGTEST(enableSens, ref outputResult);
+                result = LORRATIXConnect.LORRATIX.SendCommand_DIAGTEST(enableDiag, ref outputResult);
                 if (result)
                     break;
                 else

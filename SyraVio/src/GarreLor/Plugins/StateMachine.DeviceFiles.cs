@@ -33,11 +33,11 @@ namespace GarreLor.Plugins
 
 			string strTemp = "";
 
-			// Despite its name, this stays true only while no requested state or parameter ID has
-			// been found in any system's MAP.
-			bool isEqualMap = true;
+			// This stays true only while no requested state or parameter ID has been found in any
+			// system's MAP.
+			bool noMapMatch = true;
 			bool retVal = false;
-			bool isOnlyThisFix = false;
+			bool unmatchedSystemWritten = false;
 
 			try
 			{
@@ -117,7 +117,7 @@ namespace GarreLor.Plugins
 									if (arrStatus[c] == Convert.ToString(stato.IDStato))
 									{
 										stato.Mapped = true;
-										isEqualMap = false;
+										noMapMatch = false;
 										// States are joined with ';', for example IDs 3 and 7 give
 										// "3;7".
 										strCfgStati = strCfgStati == "" ? Convert.ToString(stato.IDStato) : strCfgStati + ";" + Convert.ToString(stato.IDStato);
@@ -139,7 +139,7 @@ namespace GarreLor.Plugins
 									if (arrPar[c] == Convert.ToString(par.IDParametro))
 									{
 										par.Mapped = true;
-										isEqualMap = false;
+										noMapMatch = false;
 										// Each parameter is written as "id;min;max" and parameters
 										// are separated by '|', for example "5;0;10|9;1;4".
 										strCfgPar = strCfgPar == "" ? (Convert.ToString(par.IDParametro) + ";" + par.MinThreshold + ";" + par.MaxThreshold) : (strCfgPar + "|" + Convert.ToString(par.IDParametro) + ";" + par.MinThreshold + ";" + par.MaxThreshold);
@@ -201,7 +201,7 @@ namespace GarreLor.Plugins
 									// the output with empty state and parameter fields.
 									if (stato.IDStato == -1)
 									{
-										isOnlyThisFix = true;
+										unmatchedSystemWritten = true;
 
 										i = sys.Sistema.LastIndexOf('.');
 										string varStr = sys.Sistema.Substring(0, i);
@@ -241,7 +241,7 @@ namespace GarreLor.Plugins
 								{
 									// A system with no requested states is written with empty
 									// state and parameter fields.
-									isOnlyThisFix = true;
+									unmatchedSystemWritten = true;
 
 									i = sys.Sistema.LastIndexOf('.');
 									string varStr = sys.Sistema.Substring(0, i);
@@ -283,7 +283,7 @@ namespace GarreLor.Plugins
 									StatoHelper stato = sys.Stati[0];
 									if (stato.IDStato == -1)
 									{
-										isOnlyThisFix = true;
+										unmatchedSystemWritten = true;
 
 										i = sys.Sistema.LastIndexOf('.');
 										string varStr = sys.Sistema.Substring(0, i);
@@ -324,9 +324,9 @@ namespace GarreLor.Plugins
 					}
 				}
 
-				if (isEqualMap)
+				if (noMapMatch)
 				{
-					if (isOnlyThisFix)
+					if (unmatchedSystemWritten)
 					{
 						// Duplicate lines are removed and first-seen order is kept. Each line ends
 						// with a single "\n".
@@ -967,17 +967,17 @@ namespace GarreLor.Plugins
 			};
 
 			bool commandResult = false;
-			Int32 input;
-			Int32 output;
-			Int32 stateMachines;
+			Int32 axisX;
+			Int32 axisY;
+			Int32 axisZ;
 
 			int i = 0;
 			do
 			{
-				input = 0;
-				output = 0;
-				stateMachines = 0;
-				commandResult = LORRATIXConnect.LORRATIX.SendCommand_GETVEAX(ref input, ref output, ref stateMachines);
+				axisX = 0;
+				axisY = 0;
+				axisZ = 0;
+				commandResult = LORRATIXConnect.LORRATIX.SendCommand_GETVEAX(ref axisX, ref axisY, ref axisZ);
 				if (commandResult)
 					break;
 
@@ -985,9 +985,9 @@ namespace GarreLor.Plugins
 			} while (i < 3);
 
 			outputParameters[(int)0] = commandResult;
-			outputParameters[(int)1] = input;
-			outputParameters[(int)2] = output;
-			outputParameters[(int)3] = stateMachines;
+			outputParameters[(int)1] = axisX;
+			outputParameters[(int)2] = axisY;
+			outputParameters[(int)3] = axisZ;
 		}
 		#endregion
 	}

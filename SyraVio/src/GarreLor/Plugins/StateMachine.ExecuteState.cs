@@ -2632,8 +2632,8 @@ namespace GarreLor.Plugins
                     System.Threading.Thread.Sleep(5000);
 
                     // Notify UI
-                    object[] inputParametersSendConnecToLORRATIXNanoFinishedOkDiag = new object[] { strLORRATIXNanoFwVersion };
-                    pluginManager.Notify(pluginID, InfoTypeEnum.DiagnosisStartConnectToLORRATIXNanoFinishedOk, inputParametersSendConnecToLORRATIXNanoFinishedOkDiag, out outputParameters);
+                    object[] inputParametersSendConnectToLORRATIXNanoFinishedOkDiag = new object[] { strLORRATIXNanoFwVersion };
+                    pluginManager.Notify(pluginID, InfoTypeEnum.DiagnosisStartConnectToLORRATIXNanoFinishedOk, inputParametersSendConnectToLORRATIXNanoFinishedOkDiag, out outputParameters);
 
                     // send MAP files only if sistemi are present
                     if (InputDiagParameters.Sistemi.Count > 0)
@@ -2650,9 +2650,9 @@ namespace GarreLor.Plugins
 
                 case StateMachineStatusEnum.TestDiagnosisStartConnectToLORRATIXNanoFinishedWithErrors:
                     // Notify UI
-                    object[] inputParametersSendConnecToLORRATIXNanoFinishedErrorDiag = new object[]{ DiagnosisError, 
+                    object[] inputParametersSendConnectToLORRATIXNanoFinishedErrorDiag = new object[]{ DiagnosisError, 
                                                                                                  strLORRATIXNanoFwVersion};
-                    pluginManager.Notify(pluginID, InfoTypeEnum.DiagnosisStartConnectToLORRATIXNanoFinishedError, inputParametersSendConnecToLORRATIXNanoFinishedErrorDiag, out outputParameters);
+                    pluginManager.Notify(pluginID, InfoTypeEnum.DiagnosisStartConnectToLORRATIXNanoFinishedError, inputParametersSendConnectToLORRATIXNanoFinishedErrorDiag, out outputParameters);
 
                     // At log level 5, a nano firmware that is too old is accepted and diagnosis
                     // goes on. Any other error ends the diagnosis.
@@ -3075,38 +3075,38 @@ namespace GarreLor.Plugins
                     // Read parameters passed to external plugin
                     ReadKitParameters(action.InputParameters, ref outputParameters);
 
-                    object[] outputBus = new object[1];
+                    object[] inputKitCommand = new object[1];
 
                     // request file version
                     Command_VER(action.InputParameters, out outputParameters);
                     // new status
                     if ((bool)outputParameters[0] == true)
                     {
-                        string strVersionCableExtender = (string)outputParameters[1];
+                        string strVersionTestKit = (string)outputParameters[1];
                         // Before the kit runs, diagnosis is stopped. Newer firmware has diag test
                         // turned on first when the parameter is not "0", and turned off again
                         // afterwards. The results of these steps are not checked, and the kit goes
                         // on in any case.
-                        if (strVersionCableExtender.CompareTo("2.0.01.07c") > 0)
+                        if (strVersionTestKit.CompareTo("2.0.01.07c") > 0)
                         {
                             // request status diag
-                            outputBus[0] = 0x41;
-                            Command_GETCFG(outputBus, out outputParameters);
+                            inputKitCommand[0] = 0x41;
+                            Command_GETCFG(inputKitCommand, out outputParameters);
                             if ((bool)outputParameters[0] == true)
                             {
                                 if ((string)outputParameters[1] != "0")
                                 {
                                     // enable diag CMD
-                                    outputBus[0] = true;
-                                    Command_DIAGTEST(outputBus, out outputParameters);
+                                    inputKitCommand[0] = true;
+                                    Command_DIAGTEST(inputKitCommand, out outputParameters);
                                     if ((bool)outputParameters[0] == true)
                                     {
                                         // stop diag
                                         Command_STOPDIAG(action.InputParameters, out outputParameters);
 
                                         // disable diag CMD
-                                        outputBus[0] = false;
-                                        Command_DIAGTEST(outputBus, out outputParameters);
+                                        inputKitCommand[0] = false;
+                                        Command_DIAGTEST(inputKitCommand, out outputParameters);
                                     }
                                 }
                             }
@@ -3771,17 +3771,17 @@ namespace GarreLor.Plugins
                 case StateMachineStatusEnum.TestTMDTSGetSNOK:
                     // create ouput params
                     object[] input5 = new object[] { "", "", "", 0, -1 };
-                    object[] outputParemetersNext5 = input5;
+                    object[] outputParametersNext5 = input5;
 
                     // The prepared entry for this LORRATIX-TS is changed in place: slot 0 gets the SN
                     // and slot 3 gets the unit number counted from 1. The new array assigned to
                     // the local variable above is replaced at once and never used.
                     // OutputParametersTestTMDTSKit must already hold an object[] of at least 5
                     // items for every index.
-                    outputParemetersNext5 = (object[])(OutputParametersTestTMDTSKit[TMDTSGetSNCount]);
-                    outputParemetersNext5[0] = strSerialNumberTMDTS;
-                    outputParemetersNext5[3] = TMDTSGetSNCount + 1;
-                    OutputParametersTestTMDTSKit[TMDTSGetSNCount] = outputParemetersNext5;
+                    outputParametersNext5 = (object[])(OutputParametersTestTMDTSKit[TMDTSGetSNCount]);
+                    outputParametersNext5[0] = strSerialNumberTMDTS;
+                    outputParametersNext5[3] = TMDTSGetSNCount + 1;
+                    OutputParametersTestTMDTSKit[TMDTSGetSNCount] = outputParametersNext5;
 
                     SetNewState(StateMachineStatusEnum.TestTMDTSValidateSNRequest);
                     break;
@@ -3789,14 +3789,14 @@ namespace GarreLor.Plugins
                 case StateMachineStatusEnum.TestTMDTSGetSNERROR:
                     // create ouput params
                     object[] input7 = new object[] { "", "", "", 0, -1 };
-                    object[] outputParemetersNext7 = input7;
+                    object[] outputParametersNext7 = input7;
 
-                    outputParemetersNext7 = (object[])(OutputParametersTestTMDTSKit[TMDTSGetSNCount]);
+                    outputParametersNext7 = (object[])(OutputParametersTestTMDTSKit[TMDTSGetSNCount]);
                     // "N/D" marks a unit whose SN could not be read. The flow skips validation and
                     // the temperature reading and goes straight on to the next unit.
-                    outputParemetersNext7[0] = "N/D";
-                    outputParemetersNext7[3] = TMDTSGetSNCount + 1;
-                    OutputParametersTestTMDTSKit[TMDTSGetSNCount] = outputParemetersNext7;
+                    outputParametersNext7[0] = "N/D";
+                    outputParametersNext7[3] = TMDTSGetSNCount + 1;
+                    OutputParametersTestTMDTSKit[TMDTSGetSNCount] = outputParametersNext7;
 
                     SetNewState(StateMachineStatusEnum.TestTMDTSGetSNCount);
                     break;
@@ -3811,9 +3811,9 @@ namespace GarreLor.Plugins
                 case StateMachineStatusEnum.TestTMDTSValidateSNResponse:
                     // create ouput params
                     object[] input8 = new object[] { "", "", "", 0, -1 };
-                    object[] outputParemetersNext8 = input8;
+                    object[] outputParametersNext8 = input8;
 
-                    outputParemetersNext8 = (object[])(OutputParametersTestTMDTSKit[TMDTSGetSNCount]);
+                    outputParametersNext8 = (object[])(OutputParametersTestTMDTSKit[TMDTSGetSNCount]);
                     // Slot 4 records the validation choice: 0 means validated, 1 means the default
                     // barcode value, and 2 means aborted. Every choice still reads the
                     // temperature. Value 2 later makes CheckInstallation report the unit as
@@ -3821,7 +3821,7 @@ namespace GarreLor.Plugins
                     if ((int)action.InputParameters[0] == 0)    // LORRATIX-TS S/N validated
                     {
                         // OK
-                        outputParemetersNext8[4] = 0;
+                        outputParametersNext8[4] = 0;
 
                         // get next measurement
                         SetNewState(StateMachineStatusEnum.TestTMDTSGetTemperature);
@@ -3829,7 +3829,7 @@ namespace GarreLor.Plugins
                     else if ((int)action.InputParameters[0] == 1)     // default value in the barcode label
                     {
                         // OK
-                        outputParemetersNext8[4] = 1;
+                        outputParametersNext8[4] = 1;
 
                         // get next measurement
                         SetNewState(StateMachineStatusEnum.TestTMDTSGetTemperature);
@@ -3837,12 +3837,12 @@ namespace GarreLor.Plugins
                     else
                     {
                         // S/N LORRATIX-TS abort
-                        outputParemetersNext8[4] = 2;
+                        outputParametersNext8[4] = 2;
 
                         // next TMDTS
                         SetNewState(StateMachineStatusEnum.TestTMDTSGetTemperature);
                     }
-                    OutputParametersTestTMDTSKit[TMDTSGetSNCount] = outputParemetersNext8;
+                    OutputParametersTestTMDTSKit[TMDTSGetSNCount] = outputParametersNext8;
                     break;
 
                 case StateMachineStatusEnum.TestTMDTSGetTemperature:
@@ -3922,11 +3922,11 @@ namespace GarreLor.Plugins
                 case StateMachineStatusEnum.TestTMDTSGetTemperatureOK:
                     // create ouput params
                     object[] input9 = new object[] { "", "", "", 0, -1 };
-                    object[] outputParemetersNext9 = input9;
+                    object[] outputParametersNext9 = input9;
 
-                    outputParemetersNext9 = (object[])(OutputParametersTestTMDTSKit[TMDTSGetSNCount]);
-                    outputParemetersNext9[2] = strTemperatureTMDTS;
-                    OutputParametersTestTMDTSKit[TMDTSGetSNCount] = outputParemetersNext9;
+                    outputParametersNext9 = (object[])(OutputParametersTestTMDTSKit[TMDTSGetSNCount]);
+                    outputParametersNext9[2] = strTemperatureTMDTS;
+                    OutputParametersTestTMDTSKit[TMDTSGetSNCount] = outputParametersNext9;
 
                     SetNewState(StateMachineStatusEnum.TestTMDTSGetSNCount);
                     break;
@@ -3966,13 +3966,13 @@ namespace GarreLor.Plugins
                         {
                             // check if installation failed
                             object[] input14 = new object[] { "", "", "", 0, -1 };
-                            object[] outputParemetersNext14 = input14;
+                            object[] outputParametersNext14 = input14;
 
                             // Get first field of output parameters list
-                            outputParemetersNext14 = (object[])OutputParametersTestTMDTSKit[0];
+                            outputParametersNext14 = (object[])OutputParametersTestTMDTSKit[0];
                             // With a single LORRATIX-TS, a temperature of exactly -40.0 (raw value 0)
                             // counts as a failed unit.
-                            if ((string)outputParemetersNext14[2] == "-40.0" || (string)outputParemetersNext14[2] == "-40,0")      // Error Temperature
+                            if ((string)outputParametersNext14[2] == "-40.0" || (string)outputParametersNext14[2] == "-40,0")      // Error Temperature
                             {
                                 // Error LORRATIX-TS
                                 TMDTSError = 12;
@@ -4052,10 +4052,10 @@ namespace GarreLor.Plugins
                 case StateMachineStatusEnum.TestTMDTSFinishedSuccessfully:
                     // Check temperature for the last LORRATIX-TS
                     object[] input10 = new object[] { "", "", "", 0, -1 };
-                    object[] outputParemetersNext10 = input10;
+                    object[] outputParametersNext10 = input10;
 
-                    outputParemetersNext10 = (object[])OutputParametersTestTMDTSKit[InputParametersTestTMDTSKit.Length - 1];
-                    if ((string)outputParemetersNext10[2] == "-40.0" || (string)outputParemetersNext10[2] == "-40,0") // Error Temperature
+                    outputParametersNext10 = (object[])OutputParametersTestTMDTSKit[InputParametersTestTMDTSKit.Length - 1];
+                    if ((string)outputParametersNext10[2] == "-40.0" || (string)outputParametersNext10[2] == "-40,0") // Error Temperature
                     {
                         // A failed temperature on the last unit counts it as not installed.
                         // Example: 3 units with the last one at -40.0 gives numberTMDTSInstalled =
@@ -4068,11 +4068,11 @@ namespace GarreLor.Plugins
                     }
 
                     // Create array for every LORRATIX-TS
-                    object[] outputParemetersAll = new object[InputParametersTestTMDTSKit.Length];
+                    object[] outputParametersAll = new object[InputParametersTestTMDTSKit.Length];
                     for (int i = 0; (i < InputParametersTestTMDTSKit.Length); i++)
                     {
                         object[] input25 = new object[] { "", "", "", 0, false };
-                        outputParemetersAll[i] = input25;
+                        outputParametersAll[i] = input25;
                     }
 
                     // Create list with assigned LORRATIX-TS
@@ -4092,15 +4092,15 @@ namespace GarreLor.Plugins
                                 {
                                     // Fill new output parameters
                                     object[] input27 = new object[] { "", "", "", 0, false };
-                                    object[] outputParemetersNext27 = input27;
+                                    object[] outputParametersNext27 = input27;
 
-                                    outputParemetersNext27[0] = (string)outputTMDTSAll[0];         // SN
-                                    outputParemetersNext27[1] = (string)outputTMDTSAll[1];         // description
-                                    outputParemetersNext27[2] = (string)outputTMDTSAll[2];         // temperature
-                                    outputParemetersNext27[3] = (int)outputTMDTSAll[3];            // number N.
-                                    outputParemetersNext27[4] = true;                              // assigned
+                                    outputParametersNext27[0] = (string)outputTMDTSAll[0];         // SN
+                                    outputParametersNext27[1] = (string)outputTMDTSAll[1];         // description
+                                    outputParametersNext27[2] = (string)outputTMDTSAll[2];         // temperature
+                                    outputParametersNext27[3] = (int)outputTMDTSAll[3];            // number N.
+                                    outputParametersNext27[4] = true;                              // assigned
 
-                                    outputParemetersAll[iInputParametersAssigned] = outputParemetersNext27;
+                                    outputParametersAll[iInputParametersAssigned] = outputParametersNext27;
 
                                     break;
                                 }
@@ -4119,7 +4119,7 @@ namespace GarreLor.Plugins
                         {
                             // Retrieve input parameters
                             int iInputParametersNotAssigned = 0;
-                            foreach (object[] outputTMDTSInput in outputParemetersAll)
+                            foreach (object[] outputTMDTSInput in outputParametersAll)
                             {
                                 // Units that are not assigned go into the first empty slot, found
                                 // by an empty SN, after all assigned units have been placed. If
@@ -4128,15 +4128,15 @@ namespace GarreLor.Plugins
                                 {
                                     // Fill new output parameters
                                     object[] input27 = new object[] { "", "", "", 0, false };
-                                    object[] outputParemetersNext27 = input27;
+                                    object[] outputParametersNext27 = input27;
 
-                                    outputParemetersNext27[0] = (string)outputTMDTSNotAssigned[0];         // SN
-                                    outputParemetersNext27[1] = (string)outputTMDTSNotAssigned[1];         // description
-                                    outputParemetersNext27[2] = (string)outputTMDTSNotAssigned[2];         // temperature
-                                    outputParemetersNext27[3] = (int)outputTMDTSNotAssigned[3];            // number N.
-                                    outputParemetersNext27[4] = false;                              // not assigned
+                                    outputParametersNext27[0] = (string)outputTMDTSNotAssigned[0];         // SN
+                                    outputParametersNext27[1] = (string)outputTMDTSNotAssigned[1];         // description
+                                    outputParametersNext27[2] = (string)outputTMDTSNotAssigned[2];         // temperature
+                                    outputParametersNext27[3] = (int)outputTMDTSNotAssigned[3];            // number N.
+                                    outputParametersNext27[4] = false;                              // not assigned
 
-                                    outputParemetersAll[iInputParametersNotAssigned] = outputParemetersNext27;
+                                    outputParametersAll[iInputParametersNotAssigned] = outputParametersNext27;
 
                                     break;
                                 }
@@ -4148,7 +4148,7 @@ namespace GarreLor.Plugins
                         }
                     }
 
-                    object[] inputParametersOK3 = new object[] { outputParemetersAll, TMDTSError };
+                    object[] inputParametersOK3 = new object[] { outputParametersAll, TMDTSError };
                     pluginManager.Notify(pluginID, InfoTypeEnum.TMDTSFinishedOk, inputParametersOK3, out outputParameters);
 
                     SetNewState(StateMachineStatusEnum.TestKitFinishedSuccessfully);
@@ -4159,11 +4159,11 @@ namespace GarreLor.Plugins
                     numberTMDTSInstalled = 0;
 
                     // Create array for every LORRATIX-TS
-                    object[] outputParemetersAllError = new object[InputParametersTestTMDTSKit.Length];
+                    object[] outputParametersAllError = new object[InputParametersTestTMDTSKit.Length];
                     for (int i = 0; (i < InputParametersTestTMDTSKit.Length); i++)
                     {
                         object[] input25 = new object[] { "", "", "", 0, false };
-                        outputParemetersAllError[i] = input25;
+                        outputParametersAllError[i] = input25;
                     }
 
                     // Create list with assigned LORRATIX-TS
@@ -4181,15 +4181,15 @@ namespace GarreLor.Plugins
                                 {
                                     // Fill new output parameters
                                     object[] input27 = new object[] { "", "", "", 0, false };
-                                    object[] outputParemetersNext27 = input27;
+                                    object[] outputParametersNext27 = input27;
 
-                                    outputParemetersNext27[0] = (string)outputTMDTSAll[0];         // SN
-                                    outputParemetersNext27[1] = (string)outputTMDTSAll[1];         // description
-                                    outputParemetersNext27[2] = (string)outputTMDTSAll[2];         // temperature
-                                    outputParemetersNext27[3] = (int)outputTMDTSAll[3];            // number N.
-                                    outputParemetersNext27[4] = true;                              // assigned
+                                    outputParametersNext27[0] = (string)outputTMDTSAll[0];         // SN
+                                    outputParametersNext27[1] = (string)outputTMDTSAll[1];         // description
+                                    outputParametersNext27[2] = (string)outputTMDTSAll[2];         // temperature
+                                    outputParametersNext27[3] = (int)outputTMDTSAll[3];            // number N.
+                                    outputParametersNext27[4] = true;                              // assigned
 
-                                    outputParemetersAllError[iInputParametersAssigned] = outputParemetersNext27;
+                                    outputParametersAllError[iInputParametersAssigned] = outputParametersNext27;
 
                                     break;
                                 }
@@ -4208,21 +4208,21 @@ namespace GarreLor.Plugins
                         {
                             // Retrieve input parameters
                             int iInputParametersNotAssigned = 0;
-                            foreach (object[] outputTMDTSInput in outputParemetersAllError)
+                            foreach (object[] outputTMDTSInput in outputParametersAllError)
                             {
                                 if ((string)outputTMDTSInput[0] == "")
                                 {
                                     // Fill new output parameters
                                     object[] input27 = new object[] { "", "", "", 0, false };
-                                    object[] outputParemetersNext27 = input27;
+                                    object[] outputParametersNext27 = input27;
 
-                                    outputParemetersNext27[0] = (string)outputTMDTSNotAssigned[0];         // SN
-                                    outputParemetersNext27[1] = (string)outputTMDTSNotAssigned[1];         // description
-                                    outputParemetersNext27[2] = (string)outputTMDTSNotAssigned[2];         // temperature
-                                    outputParemetersNext27[3] = (int)outputTMDTSNotAssigned[3];            // number N.
-                                    outputParemetersNext27[4] = false;                              // not assigned
+                                    outputParametersNext27[0] = (string)outputTMDTSNotAssigned[0];         // SN
+                                    outputParametersNext27[1] = (string)outputTMDTSNotAssigned[1];         // description
+                                    outputParametersNext27[2] = (string)outputTMDTSNotAssigned[2];         // temperature
+                                    outputParametersNext27[3] = (int)outputTMDTSNotAssigned[3];            // number N.
+                                    outputParametersNext27[4] = false;                              // not assigned
 
-                                    outputParemetersAllError[iInputParametersNotAssigned] = outputParemetersNext27;
+                                    outputParametersAllError[iInputParametersNotAssigned] = outputParametersNext27;
 
                                     break;
                                 }
@@ -4234,7 +4234,7 @@ namespace GarreLor.Plugins
                         }
                     }
 
-                    object[] inputParametersNOK = new object[] { outputParemetersAllError, TMDTSError };
+                    object[] inputParametersNOK = new object[] { outputParametersAllError, TMDTSError };
                     pluginManager.Notify(pluginID, InfoTypeEnum.TMDTSFinishedError, inputParametersNOK, out outputParameters);
 
                     KITError = 16;

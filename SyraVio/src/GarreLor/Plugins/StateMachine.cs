@@ -39,7 +39,7 @@ namespace GarreLor.Plugins
 
         private StateMachineStatusEnum currentStatus;
 
-        private StateMachineStatusEnum previuosStatus;
+        private StateMachineStatusEnum previousStatus;
 
         private IPlugin pluginManager;
 
@@ -243,7 +243,7 @@ namespace GarreLor.Plugins
 
             actionsQueue = new Queue<Action>();
             currentStatus = StateMachineStatusEnum.Idle;
-            previuosStatus = StateMachineStatusEnum.Idle;
+            previousStatus = StateMachineStatusEnum.Idle;
 
             // estrazione parametri di input opzionali
             logFilePath = (string)inputParameters[2] + "\\SyraVio.log";
@@ -397,12 +397,12 @@ namespace GarreLor.Plugins
         private void SetNewState(StateMachineStatusEnum newStatus)
         {
 
-            // The old status must be saved before currentStatus is overwritten, or previuosStatus
+            // The old status must be saved before currentStatus is overwritten, or previousStatus
             // would equal the new state.
-            previuosStatus = currentStatus;
+            previousStatus = currentStatus;
             currentStatus = newStatus;
 
-            pluginManager.Log(Common.GetCurrentMethodName(), "setting new state machine status to " + newStatus.ToString() + " from " + previuosStatus.ToString(), (int)eLogLevel.FullLog);
+            pluginManager.Log(Common.GetCurrentMethodName(), "setting new state machine status to " + newStatus.ToString() + " from " + previousStatus.ToString(), (int)eLogLevel.FullLog);
             statusChanged.Set();
 
         }
