@@ -944,7 +944,7 @@ namespace GarreLor.Plugins
                     break;
 
                 case LORRATIXEventType.GPTXT:
-                    antennaStatus = (SyraVio.TXTAntennaStatus)LORRATIXConnect.LORRATIX.TXTAntennaStatus;
+                    antennaStatus = LORRATIXConnect.LORRATIX.TXTAntennaStatus;
                     pluginManager.Log(Common.GetCurrentMethodName(), antennaStatus.ToString(), (int)LogTypeEnum.Debug);
                     // Every TXT sentence wakes antenna waiters, even when the status is unchanged;
                     // the host is told about the change only in the three plug and unplug prompt

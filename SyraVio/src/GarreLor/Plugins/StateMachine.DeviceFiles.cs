@@ -533,7 +533,7 @@ namespace GarreLor.Plugins
 			bool flag = false;
 			flag = CreateFileSistemiLST(inputParameters, out sistemiLST);
 
-			outputParameters[(int)0] = flag;
+			outputParameters[0] = flag;
 		}
 
 		/// <summary>
@@ -670,7 +670,7 @@ namespace GarreLor.Plugins
 
 			flag = CreateFileTBUSDEV(inputParameters, out TBUSDEV_CFG);
 
-			outputParameters[(int)0] = flag;
+			outputParameters[0] = flag;
 		}
 
 		/// <summary>
@@ -765,7 +765,7 @@ namespace GarreLor.Plugins
 				i++;
 			} while (i < 3);
 
-			outputParameters[(int)0] = commandResult;
+			outputParameters[0] = commandResult;
 		}
 		/// <summary>
 		/// It makes up to three send attempts. Between attempts it deletes the remote file and
@@ -806,7 +806,7 @@ namespace GarreLor.Plugins
 			if (RemotePathFileName != null && LocalPathFileName != null)
 				commandResult = LORRATIXConnect.LORRATIX.ReceiveFile(0, RemotePathFileName, LocalPathFileName);
 
-			outputParameters[(int)0] = commandResult;
+			outputParameters[0] = commandResult;
 		}
 		private void Command_CreateMAPFile(object[] inputParameters, ref object[] outputParameters)
 		{
@@ -834,7 +834,7 @@ namespace GarreLor.Plugins
 
 			LORRATIXConnect.LORRATIX.MaxTimeoutWaitRx = 3000;
 
-			outputParameters[(int)0] = commandResult;
+			outputParameters[0] = commandResult;
 			DIAGDOMAPError = pError;
 		}
 		/// <summary>
@@ -866,7 +866,7 @@ namespace GarreLor.Plugins
 				Parameter2 = "";
 				//gestione errori
 				pError = "-3";
-				commandResult = LORRATIXConnect.LORRATIX.SendCommand_TBUSCMD((string)inputParameters[(int)0], (string)inputParameters[(int)1], (string)inputParameters[(int)2], ref Parameter1, ref Parameter2, ref pError);
+				commandResult = LORRATIXConnect.LORRATIX.SendCommand_TBUSCMD((string)inputParameters[0], (string)inputParameters[1], (string)inputParameters[2], ref Parameter1, ref Parameter2, ref pError);
 
 				if (commandResult)
 					break;
@@ -876,9 +876,9 @@ namespace GarreLor.Plugins
 
 			LORRATIXConnect.LORRATIX.MaxTimeoutWaitRx = 3000;
 
-			outputParameters[(int)0] = commandResult;
-			outputParameters[(int)1] = Parameter1;
-			outputParameters[(int)2] = Parameter2;
+			outputParameters[0] = commandResult;
+			outputParameters[1] = Parameter1;
+			outputParameters[2] = Parameter2;
 			TBUSCMDError = pError;
 		}
 		private void Command_RSERIE(object[] inputParameters, out object[] outputParameters)
@@ -894,8 +894,8 @@ namespace GarreLor.Plugins
 
 			commandResult = LORRATIXConnect.LORRATIX.SendCommand_RSERIE(ref Parameters);
 
-			outputParameters[(int)0] = commandResult;
-			outputParameters[(int)1] = Parameters;
+			outputParameters[0] = commandResult;
+			outputParameters[1] = Parameters;
 		}
 		private void Command_GETFWNANO(object[] inputParameters, out object[] outputParameters)
 		{
@@ -926,9 +926,9 @@ namespace GarreLor.Plugins
 				i++;
 			} while (i < 3);
 
-			outputParameters[(int)0] = commandResult;
-			outputParameters[(int)1] = fwNanoVersion;
-			outputParameters[(int)2] = pError;
+			outputParameters[0] = commandResult;
+			outputParameters[1] = fwNanoVersion;
+			outputParameters[2] = pError;
 		}
 
 		private void Command_SETINVAX(object[] inputParameters, out object[] outputParameters)
@@ -953,8 +953,8 @@ namespace GarreLor.Plugins
 				i++;
 			} while (i < 3);
 
-			outputParameters[(int)0] = commandResult;
-			outputParameters[(int)1] = result;
+			outputParameters[0] = commandResult;
+			outputParameters[1] = result;
 		}
 		private void Command_GETVEAX(object[] inputParameters, out object[] outputParameters)
 		{
@@ -984,10 +984,10 @@ namespace GarreLor.Plugins
 				i++;
 			} while (i < 3);
 
-			outputParameters[(int)0] = commandResult;
-			outputParameters[(int)1] = axisX;
-			outputParameters[(int)2] = axisY;
-			outputParameters[(int)3] = axisZ;
+			outputParameters[0] = commandResult;
+			outputParameters[1] = axisX;
+			outputParameters[2] = axisY;
+			outputParameters[3] = axisZ;
 		}
 		#endregion
 	}
