@@ -33,7 +33,7 @@ namespace SyraVio
                 // Values are joined without escaping, so ipaddr must not contain a comma. For
                 // example, port 5000 ends the command with ",5000".
                 LORRATIX2.NEWCMD_CMD = "SETVTM="+ipaddr+","+Convert.ToString(port);
-                result = LORRATIX2.SendCmd(47);
+                result = LORRATIX2.SendCmd((int)TXPAK_CMD.NEWCMD);
             }
 
             return result; 
@@ -66,7 +66,7 @@ namespace SyraVio
             {
                 LORRATIX2.NEWCMD_answer = "";
                 LORRATIX2.NEWCMD_CMD = "SETKEYOFF";
-                result = LORRATIX2.SendCmd(47);
+                result = LORRATIX2.SendCmd((int)TXPAK_CMD.NEWCMD);
             }
 
             return result;
@@ -102,7 +102,7 @@ namespace SyraVio
                 // empty fields: with only apn set, the command is "SETAPN=" + apn + ",,,". No
                 // value may contain a comma.
                 LORRATIX2.NEWCMD_CMD = "SETAPN=" + apn+","+user+","+password+","+dns;
-                result = LORRATIX2.SendCmd(47);
+                result = LORRATIX2.SendCmd((int)TXPAK_CMD.NEWCMD);
             }
 
             return result;
@@ -136,7 +136,7 @@ namespace SyraVio
             {
                 LORRATIX2.NEWCMD_answer = "";
                 LORRATIX2.NEWCMD_CMD = "GPSSTAT";
-                result = LORRATIX2.SendCmd(47);
+                result = LORRATIX2.SendCmd((int)TXPAK_CMD.NEWCMD);
             }
 
             return result;
@@ -162,10 +162,10 @@ namespace SyraVio
                     info = parti[1];
 
                     if (info.CompareTo("FIX") == 0)
-                        return 1;
+                        return (int)GPSSTAT_GPSFIX.FIX;
 
                     if (info.CompareTo("NOFIX") == 0)
-                        return 2;
+                        return (int)GPSSTAT_GPSFIX.NOFIX;
 
                     return 0;
                 }
@@ -206,7 +206,7 @@ namespace SyraVio
                 LORRATIX2.ClearFileList();
                 LORRATIX2.NEWCMD_answer = "";
                 LORRATIX2.NEWCMD_CMD = "DIR";
-                result = LORRATIX2.SendCmd(47);
+                result = LORRATIX2.SendCmd((int)TXPAK_CMD.NEWCMD);
             }
 
             return result;
@@ -253,7 +253,7 @@ namespace SyraVio
             {
                 LORRATIX2.NEWCMD_answer = "";
                 LORRATIX2.NEWCMD_CMD = "DATETIME=?";
-                result = LORRATIX2.SendCmd(47);
+                result = LORRATIX2.SendCmd((int)TXPAK_CMD.NEWCMD);
             }
 
             return result;

@@ -22,7 +22,7 @@ namespace SyraVio
 				LORRATIX2.NEWCMD_answer = "";
 				// Example: target 2, file "a.bin", 15 packets gives "STP=2:a.bin,PUT,15".
 				LORRATIX2.NEWCMD_CMD = "STP="+Convert.ToString(target)+":"+FileName+",PUT,"+Convert.ToString(numPackets);
-				return LORRATIX2.SendCmd(47);
+				return LORRATIX2.SendCmd((int)TXPAK_CMD.NEWCMD);
 			
 			}else
 				return false;
@@ -68,7 +68,7 @@ namespace SyraVio
 			{
 				LORRATIX2.NEWCMD_answer = "";
 				LORRATIX2.NEWCMD_CMD = "VEAX="+Convert.ToString(asseX)+","+Convert.ToString(asseY)+","+Convert.ToString(asseZ);
-				return LORRATIX2.SendCmd(47);
+				return LORRATIX2.SendCmd((int)TXPAK_CMD.NEWCMD);
 			
 			}else
 				return false;
@@ -91,7 +91,7 @@ namespace SyraVio
 			{
 				LORRATIX2.NEWCMD_answer = "";
 				LORRATIX2.NEWCMD_CMD = "SETINVAX";
-				return LORRATIX2.SendCmd(47);
+				return LORRATIX2.SendCmd((int)TXPAK_CMD.NEWCMD);
 			}else
 				return false;
 			
@@ -133,7 +133,7 @@ namespace SyraVio
 			{
 				LORRATIX2.NEWCMD_answer = "";
 				LORRATIX2.NEWCMD_CMD = "OFF";
-				return LORRATIX2.SendCmd(47);
+				return LORRATIX2.SendCmd((int)TXPAK_CMD.NEWCMD);
 			
 			}else
 				return false;
@@ -155,7 +155,7 @@ namespace SyraVio
 			{
 				LORRATIX2.NEWCMD_answer = "";
 				LORRATIX2.NEWCMD_CMD = "INV_BMAGIK="+Convert.ToString(value);
-				return LORRATIX2.SendCmd(47);
+				return LORRATIX2.SendCmd((int)TXPAK_CMD.NEWCMD);
 			
 			}else
 				return false;
@@ -177,7 +177,7 @@ namespace SyraVio
 			{
 				LORRATIX2.NEWCMD_answer = "";
 				LORRATIX2.NEWCMD_CMD = "EXT_LOGOFF";
-				return LORRATIX2.SendCmd(47);
+				return LORRATIX2.SendCmd((int)TXPAK_CMD.NEWCMD);
 			
 			}else
 				return false;

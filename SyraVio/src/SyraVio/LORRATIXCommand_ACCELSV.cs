@@ -33,7 +33,7 @@ namespace SyraVio
 
                 // The value 47 is passed unchanged to the parser's SendCmd, the same value every
                 // command wrapper in this library uses.
-                return LORRATIX2.SendCmd(47);
+                return LORRATIX2.SendCmd((int)TXPAK_CMD.NEWCMD);
             }
 
             return false;

@@ -19,7 +19,7 @@ namespace SyraVio
             {
                 LORRATIX2.NEWCMD_answer = "";
                 LORRATIX2.NEWCMD_CMD = "SETAPN=?";
-                return LORRATIX2.SendCmd(47);
+                return LORRATIX2.SendCmd((int)TXPAK_CMD.NEWCMD);
             }
             else
                 return false;

@@ -24,7 +24,7 @@ namespace SyraVio
                 // The "=?" suffix asks the unit for its current values; the answer is stored on
                 // LORRATIX2 by the parser, not returned here.
                 LORRATIX2.NEWCMD_CMD = "VEAX=?";
-                return LORRATIX2.SendCmd(47);
+                return LORRATIX2.SendCmd((int)TXPAK_CMD.NEWCMD);
             }
             else
                 return false;

@@ -33,7 +33,7 @@ namespace SyraVio
                 // appends " " with no data.
                 LORRATIX2.NEWCMD_CMD = "TBUSCMD=" + deviceAddress + " " + commandID + (dataBytes != "" ? " " + dataBytes : "");
 
-                return LORRATIX2.SendCmd(47);
+                return LORRATIX2.SendCmd((int)TXPAK_CMD.NEWCMD);
             }
 
             return false;

@@ -29,7 +29,7 @@ namespace SyraVio
 
                 LORRATIX2.NEWCMD_CMD = "TBUSFWVER=" + deviceAddress;
 
-                return LORRATIX2.SendCmd(47);
+                return LORRATIX2.SendCmd((int)TXPAK_CMD.NEWCMD);
             }
 
             return false;

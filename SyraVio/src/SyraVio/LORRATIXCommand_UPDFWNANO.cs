@@ -34,7 +34,7 @@ namespace SyraVio
                 // applied.
                 LORRATIX2.NEWCMD_CMD = "UPDFWNANO=" + fileNameUpdate;
 
-                return LORRATIX2.SendCmd(47);
+                return LORRATIX2.SendCmd((int)TXPAK_CMD.NEWCMD);
             }
 
             return false;

@@ -717,7 +717,7 @@ namespace GarreLor.Plugins
 
                 case StateMachineStatusEnum.FactoryPlusBTGetCFGParameter:
                     // execute command
-                    object[] inputGetCFGParameterPlusBT = new object[] { 0x41 };
+                    object[] inputGetCFGParameterPlusBT = new object[] { (int)SyraVio.CFG_PARAMETERS.DIAGNOSIS_AND_INTERFACE };
                     Command_GETCFG(inputGetCFGParameterPlusBT, out outputParameters);
 
                     // new status
@@ -900,7 +900,7 @@ namespace GarreLor.Plugins
 
                 case StateMachineStatusEnum.LoadTemplateConfigurationGetCFGParameter:
                     // execute command
-                    object[] inputGetCFGParameter = new object[] {0x41};
+                    object[] inputGetCFGParameter = new object[] { (int)SyraVio.CFG_PARAMETERS.DIAGNOSIS_AND_INTERFACE };
                     Command_GETCFG(inputGetCFGParameter, out outputParameters);
 
                     // new status
@@ -1071,7 +1071,7 @@ namespace GarreLor.Plugins
 
                 case StateMachineStatusEnum.FactoryDefaultGetCFGParameter:
                     // execute command
-                    object[] inputGetCFGParameter2 = new object[] {0x41};
+                    object[] inputGetCFGParameter2 = new object[] { (int)SyraVio.CFG_PARAMETERS.DIAGNOSIS_AND_INTERFACE };
                     Command_GETCFG(inputGetCFGParameter2, out outputParameters);
 
                     // new status
@@ -2390,7 +2390,7 @@ namespace GarreLor.Plugins
 
                 case StateMachineStatusEnum.TestDiagnosisGetCFGParameter:
                     // execute command
-                    object[] inputGetCFGParameterDiagnosis = new object[] { 0x41};
+                    object[] inputGetCFGParameterDiagnosis = new object[] { (int)SyraVio.CFG_PARAMETERS.DIAGNOSIS_AND_INTERFACE };
                     Command_GETCFG(inputGetCFGParameterDiagnosis, out outputParameters);
 
                     // new status
@@ -3090,7 +3090,7 @@ namespace GarreLor.Plugins
                         if (strVersionTestKit.CompareTo("2.0.01.07c") > 0)
                         {
                             // request status diag
-                            inputKitCommand[0] = 0x41;
+                            inputKitCommand[0] = (int)SyraVio.CFG_PARAMETERS.DIAGNOSIS_AND_INTERFACE;
                             Command_GETCFG(inputKitCommand, out outputParameters);
                             if ((bool)outputParameters[0] == true)
                             {
