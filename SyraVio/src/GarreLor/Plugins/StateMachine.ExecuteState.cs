@@ -39,7 +39,7 @@ namespace GarreLor.Plugins
                     break;
                 
 				case StateMachineStatusEnum.ConnectToDeviceOK:
-					pluginManager.Log(Common.GetCurrentMethodName(), "device connected", 4);
+					pluginManager.Log(Common.GetCurrentMethodName(), "device connected", (int)LogTypeEnum.Debug);
                     pluginManager.Notify(pluginID, InfoTypeEnum.ConnectToDeviceOK, null, out outputParameters);
 
                     // new status
@@ -50,7 +50,7 @@ namespace GarreLor.Plugins
                     // The connect error details are read from slots 1 and 2 of the command output,
                     // which must be present when connecting fails.
                     object[] inputParameters = new object[] { action.OutputParameters[1], action.OutputParameters[2] };
-                    pluginManager.Log(Common.GetCurrentMethodName(), "ERROR connecting to device", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "ERROR connecting to device", (int)LogTypeEnum.Debug);
                     pluginManager.Notify(pluginID, InfoTypeEnum.ConnectToDeviceERROR, inputParameters, out outputParameters);
 
                     // new status
@@ -68,7 +68,7 @@ namespace GarreLor.Plugins
                     break;
                 
 				case StateMachineStatusEnum.DisconnectFromDeviceOK:
-					pluginManager.Log(Common.GetCurrentMethodName(), "device disconnected", 4);
+					pluginManager.Log(Common.GetCurrentMethodName(), "device disconnected", (int)LogTypeEnum.Debug);
                     pluginManager.Notify(pluginID, InfoTypeEnum.DisconnectFromDeviceOK, null, out outputParameters);
 
                     // new status
@@ -76,7 +76,7 @@ namespace GarreLor.Plugins
                     break;
 
                 case StateMachineStatusEnum.DisconnectFromDeviceERROR:
-					pluginManager.Log(Common.GetCurrentMethodName(), "ERROR disconnecting from device", 4);
+					pluginManager.Log(Common.GetCurrentMethodName(), "ERROR disconnecting from device", (int)LogTypeEnum.Debug);
                     pluginManager.Notify(pluginID, InfoTypeEnum.DisconnectFromDeviceERROR, null, out outputParameters);
 
                     // new status
@@ -111,14 +111,14 @@ namespace GarreLor.Plugins
                         }
                         catch
                         {
-                            AccelerometerError = 1;
+                            AccelerometerError = (int)AccelerometerErrorEnum.ReadAccelerometer;
 
                             SetNewState(StateMachineStatusEnum.GetAccelerometerInfoERROR);
                         };
                     }
                     else
                     {
-						AccelerometerError = 1;
+						AccelerometerError = (int)AccelerometerErrorEnum.ReadAccelerometer;
 
                         SetNewState(StateMachineStatusEnum.GetAccelerometerInfoERROR);
                     }
@@ -139,7 +139,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-						AccelerometerError = 2;
+						AccelerometerError = (int)AccelerometerErrorEnum.SetInvalidAxis;
 
                         SetNewState(StateMachineStatusEnum.GetAccelerometerInfoERROR);
                     }
@@ -148,7 +148,7 @@ namespace GarreLor.Plugins
                 case StateMachineStatusEnum.GetAccelerometerInfoERROR:
 					// Notify
 					object[] inputParametersAccelerometerERROR = new object[] { AccelerometerError };
-					pluginManager.Log(Common.GetCurrentMethodName(), "ERROR request info from accelerometer", 4);
+					pluginManager.Log(Common.GetCurrentMethodName(), "ERROR request info from accelerometer", (int)LogTypeEnum.Debug);
 					pluginManager.Notify(pluginID, InfoTypeEnum.GetAccelerometerInfoERROR, inputParametersAccelerometerERROR, out outputParameters);
 
                     // new status
@@ -165,7 +165,7 @@ namespace GarreLor.Plugins
                     string strInvalidAxis = Convert.ToString((int)action.OutputParameters[3]);
 
 					// Notify
-                    pluginManager.Log(Common.GetCurrentMethodName(), "SUCCESS request info from accelerometer : Gx=" + strGx + " Gy=" + strGy + " Gz=" + strGz + " Invalid axis=" + strInvalidAxis , 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "SUCCESS request info from accelerometer : Gx=" + strGx + " Gy=" + strGy + " Gz=" + strGz + " Invalid axis=" + strInvalidAxis , (int)LogTypeEnum.Debug);
 					pluginManager.Notify(pluginID, InfoTypeEnum.GetAccelerometerInfoOK, action.OutputParameters, out outputParameters);
 
                     // new status
@@ -230,7 +230,7 @@ namespace GarreLor.Plugins
                     break;
 
                 case StateMachineStatusEnum.GetDeviceInfoSNERROR:
-                    DeviceInfoError = 1;
+                    DeviceInfoError = (int)DeviceInfoErrorEnum.ReadSN;
 
                     SetNewState(StateMachineStatusEnum.GetDeviceInfoERROR);
                     break;
@@ -257,7 +257,7 @@ namespace GarreLor.Plugins
                     break;
 
                 case StateMachineStatusEnum.GetDeviceInfoVerERROR:
-                    DeviceInfoError = 2;
+                    DeviceInfoError = (int)DeviceInfoErrorEnum.ReadVersion;
 
                     SetNewState(StateMachineStatusEnum.GetDeviceInfoERROR);
                     break;
@@ -280,14 +280,14 @@ namespace GarreLor.Plugins
                         }
                         catch
                         {
-                            DeviceInfoError = 3;
+                            DeviceInfoError = (int)DeviceInfoErrorEnum.ReadAccelerometer;
 
                             SetNewState(StateMachineStatusEnum.GetDeviceInfoAccelerometerERROR);
                         };
                     }
                     else
                     {
-                        DeviceInfoError = 3;
+                        DeviceInfoError = (int)DeviceInfoErrorEnum.ReadAccelerometer;
 
                         SetNewState(StateMachineStatusEnum.GetDeviceInfoAccelerometerERROR);
                     }
@@ -306,7 +306,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        DeviceInfoError = 4;
+                        DeviceInfoError = (int)DeviceInfoErrorEnum.SetInvalidAxis;
 
                         SetNewState(StateMachineStatusEnum.GetDeviceInfoAccelerometerERROR);
                     }
@@ -334,7 +334,7 @@ namespace GarreLor.Plugins
                     string strDeviceInvalidAxis = Convert.ToString((int)action.OutputParameters[6]);
 
                     // Notify
-                    pluginManager.Log(Common.GetCurrentMethodName(), "SUCCESS request info from device: SN=" + strSN + " Ver=" + strVersion + " OS=" + strOS + " Gx=" + strDeviceGx + " Gy=" + strDeviceGy + " Gz=" + strDeviceGz + " Invalid axis=" + strDeviceInvalidAxis, 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "SUCCESS request info from device: SN=" + strSN + " Ver=" + strVersion + " OS=" + strOS + " Gx=" + strDeviceGx + " Gy=" + strDeviceGy + " Gz=" + strDeviceGz + " Invalid axis=" + strDeviceInvalidAxis, (int)LogTypeEnum.Debug);
                     pluginManager.Notify(pluginID, InfoTypeEnum.GetDeviceInfoOK, action.OutputParameters, out outputParameters);
 
                     // new status
@@ -344,7 +344,7 @@ namespace GarreLor.Plugins
                 case StateMachineStatusEnum.GetDeviceInfoERROR:
                     // Notify
                     object[] inputParametersERROR3 = new object[] { DeviceInfoError };
-                    pluginManager.Log(Common.GetCurrentMethodName(), "ERROR request info from device", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "ERROR request info from device", (int)LogTypeEnum.Debug);
                     pluginManager.Notify(pluginID, InfoTypeEnum.GetDeviceInfoERROR, inputParametersERROR3, out outputParameters);
 
                     // new status
@@ -393,7 +393,7 @@ namespace GarreLor.Plugins
                 case StateMachineStatusEnum.ReceiveFileFromDeviceOK:
                     // update UI
                     object[] inputParametersOK = new object[1];
-                    pluginManager.Log(Common.GetCurrentMethodName(), "file " + (string)action.InputParameters[(int)action.OutputParameters[1]] + " received", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "file " + (string)action.InputParameters[(int)action.OutputParameters[1]] + " received", (int)LogTypeEnum.Debug);
                     inputParametersOK[0] = action.InputParameters[(int)action.OutputParameters[1]];
                     pluginManager.Notify(pluginID, InfoTypeEnum.ReceiveFileFromDeviceOK, inputParametersOK, out outputParameters);
 
@@ -415,7 +415,7 @@ namespace GarreLor.Plugins
                 case StateMachineStatusEnum.ReceiveFileFromDeviceERROR:
                     // update UI
                     object[] inputParametersERROR = new object[1];
-                    pluginManager.Log(Common.GetCurrentMethodName(), "file " + (string)action.InputParameters[(int)action.OutputParameters[1]] + " not received", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "file " + (string)action.InputParameters[(int)action.OutputParameters[1]] + " not received", (int)LogTypeEnum.Debug);
                     inputParametersERROR[0] = action.InputParameters[(int)action.OutputParameters[1]];
                     pluginManager.Notify(pluginID, InfoTypeEnum.ReceiveFileFromDeviceERROR, inputParametersERROR, out outputParameters);
 
@@ -429,7 +429,7 @@ namespace GarreLor.Plugins
                     // extract local file names from structure
                     for (int iFileName = 0; iFileName < action.InputParameters.Length / 2; iFileName++)
                         inputParametersOKFiles[iFileName] = action.InputParameters[2 * iFileName];
-                    pluginManager.Log(Common.GetCurrentMethodName(), "N. " + inputParametersOKFiles.Length.ToString() + " file received", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "N. " + inputParametersOKFiles.Length.ToString() + " file received", (int)LogTypeEnum.Debug);
 					pluginManager.Notify(pluginID, InfoTypeEnum.ReceiveFilesFromDeviceOK, inputParametersOKFiles, out outputParameters);
 
                     // new status
@@ -442,7 +442,7 @@ namespace GarreLor.Plugins
                     // extract local file names from structure
                     for (int iFileName = 0; iFileName < action.InputParameters.Length / 2; iFileName++)
                         inputParametersERRORFiles[iFileName] = action.InputParameters[2 * iFileName];
-                    pluginManager.Log(Common.GetCurrentMethodName(), "N. " + inputParametersERRORFiles.Length.ToString() + " file not received", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "N. " + inputParametersERRORFiles.Length.ToString() + " file not received", (int)LogTypeEnum.Debug);
 					pluginManager.Notify(pluginID, InfoTypeEnum.ReceiveFilesFromDeviceERROR, inputParametersERRORFiles, out outputParameters);
 
                     // new status
@@ -496,7 +496,7 @@ namespace GarreLor.Plugins
                 case StateMachineStatusEnum.SendFileToDeviceOK:
                     // update UI
                     object[] inputParametersOKUpload = new object[1];
-                    pluginManager.Log(Common.GetCurrentMethodName(), "file " + (string)action.InputParameters[(int)action.OutputParameters[1]] + " sent", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "file " + (string)action.InputParameters[(int)action.OutputParameters[1]] + " sent", (int)LogTypeEnum.Debug);
                     inputParametersOKUpload[0] = action.InputParameters[(int)action.OutputParameters[1]];
                     pluginManager.Notify(pluginID, InfoTypeEnum.SendFileToDeviceOK, inputParametersOKUpload, out outputParameters);
 
@@ -514,7 +514,7 @@ namespace GarreLor.Plugins
                 case StateMachineStatusEnum.SendFileToDeviceERROR:
                     // update UI
                     object[] inputParametersERRORUpload = new object[1];
-                    pluginManager.Log(Common.GetCurrentMethodName(), "file " + (string)action.InputParameters[(int)action.OutputParameters[1]] + " not sent", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "file " + (string)action.InputParameters[(int)action.OutputParameters[1]] + " not sent", (int)LogTypeEnum.Debug);
                     inputParametersERRORUpload[0] = action.InputParameters[(int)action.OutputParameters[1]];
                     pluginManager.Notify(pluginID, InfoTypeEnum.SendFileToDeviceERROR, inputParametersERRORUpload, out outputParameters);
 
@@ -527,7 +527,7 @@ namespace GarreLor.Plugins
                     object[] inputParametersOKUploadFiles = new object[action.InputParameters.Length];
                     for (int iFileName = 0; iFileName < action.InputParameters.Length; iFileName++)
                         inputParametersOKUploadFiles[iFileName] = action.InputParameters[iFileName];
-                    pluginManager.Log(Common.GetCurrentMethodName(), "N. " + action.InputParameters.Length.ToString() + " file sent", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "N. " + action.InputParameters.Length.ToString() + " file sent", (int)LogTypeEnum.Debug);
                     pluginManager.Notify(pluginID, InfoTypeEnum.SendFilesToDeviceOK, inputParametersOKUploadFiles, out outputParameters);
 
                     // new status
@@ -539,7 +539,7 @@ namespace GarreLor.Plugins
                     object[] inputParametersERRORUploadFiles = new object[action.InputParameters.Length];
                     for (int iFileName = 0; iFileName < action.InputParameters.Length; iFileName++)
                         inputParametersERRORUploadFiles[iFileName] = action.InputParameters[iFileName];
-                    pluginManager.Log(Common.GetCurrentMethodName(), "N. " + action.InputParameters.Length.ToString() + " file not sent", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "N. " + action.InputParameters.Length.ToString() + " file not sent", (int)LogTypeEnum.Debug);
                     pluginManager.Notify(pluginID, InfoTypeEnum.SendFilesToDeviceERROR, inputParametersERRORUploadFiles, out outputParameters);
 
                     // new status
@@ -590,7 +590,7 @@ namespace GarreLor.Plugins
                 case StateMachineStatusEnum.LoadConfigurationSendFileToDeviceOK:
                     // update UI
                     object[] inputParametersOKSendFile = new object[1];
-                    pluginManager.Log(Common.GetCurrentMethodName(), "file " + (string)action.InputParameters[(int)action.OutputParameters[1]] + " sent", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "file " + (string)action.InputParameters[(int)action.OutputParameters[1]] + " sent", (int)LogTypeEnum.Debug);
                     inputParametersOKSendFile[0] = action.InputParameters[(int)action.OutputParameters[1]];
                     pluginManager.Notify(pluginID, InfoTypeEnum.SendFileToDeviceOK, inputParametersOKSendFile, out outputParameters);
 
@@ -608,7 +608,7 @@ namespace GarreLor.Plugins
                 case StateMachineStatusEnum.LoadConfigurationSendFileToDeviceERROR:
                     // update UI
                     object[] inputParametersERRORSendFile = new object[1];
-                    pluginManager.Log(Common.GetCurrentMethodName(), "file " + (string)action.InputParameters[(int)action.OutputParameters[1]] + " not sent", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "file " + (string)action.InputParameters[(int)action.OutputParameters[1]] + " not sent", (int)LogTypeEnum.Debug);
                     inputParametersERRORSendFile[0] = action.InputParameters[(int)action.OutputParameters[1]];
                     pluginManager.Notify(pluginID, InfoTypeEnum.SendFileToDeviceERROR, inputParametersERRORSendFile, out outputParameters);
 
@@ -633,7 +633,7 @@ namespace GarreLor.Plugins
 
                 case StateMachineStatusEnum.LoadConfigurationOK:
                     // update UI
-                    pluginManager.Log(Common.GetCurrentMethodName(), "N. " + action.InputParameters.Length.ToString() + " file sent", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "N. " + action.InputParameters.Length.ToString() + " file sent", (int)LogTypeEnum.Debug);
                     pluginManager.Notify(pluginID, InfoTypeEnum.LoadConfigurationOK, null, out outputParameters);
 
                     // new status
@@ -642,7 +642,7 @@ namespace GarreLor.Plugins
 
                 case StateMachineStatusEnum.LoadConfigurationERROR:
                     // update UI
-                    pluginManager.Log(Common.GetCurrentMethodName(), "N. " + action.InputParameters.Length.ToString() + " file not sent", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "N. " + action.InputParameters.Length.ToString() + " file not sent", (int)LogTypeEnum.Debug);
                     pluginManager.Notify(pluginID, InfoTypeEnum.LoadConfigurationError, null, out outputParameters);
 
                     // new status
@@ -835,7 +835,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        LoadTemplateConfigError = 1;
+                        LoadTemplateConfigError = (int)LoadTemplateConfigErrorEnum.CreateCFG;
 
                         SetNewState(StateMachineStatusEnum.LoadTemplateConfigurationERROR);
                     }
@@ -859,7 +859,7 @@ namespace GarreLor.Plugins
 
                 case StateMachineStatusEnum.LoadTemplateConfigurationSendFileToDeviceOK:
                     // update UI
-                    pluginManager.Log(Common.GetCurrentMethodName(), "file TMDE.CFG sent", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "file TMDE.CFG sent", (int)LogTypeEnum.Debug);
                     object[] inputParametersOKSendFile22 = new object[] { @"\\.\TMDE.CFG" };
                     pluginManager.Notify(pluginID, InfoTypeEnum.SendFileToDeviceOK, inputParametersOKSendFile22, out outputParameters);
 
@@ -868,11 +868,11 @@ namespace GarreLor.Plugins
 
                 case StateMachineStatusEnum.LoadTemplateConfigurationSendFileToDeviceERROR:
                     // update UI
-                    pluginManager.Log(Common.GetCurrentMethodName(), "file TMDE.CFG not sent", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "file TMDE.CFG not sent", (int)LogTypeEnum.Debug);
                     object[] inputParametersERRORSendFile2 = new object[] { @"\\.\TMDE.CFG" };
                     pluginManager.Notify(pluginID, InfoTypeEnum.SendFileToDeviceERROR, inputParametersERRORSendFile2, out outputParameters);
 
-                    LoadTemplateConfigError = 2;
+                    LoadTemplateConfigError = (int)LoadTemplateConfigErrorEnum.SendCFGFile;
 
                     SetNewState(StateMachineStatusEnum.LoadTemplateConfigurationERROR);
                     break;
@@ -892,7 +892,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        LoadTemplateConfigError = 3;
+                        LoadTemplateConfigError = (int)LoadTemplateConfigErrorEnum.GetLORRATIX2FwVersion;
 
                         SetNewState(StateMachineStatusEnum.LoadTemplateConfigurationERROR);
                     }
@@ -914,7 +914,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        LoadTemplateConfigError = 4;
+                        LoadTemplateConfigError = (int)LoadTemplateConfigErrorEnum.GetCFGParameter;
 
                         SetNewState(StateMachineStatusEnum.LoadTemplateConfigurationERROR);
                     }
@@ -934,7 +934,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        LoadTemplateConfigError = 5;
+                        LoadTemplateConfigError = (int)LoadTemplateConfigErrorEnum.EnableDiagCMD;
 
                         SetNewState(StateMachineStatusEnum.LoadTemplateConfigurationERROR);
                     }
@@ -950,7 +950,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        LoadTemplateConfigError = 6;
+                        LoadTemplateConfigError = (int)LoadTemplateConfigErrorEnum.StopDiag;
 
                         SetNewState(StateMachineStatusEnum.LoadTemplateConfigurationERROR);
                     }
@@ -970,7 +970,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        LoadTemplateConfigError = 8;
+                        LoadTemplateConfigError = (int)LoadTemplateConfigErrorEnum.GetDateTime;
 
                         SetNewState(StateMachineStatusEnum.LoadTemplateConfigurationERROR);
                     }
@@ -987,7 +987,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        LoadTemplateConfigError = 7;
+                        LoadTemplateConfigError = (int)LoadTemplateConfigErrorEnum.LoadCFGFile;
 
                         SetNewState(StateMachineStatusEnum.LoadTemplateConfigurationERROR);
                     }
@@ -1063,7 +1063,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        FactoryDefaultError = 1;
+                        FactoryDefaultError = (int)FactoryDefaultErrorEnum.GetLORRATIX2FwVersion;
 
                         SetNewState(StateMachineStatusEnum.FactoryDefaultFinishedWithErrors);
                     }
@@ -1085,7 +1085,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        FactoryDefaultError = 2;
+                        FactoryDefaultError = (int)FactoryDefaultErrorEnum.GetCFGParameter;
 
                         SetNewState(StateMachineStatusEnum.FactoryDefaultFinishedWithErrors);
                     }
@@ -1105,7 +1105,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        FactoryDefaultError = 3;
+                        FactoryDefaultError = (int)FactoryDefaultErrorEnum.EnableDiagCMD;
 
                         SetNewState(StateMachineStatusEnum.FactoryDefaultFinishedWithErrors);
                     }
@@ -1124,7 +1124,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        FactoryDefaultError = 4;
+                        FactoryDefaultError = (int)FactoryDefaultErrorEnum.StopDiagDef;
 
                         SetNewState(StateMachineStatusEnum.FactoryDefaultFinishedWithErrors);
                     }
@@ -1146,7 +1146,7 @@ namespace GarreLor.Plugins
                         }
                         else
                         {
-                            FactoryDefaultError = 5;
+                            FactoryDefaultError = (int)FactoryDefaultErrorEnum.ClearFileSystemDef;
 
                             SetNewState(StateMachineStatusEnum.FactoryDefaultFinishedWithErrors);
                         }
@@ -1164,7 +1164,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        FactoryDefaultError = 6;
+                        FactoryDefaultError = (int)FactoryDefaultErrorEnum.CreateCFGDef;
 
                         SetNewState(StateMachineStatusEnum.FactoryDefaultFinishedWithErrors);
                     }
@@ -1187,7 +1187,7 @@ namespace GarreLor.Plugins
                     break;
 
                 case StateMachineStatusEnum.FactoryDefaultSendFileCFGToDeviceERROR:
-                    FactoryDefaultError = 7;
+                    FactoryDefaultError = (int)FactoryDefaultErrorEnum.SendCFGFileDef;
 
                     SetNewState(StateMachineStatusEnum.FactoryDefaultFinishedWithErrors);
                     break;
@@ -1206,7 +1206,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        FactoryDefaultError = 8;
+                        FactoryDefaultError = (int)FactoryDefaultErrorEnum.LoadCFGDef;
 
                         SetNewState(StateMachineStatusEnum.FactoryDefaultFinishedWithErrors);
                     }
@@ -1363,7 +1363,7 @@ namespace GarreLor.Plugins
                     DialogResultEnum userSelectPlugAntenna = (DialogResultEnum)action.InputParameters[0];
 
                     // Info to log file
-                    pluginManager.Log(Common.GetCurrentMethodName(), "user selection: " + userSelectPlugAntenna.ToString(), 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "user selection: " + userSelectPlugAntenna.ToString(), (int)LogTypeEnum.Debug);
 
                     // AbortedByCode is handled like Yes, so a dialog closed by the program lets
                     // the test go on.
@@ -1432,7 +1432,7 @@ namespace GarreLor.Plugins
                     DialogResultEnum userSelectPlugAntenna2 = (DialogResultEnum)action.InputParameters[0];
 
                     // Info to log file
-                    pluginManager.Log(Common.GetCurrentMethodName(), "user selection: " + userSelectPlugAntenna2.ToString(), 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "user selection: " + userSelectPlugAntenna2.ToString(), (int)LogTypeEnum.Debug);
 
                     if (userSelectPlugAntenna2 == DialogResultEnum.FirstButton || userSelectPlugAntenna2 == DialogResultEnum.AbortedByCode)   // Sim Yes
                     {
@@ -1492,7 +1492,7 @@ namespace GarreLor.Plugins
                     DialogResultEnum userSelectPlugAntenna3 = (DialogResultEnum)action.InputParameters[0];
 
                     // Info to log file
-                    pluginManager.Log(Common.GetCurrentMethodName(), "user selection: " + userSelectPlugAntenna3.ToString(), 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "user selection: " + userSelectPlugAntenna3.ToString(), (int)LogTypeEnum.Debug);
 
                     if (userSelectPlugAntenna3 == DialogResultEnum.FirstButton || userSelectPlugAntenna3 == DialogResultEnum.AbortedByCode)   // Sim Yes
                     {
@@ -1606,7 +1606,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        GPSError = 2;
+                        GPSError = (int)GPSErrorEnum.ProdStart;
                         SetNewState(StateMachineStatusEnum.TestUnitGPS3DFixERROR);
                     }
                     break;
@@ -1623,7 +1623,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        GPSError = 3;
+                        GPSError = (int)GPSErrorEnum.ResetGPSModule;
                         SetNewState(StateMachineStatusEnum.TestUnitGPS3DFixERROR);
                     }
                     break;
@@ -1638,7 +1638,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        GPSError = 4;
+                        GPSError = (int)GPSErrorEnum.ProdExit;
                         SetNewState(StateMachineStatusEnum.TestUnitGPS3DFixERROR);
                     }
                     break;
@@ -1656,7 +1656,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        GPSError = 5;             
+                        GPSError = (int)GPSErrorEnum.EnableExtGPSLog;             
                         SetNewState(StateMachineStatusEnum.TestUnitGPS3DFixERROR);
                     }
                     break;
@@ -1677,7 +1677,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        GPSError = 1;
+                        GPSError = (int)GPSErrorEnum.Timeout;
                         
                         // attempt GPS module restart
                         countGPSFix++;
@@ -1720,7 +1720,7 @@ namespace GarreLor.Plugins
                     DialogResultEnum userSelectTimeout = (DialogResultEnum)action.InputParameters[0];
 
                     // Info to log file
-                    pluginManager.Log(Common.GetCurrentMethodName(), "user selection: " + userSelectTimeout.ToString(), 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "user selection: " + userSelectTimeout.ToString(), (int)LogTypeEnum.Debug);
 
                     if (userSelectTimeout == DialogResultEnum.FirstButton || userSelectTimeout == DialogResultEnum.AbortedByCode)   // Retry
                     {
@@ -1898,7 +1898,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        GPRSError = 2;
+                        GPRSError = (int)GPRSErrorEnum.RIMEI;
                         SetNewState(StateMachineStatusEnum.TestUnitGPRSFinishedWithErrors);
                     }
                     break;
@@ -1922,7 +1922,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        GPRSError = 3;
+                        GPRSError = (int)GPRSErrorEnum.CCID;
                         SetNewState(StateMachineStatusEnum.TestUnitGPRSFinishedWithErrors);
                     }
                     break;
@@ -1993,7 +1993,7 @@ namespace GarreLor.Plugins
                     if (testGPRSSpan2.TotalSeconds > TIMEOUT_TEST_GPRS)
                     {
                         // GPRS to fail
-                        GPRSError = 1;
+                        GPRSError = (int)GPRSErrorEnum.Timeout;
                         SetNewState(StateMachineStatusEnum.TestUnitGPRSFinishedWithErrors);
                     }
                     else
@@ -2143,7 +2143,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        DiagnosisError = 0;
+                        DiagnosisError = (int)DiagnosisErrorEnum.CreateSistemiList;
 
                         SetNewState(StateMachineStatusEnum.TestDiagnosisFinishedWithErrors);
                     }
@@ -2182,7 +2182,7 @@ namespace GarreLor.Plugins
 
                 case StateMachineStatusEnum.TestDiagnosisSendFileLSTToDeviceOK:
                     // update UI
-                    pluginManager.Log(Common.GetCurrentMethodName(), "file SISTEMI.LST sent", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "file SISTEMI.LST sent", (int)LogTypeEnum.Debug);
                     object[] inputParametersOKSendFile23 = new object[] { @"\\.\SISTEMI.LST" };
                     pluginManager.Notify(pluginID, InfoTypeEnum.SendFileToDeviceOK, inputParametersOKSendFile23, out outputParameters);               
 
@@ -2191,7 +2191,7 @@ namespace GarreLor.Plugins
 
                 case StateMachineStatusEnum.TestDiagnosisSendFileLSTToDeviceERROR:
                     // update UI
-                    pluginManager.Log(Common.GetCurrentMethodName(), "file SISTEMI.LST not sent", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "file SISTEMI.LST not sent", (int)LogTypeEnum.Debug);
                     object[] inputParametersERRORSendFile23 = new object[] { @"\\.\SISTEMI.LST" };
                     pluginManager.Notify(pluginID, InfoTypeEnum.SendFileToDeviceERROR, inputParametersERRORSendFile23, out outputParameters);
 
@@ -2244,7 +2244,7 @@ namespace GarreLor.Plugins
                 case StateMachineStatusEnum.TestDiagnosisSendSistemiFileToDeviceOK:
                     // update UI
                     object[] inputParametersOKSistemi = new object[1];
-                    pluginManager.Log(Common.GetCurrentMethodName(), "file " + (string)InputParametersSendSistemi[(int)action.OutputParameters[1]] + " sent", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "file " + (string)InputParametersSendSistemi[(int)action.OutputParameters[1]] + " sent", (int)LogTypeEnum.Debug);
                     inputParametersOKSistemi[0] = InputParametersSendSistemi[(int)action.OutputParameters[1]];
                     pluginManager.Notify(pluginID, InfoTypeEnum.SendFileToDeviceOK, inputParametersOKSistemi, out outputParameters);
 
@@ -2266,7 +2266,7 @@ namespace GarreLor.Plugins
                 case StateMachineStatusEnum.TestDiagnosisSendSistemiFileToDeviceERROR:
                     // update UI
                     object[] inputParametersERRORSistemi = new object[1];
-                    pluginManager.Log(Common.GetCurrentMethodName(), "file " + (string)InputParametersSendSistemi[(int)action.OutputParameters[1]] + " not sent", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "file " + (string)InputParametersSendSistemi[(int)action.OutputParameters[1]] + " not sent", (int)LogTypeEnum.Debug);
                     inputParametersERRORSistemi[0] = InputParametersSendSistemi[(int)action.OutputParameters[1]];
                     pluginManager.Notify(pluginID, InfoTypeEnum.SendFileToDeviceERROR, inputParametersERRORSistemi, out outputParameters);
 
@@ -2280,7 +2280,7 @@ namespace GarreLor.Plugins
                     inputParametersOKSistemiFiles[0] = "SISTEMI.LST";
                     for (int isistema = 0; isistema < InputParametersSendSistemi.Length; isistema++)
                         inputParametersOKSistemiFiles[isistema + 1] = InputParametersSendSistemi[isistema];
-                    pluginManager.Log(Common.GetCurrentMethodName(), "N. " + inputParametersOKSistemiFiles.Length.ToString() + " file sent", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "N. " + inputParametersOKSistemiFiles.Length.ToString() + " file sent", (int)LogTypeEnum.Debug);
                     pluginManager.Notify(pluginID, InfoTypeEnum.SendFilesToDeviceOK, inputParametersOKSistemiFiles, out outputParameters);
 
                     // ready to send TMDE.CFG file
@@ -2296,11 +2296,11 @@ namespace GarreLor.Plugins
                     inputParametersERRORSistemiFiles[0] = "SISTEMI.LST";
                     for (int isistema = 0; isistema < InputParametersSendSistemi.Length; isistema++)
                         inputParametersERRORSistemiFiles[isistema + 1] = InputParametersSendSistemi[isistema];
-                    pluginManager.Log(Common.GetCurrentMethodName(), "N. " + inputParametersERRORSistemiFiles.Length.ToString() + " file not sent", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "N. " + inputParametersERRORSistemiFiles.Length.ToString() + " file not sent", (int)LogTypeEnum.Debug);
                     pluginManager.Notify(pluginID, InfoTypeEnum.SendFilesToDeviceERROR, inputParametersERRORSistemiFiles, out outputParameters);
 
                     // new status
-                    DiagnosisError = 1;
+                    DiagnosisError = (int)DiagnosisErrorEnum.SendDiagnosisFiles;
                     SetNewState(StateMachineStatusEnum.TestDiagnosisFinishedWithErrors);
 
                     // Restore param readFileMaxDelay Set Timeout READ_FILE to 3 sec
@@ -2324,7 +2324,7 @@ namespace GarreLor.Plugins
                     bool bUserSelectionPlugLORRATIXNano = (bool)action.InputParameters[0];
 
                     // Info to log file
-                    pluginManager.Log(Common.GetCurrentMethodName(), "user selection: " + bUserSelectionPlugLORRATIXNano.ToString(), 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "user selection: " + bUserSelectionPlugLORRATIXNano.ToString(), (int)LogTypeEnum.Debug);
 
                     if (bUserSelectionPlugLORRATIXNano == true)   // Sim Yes
                     {
@@ -2349,7 +2349,7 @@ namespace GarreLor.Plugins
                     object[] inputParameterSendUserAbort = new object[] { };
                     pluginManager.Notify(pluginID, InfoTypeEnum.DiagnosisStartPlugLORRATIXNanoUserAbort, null, out inputParameterSendUserAbort);
 
-                    DiagnosisError = 2;
+                    DiagnosisError = (int)DiagnosisErrorEnum.AbortedFromUser;
 
                     SetNewState(StateMachineStatusEnum.TestDiagnosisFinishedWithErrors);
                     break;
@@ -2382,7 +2382,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        DiagnosisError = 3;
+                        DiagnosisError = (int)DiagnosisErrorEnum.GetLORRATIX2FwVersion;
 
                         SetNewState(StateMachineStatusEnum.TestDiagnosisStartConnectToLORRATIXNanoFinishedWithErrors);
                     }
@@ -2410,7 +2410,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        DiagnosisError = 4;
+                        DiagnosisError = (int)DiagnosisErrorEnum.GetCFGParameter;
                         SetNewState(StateMachineStatusEnum.TestDiagnosisStartConnectToLORRATIXNanoFinishedWithErrors);
                     }
                     break;
@@ -2428,7 +2428,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        DiagnosisError = 5;
+                        DiagnosisError = (int)DiagnosisErrorEnum.EnableDiagCMD;
 
                         SetNewState(StateMachineStatusEnum.TestDiagnosisStartConnectToLORRATIXNanoFinishedWithErrors);
                     }
@@ -2450,7 +2450,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        DiagnosisError = 7;
+                        DiagnosisError = (int)DiagnosisErrorEnum.CreateCFG;
 
                         SetNewState(StateMachineStatusEnum.TestDiagnosisStartConnectToLORRATIXNanoFinishedWithErrors);
                     }
@@ -2476,7 +2476,7 @@ namespace GarreLor.Plugins
                     break;
 
                 case StateMachineStatusEnum.TestDiagnosisSendFileCFGToDeviceERROR:
-                    DiagnosisError = 8;
+                    DiagnosisError = (int)DiagnosisErrorEnum.SendCFGFile;
 
                     SetNewState(StateMachineStatusEnum.TestDiagnosisStartConnectToLORRATIXNanoFinishedWithErrors);
                     break;
@@ -2506,7 +2506,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        DiagnosisError = 9;
+                        DiagnosisError = (int)DiagnosisErrorEnum.LoadCFG;
 
                         SetNewState(StateMachineStatusEnum.TestDiagnosisStartConnectToLORRATIXNanoFinishedWithErrors);
                     }
@@ -2525,7 +2525,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        DiagnosisError = 5;
+                        DiagnosisError = (int)DiagnosisErrorEnum.EnableDiagCMD;
 
                         SetNewState(StateMachineStatusEnum.TestDiagnosisStartConnectToLORRATIXNanoFinishedWithErrors);
                     }
@@ -2544,7 +2544,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        DiagnosisError = 10;
+                        DiagnosisError = (int)DiagnosisErrorEnum.StartDiag;
 
                         SetNewState(StateMachineStatusEnum.TestDiagnosisStartConnectToLORRATIXNanoFinishedWithErrors);
                     }
@@ -2565,7 +2565,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        DiagnosisError = 12;
+                        DiagnosisError = (int)DiagnosisErrorEnum.ConnectionTimeout;
 
                         SetNewState(StateMachineStatusEnum.TestDiagnosisStartConnectToLORRATIXNanoFinishedWithErrors);
                     }
@@ -2580,7 +2580,7 @@ namespace GarreLor.Plugins
                     if (testDiagnosisVerifyConnectionSpan.TotalSeconds > TIMEOUT_TEST_DIAG_CONNECTION)
                     {
                         // BT connection to fail
-                        DiagnosisError = 11;
+                        DiagnosisError = (int)DiagnosisErrorEnum.VerifyConnection;
                         SetNewState(StateMachineStatusEnum.TestDiagnosisStartConnectToLORRATIXNanoFinishedWithErrors);
                     }
                     else
@@ -2611,7 +2611,7 @@ namespace GarreLor.Plugins
                         // override at log level 5.
                         if (strLORRATIXNanoFwVersion.CompareTo(strMinLORRATIXNanoFwVersion) < 0)
                         {
-                            DiagnosisError = 14;
+                            DiagnosisError = (int)DiagnosisErrorEnum.LORRATIXNanoFwVersionOutOfDate;
                             SetNewState(StateMachineStatusEnum.TestDiagnosisStartConnectToLORRATIXNanoFinishedWithErrors);
                         }
                         else
@@ -2621,7 +2621,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        DiagnosisError = 13;
+                        DiagnosisError = (int)DiagnosisErrorEnum.GetLORRATIXNanoFwVersion;
 
                         SetNewState(StateMachineStatusEnum.TestDiagnosisStartConnectToLORRATIXNanoFinishedWithErrors);
                     }
@@ -2656,7 +2656,7 @@ namespace GarreLor.Plugins
 
                     // At log level 5, a nano firmware that is too old is accepted and diagnosis
                     // goes on. Any other error ends the diagnosis.
-                    if (DiagnosisError == 14 && logLevel == 5)
+                    if (DiagnosisError == (int)DiagnosisErrorEnum.LORRATIXNanoFwVersionOutOfDate && logLevel == 5)
                     {
                         SetNewState(StateMachineStatusEnum.TestDiagnosisStartConnectToLORRATIXNanoFinishedSuccessfully);
                     }
@@ -2705,7 +2705,7 @@ namespace GarreLor.Plugins
                 case StateMachineStatusEnum.TestDiagnosisCreateFileMAPOK:
                     // update UI
                     object[] inputParametersCreateMapFileOk = new object[] { InputDiagParameters.Sistemi[(int)action.OutputParameters[1]], (int)action.OutputParameters[1] + 1, InputDiagParameters.Sistemi.Count };
-                    pluginManager.Log(Common.GetCurrentMethodName(), "file MAP " + (string)InputParametersCreateMAPFiles[(int)action.OutputParameters[1]] + " created", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "file MAP " + (string)InputParametersCreateMAPFiles[(int)action.OutputParameters[1]] + " created", (int)LogTypeEnum.Debug);
                     pluginManager.Notify(pluginID, InfoTypeEnum.DiagnosisCreateFileMAPOK, inputParametersCreateMapFileOk, out outputParameters);
 
                     // set state end for this sistema
@@ -2718,7 +2718,7 @@ namespace GarreLor.Plugins
 
                     // update UI
                     object[] inputParametersCreateMapFileError = new object[] { InputDiagParameters.Sistemi[(int)action.OutputParameters[1]], (int)action.OutputParameters[1] + 1, InputDiagParameters.Sistemi.Count, DIAGDOMAPError };
-                    pluginManager.Log(Common.GetCurrentMethodName(), "file MAP" + (string)InputParametersCreateMAPFiles[(int)action.OutputParameters[1]] + " not created", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "file MAP" + (string)InputParametersCreateMAPFiles[(int)action.OutputParameters[1]] + " not created", (int)LogTypeEnum.Debug);
                     pluginManager.Notify(pluginID, InfoTypeEnum.DiagnosisCreateFileMAPERROR, inputParametersCreateMapFileError, out outputParameters);
 
                     // update input parameters for next state
@@ -2729,11 +2729,11 @@ namespace GarreLor.Plugins
                     if (DIAGDOMAPError == "-3" || DIAGDOMAPError == "-4" || DIAGDOMAPError == "-5")
                     {
                         if (DIAGDOMAPError == "-3")
-                            DiagnosisError = 15;
+                            DiagnosisError = (int)DiagnosisErrorEnum.CreateMAPFile;
                         if (DIAGDOMAPError == "-4")
-                            DiagnosisError = 12;
+                            DiagnosisError = (int)DiagnosisErrorEnum.ConnectionTimeout;
                         if (DIAGDOMAPError == "-5")
-                            DiagnosisError = 11;
+                            DiagnosisError = (int)DiagnosisErrorEnum.VerifyConnection;
 
                         // Abort last sistema because DOMAP for next created files will be aborted also
                         SetNewState(StateMachineStatusEnum.TestDiagnosisCreateMAPFilesFinishedWithErrors);
@@ -2880,7 +2880,7 @@ namespace GarreLor.Plugins
                     // Change MAP filename and remove version
                     string strMAPNameWithoutVersion1 = strMAPnameWithVersionSplit1[0].Substring(0, iPointToDeleteVersion1) + "_" + strMAPnameWithVersionSplit1[1] + "_" + strMAPnameWithVersionSplit1[2] + ".MAP";
 
-                    pluginManager.Log(Common.GetCurrentMethodName(), "file MAP" + strMAPNameWithoutVersion1 + " received", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "file MAP" + strMAPNameWithoutVersion1 + " received", (int)LogTypeEnum.Debug);
                     object[] inputParametersReceiveFile = new object[1];
                     inputParametersReceiveFile[0] = strMAPNameWithoutVersion1;
                     pluginManager.Notify(pluginID, InfoTypeEnum.ReceiveFileFromDeviceOK, inputParametersReceiveFile, out outputParameters);
@@ -2913,12 +2913,12 @@ namespace GarreLor.Plugins
                     // Change MAP filename and remove version
                     string strMAPNameWithoutVersion2 = strMAPnameWithVersionSplit2[0].Substring(0, iPointToDeleteVersion2) + "_" + strMAPnameWithVersionSplit2[1] + "_" + strMAPnameWithVersionSplit2[2] + ".MAP";
 
-                    pluginManager.Log(Common.GetCurrentMethodName(), "file MAP" + strMAPNameWithoutVersion2 + " not received", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "file MAP" + strMAPNameWithoutVersion2 + " not received", (int)LogTypeEnum.Debug);
                     object[] inputParametersErrorMapFileReceive = new object[1];
                     inputParametersErrorMapFileReceive[0] = strMAPNameWithoutVersion2;
                     pluginManager.Notify(pluginID, InfoTypeEnum.ReceiveFileFromDeviceERROR, inputParametersErrorMapFileReceive, out outputParameters);
 
-                    DiagnosisError = 16;
+                    DiagnosisError = (int)DiagnosisErrorEnum.ReceiveMAPFile;
 
                     // new status
                     SetNewState(StateMachineStatusEnum.TestDiagnosisCreateMAPFilesFinishedWithErrors);
@@ -3012,7 +3012,7 @@ namespace GarreLor.Plugins
 
                 case StateMachineStatusEnum.TestDiagnosisSendFileDIAGToDeviceOK:
                     // update UI
-                    pluginManager.Log(Common.GetCurrentMethodName(), "file DIAG.CFG sent", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "file DIAG.CFG sent", (int)LogTypeEnum.Debug);
                     object[] inputParametersOKSendFileDiagcfg = new object[] { @"\\.\DIAG.CFG" };
                     pluginManager.Notify(pluginID, InfoTypeEnum.SendFileToDeviceOK, inputParametersOKSendFileDiagcfg, out outputParameters);
 
@@ -3021,11 +3021,11 @@ namespace GarreLor.Plugins
 
                 case StateMachineStatusEnum.TestDiagnosisSendFileDIAGToDeviceERROR:
                     // update UI
-                    pluginManager.Log(Common.GetCurrentMethodName(), "file DIAG.CFG not sent", 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "file DIAG.CFG not sent", (int)LogTypeEnum.Debug);
                     object[] inputParametersERRORSendFileDiagcfg = new object[] { @"\\.\DIAG.CFG" };
                     pluginManager.Notify(pluginID, InfoTypeEnum.SendFileToDeviceERROR, inputParametersERRORSendFileDiagcfg, out outputParameters);
 
-                    DiagnosisError = 18;
+                    DiagnosisError = (int)DiagnosisErrorEnum.SendDIAGFile;
 
                     SetNewState(StateMachineStatusEnum.TestDiagnosisCreateDIAGFileFinishedWithErrors);
                     break;
@@ -3143,7 +3143,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        KITError = 1;
+                        KITError = (int)KITErrorEnum.KitNotSupported;
 
                         SetNewState(StateMachineStatusEnum.TestKitFinishedWithErrors);
                     }
@@ -3166,7 +3166,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        TRFIDError = 0;
+                        TRFIDError = (int)TRFIDErrorEnum.CreateCFG;
 
                         SetNewState(StateMachineStatusEnum.TestTRFIDFinishedWithErrors);
                     }
@@ -3194,7 +3194,7 @@ namespace GarreLor.Plugins
                     break;
 
                 case StateMachineStatusEnum.TestTRFIDSendFileCFGToDeviceERROR:
-                    TRFIDError = 1;
+                    TRFIDError = (int)TRFIDErrorEnum.SendCFGFile;
 
                     SetNewState(StateMachineStatusEnum.TestTRFIDFinishedWithErrors);
                     break;
@@ -3213,7 +3213,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        TRFIDError = 2;
+                        TRFIDError = (int)TRFIDErrorEnum.LoadCFG;
 
                         SetNewState(StateMachineStatusEnum.TestTRFIDFinishedWithErrors);
                     }
@@ -3266,21 +3266,21 @@ namespace GarreLor.Plugins
                                 }
                                 catch
                                 {
-                                    TRFIDError = 6;
+                                    TRFIDError = (int)TRFIDErrorEnum.GetSerialNumber;
 
                                     SetNewState(StateMachineStatusEnum.TestTRFIDGetSNERROR);
                                 };
                             }
                             else
                             {
-                                TRFIDError = 6;
+                                TRFIDError = (int)TRFIDErrorEnum.GetSerialNumber;
 
                                 SetNewState(StateMachineStatusEnum.TestTRFIDGetSNERROR);
                             }
                         }
                         else
                         {
-                            TRFIDError = 5;
+                            TRFIDError = (int)TRFIDErrorEnum.GetSerialNumberStatusKO;
 
                             SetNewState(StateMachineStatusEnum.TestTRFIDGetSNERROR);
                         }
@@ -3289,7 +3289,7 @@ namespace GarreLor.Plugins
                     {
                         // A transport failure with code "-3" maps to 3; any other failure maps to
                         // 4.
-                        TRFIDError = TBUSCMDError == "-3" ? 3 : 4;      // 4: panel not found or internal tx error
+                        TRFIDError = TBUSCMDError == "-3" ? (int)TRFIDErrorEnum.GetSerialNumberTimeout : (int)TRFIDErrorEnum.GetSerialNumberKO;      // 4: panel not found or internal tx error
 
                         SetNewState(StateMachineStatusEnum.TestTRFIDGetSNERROR);
                     }
@@ -3318,19 +3318,19 @@ namespace GarreLor.Plugins
                     if (choosedValidateSNOptionTRFID == 0)
                     {
                         // SerialNumber TRFID validated
-                        TRFIDError = -1;
+                        TRFIDError = (int)TRFIDErrorEnum.None;
                         SetNewState(StateMachineStatusEnum.TestTRFIDCreateTBUSDEVConfig);
                     }
                     else if (choosedValidateSNOptionTRFID == 1)     // LORRATIX-TR Abort
                     {
                         // Force NOK
-                        TRFIDError = 10;
+                        TRFIDError = (int)TRFIDErrorEnum.SerialNumberNotMatch;
                         SetNewState(StateMachineStatusEnum.TestTRFIDCreateTBUSDEVConfig);
                     }
                     else
                     {
                         // Force NOK
-                        TRFIDError = 10;
+                        TRFIDError = (int)TRFIDErrorEnum.SerialNumberNotMatch;
                         SetNewState(StateMachineStatusEnum.TestTRFIDFinishedWithErrors);
                     }
                     break;
@@ -3347,7 +3347,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        TRFIDError = 7;
+                        TRFIDError = (int)TRFIDErrorEnum.CreateTBUSDEVConfig;
                         SetNewState(StateMachineStatusEnum.TestTRFIDFinishedWithErrors);
                     }
                     break;
@@ -3373,7 +3373,7 @@ namespace GarreLor.Plugins
                     break;
 
                 case StateMachineStatusEnum.TestTRFIDSendFileTBUSDEVToDeviceERROR:
-                    TRFIDError = 8;
+                    TRFIDError = (int)TRFIDErrorEnum.SendTBUSDEVConfig;
                     SetNewState(StateMachineStatusEnum.TestTRFIDFinishedWithErrors);
                     break;
 
@@ -3385,7 +3385,7 @@ namespace GarreLor.Plugins
                     else
                     {
                         // Force NOK
-                        TRFIDError = 9;
+                        TRFIDError = (int)TRFIDErrorEnum.ConfigTRFID;
                         SetNewState(StateMachineStatusEnum.TestTRFIDFinishedWithErrors);
                     }
                     break;
@@ -3414,7 +3414,7 @@ namespace GarreLor.Plugins
 
                     // Each kit part has its own KITError value (4, 32 and 16), so the UI can tell
                     // which part failed.
-                    KITError = 4;
+                    KITError = (int)KITErrorEnum.TRFID;
 
                     SetNewState(StateMachineStatusEnum.TestKitFinishedWithErrors);
                     break;
@@ -3436,7 +3436,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        TTKError = 0;
+                        TTKError = (int)TTKErrorEnum.CreateCFG;
 
                         SetNewState(StateMachineStatusEnum.TestTTKFinishedWithErrors);
                     }
@@ -3463,7 +3463,7 @@ namespace GarreLor.Plugins
                     break;
 
                 case StateMachineStatusEnum.TestTTKSendFileCFGToDeviceERROR:
-                    TTKError = 1;
+                    TTKError = (int)TTKErrorEnum.SendCFGFile;
                     SetNewState(StateMachineStatusEnum.TestTTKFinishedWithErrors);
                     break;
 
@@ -3481,7 +3481,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        TTKError = 2;
+                        TTKError = (int)TTKErrorEnum.LoadCFG;
                         SetNewState(StateMachineStatusEnum.TestTTKFinishedWithErrors);
                     }
                     break;
@@ -3532,25 +3532,25 @@ namespace GarreLor.Plugins
                                 }
                                 catch
                                 {
-                                    TTKError = 6;
+                                    TTKError = (int)TTKErrorEnum.GetSerialNumber;
                                     SetNewState(StateMachineStatusEnum.TestTTKGetSNERROR);
                                 };
                             }
                             else
                             {
-                                TTKError = 6;
+                                TTKError = (int)TTKErrorEnum.GetSerialNumber;
                                 SetNewState(StateMachineStatusEnum.TestTTKGetSNERROR);
                             }
                         }
                         else
                         {
-                            TTKError = 5;
+                            TTKError = (int)TTKErrorEnum.GetSerialNumberStatusKO;
                             SetNewState(StateMachineStatusEnum.TestTTKGetSNERROR);
                         }
                     }
                     else
                     {
-                        TTKError = TBUSCMDError == "-3" ? 3 : 4;      // 4: panel not found or internal tx error
+                        TTKError = TBUSCMDError == "-3" ? (int)TTKErrorEnum.GetSerialNumberTimeout : (int)TTKErrorEnum.GetSerialNumberKO;      // 4: panel not found or internal tx error
                         SetNewState(StateMachineStatusEnum.TestTTKGetSNERROR);
                     }
                     break;
@@ -3577,25 +3577,25 @@ namespace GarreLor.Plugins
                     if (choosedValidateSNOptionTTK == 0)
                     {
                         // SerialNumber ttk validated
-                        TTKError = -1;
+                        TTKError = (int)TTKErrorEnum.None;
                         SetNewState(StateMachineStatusEnum.TestTTKFinishedSuccessfully);
                     }
                     else if (choosedValidateSNOptionTTK == 1)     // ttk Abort
                     {
                         // Force NOK
-                        TTKError = 7;
+                        TTKError = (int)TTKErrorEnum.SerialNumberNotMatch;
                         SetNewState(StateMachineStatusEnum.TestTTKFinishedSuccessfully);
                     }
                     else if (choosedValidateSNOptionTTK == 2)     // Timeout
                     {
                         // Force NOK
-                        TTKError = 7;
+                        TTKError = (int)TTKErrorEnum.SerialNumberNotMatch;
                         SetNewState(StateMachineStatusEnum.TestTTKFinishedWithErrors);
                     }
                     else
                     {
                         // Force NOK
-                        TTKError = 7;
+                        TTKError = (int)TTKErrorEnum.SerialNumberNotMatch;
                         SetNewState(StateMachineStatusEnum.TestTTKFinishedWithErrors);
                     }
                     break;
@@ -3618,13 +3618,13 @@ namespace GarreLor.Plugins
                 case StateMachineStatusEnum.TestTTKFinishedWithErrors:
                     pluginManager.Notify(pluginID, InfoTypeEnum.TTKFinishedError, new object[2] { TTKError, strSerialNumberTTK }, out outputParameters);
 
-                    KITError = 32;
+                    KITError = (int)KITErrorEnum.Tastierino;
                     SetNewState(StateMachineStatusEnum.TestKitFinishedWithErrors);
                     break;
 
 
                 case StateMachineStatusEnum.TestTMDTS:
-                    TMDTSError = -1;
+                    TMDTSError = (int)TMDTSErrorEnum.None;
 
                     // Notify UI
                     pluginManager.Notify(pluginID, InfoTypeEnum.StartTMDTS, null, out outputParameters);
@@ -3641,7 +3641,7 @@ namespace GarreLor.Plugins
                     }
                     else
                     {
-                        TMDTSError = 0;
+                        TMDTSError = (int)TMDTSErrorEnum.CreateCFG;
 
                         SetNewState(StateMachineStatusEnum.TestTMDTSFinishedWithErrors);
                     }
@@ -3667,7 +3667,7 @@ namespace GarreLor.Plugins
                     break;
 
                 case StateMachineStatusEnum.TestTMDTSSendFileCFGToDeviceERROR:
-                    TMDTSError = 1;
+                    TMDTSError = (int)TMDTSErrorEnum.SendCFGFile;
 
                     SetNewState(StateMachineStatusEnum.TestTMDTSFinishedWithErrors);
                     break;
@@ -3684,13 +3684,13 @@ namespace GarreLor.Plugins
 
                         // init LORRATIX-TS installation
                         TMDTSGetSNCount = 0;
-                        TMDTSError = -1;
+                        TMDTSError = (int)TMDTSErrorEnum.None;
 
                         SetNewState(StateMachineStatusEnum.TestTMDTSGetSN);
                     }
                     else
                     {
-                        TMDTSError = 2;
+                        TMDTSError = (int)TMDTSErrorEnum.LoadCFG;
 
                         SetNewState(StateMachineStatusEnum.TestTMDTSFinishedWithErrors);
                     }
@@ -3745,25 +3745,25 @@ namespace GarreLor.Plugins
                                 }
                                 catch
                                 {
-                                    TMDTSError = 6;
+                                    TMDTSError = (int)TMDTSErrorEnum.GetSerialNumber;
                                     SetNewState(StateMachineStatusEnum.TestTMDTSGetSNERROR);
                                 };
                             }
                             else
                             {
-                                TMDTSError = 6;
+                                TMDTSError = (int)TMDTSErrorEnum.GetSerialNumber;
                                 SetNewState(StateMachineStatusEnum.TestTMDTSGetSNERROR);
                             }
                         }
                         else
                         {
-                            TMDTSError = 5;
+                            TMDTSError = (int)TMDTSErrorEnum.GetSerialNumberStatusKO;
                             SetNewState(StateMachineStatusEnum.TestTMDTSGetSNERROR);
                         }
                     }
                     else
                     {
-                        TMDTSError = TBUSCMDError == "-3" ? 3 : 4;
+                        TMDTSError = TBUSCMDError == "-3" ? (int)TMDTSErrorEnum.GetSerialNumberTimeout : (int)TMDTSErrorEnum.GetSerialNumberKO;
                         SetNewState(StateMachineStatusEnum.TestTMDTSGetSNERROR);
                     }
                     break;
@@ -3896,25 +3896,25 @@ namespace GarreLor.Plugins
                                 }
                                 catch
                                 {
-                                    TMDTSError = 11;
+                                    TMDTSError = (int)TMDTSErrorEnum.GetTemperature;
                                     SetNewState(StateMachineStatusEnum.TestTMDTSGetTemperatureERROR);
                                 };
                             }
                             else
                             {
-                                TMDTSError = 11;
+                                TMDTSError = (int)TMDTSErrorEnum.GetTemperature;
                                 SetNewState(StateMachineStatusEnum.TestTMDTSGetTemperatureERROR);
                             }
                         }
                         else
                         {
-                            TMDTSError = 10;
+                            TMDTSError = (int)TMDTSErrorEnum.GetTemperatureStatusKO;
                             SetNewState(StateMachineStatusEnum.TestTMDTSGetTemperatureERROR);
                         }
                     }
                     else
                     {
-                        TMDTSError = TBUSCMDError == "-3" ? 8 : 9;
+                        TMDTSError = TBUSCMDError == "-3" ? (int)TMDTSErrorEnum.GetTemperatureTimeout : (int)TMDTSErrorEnum.GetTemperatureKO;
                         SetNewState(StateMachineStatusEnum.TestTMDTSGetTemperatureERROR);
                     }
                     break;
@@ -3953,7 +3953,7 @@ namespace GarreLor.Plugins
                     // Any error left by an earlier unit (TMDTSError not -1) fails the whole
                     // installation, even when the later units succeeded, because the error is
                     // never reset during the loop.
-                    if (TMDTSError != -1)
+                    if (TMDTSError != (int)TMDTSErrorEnum.None)
                     {
                         SetNewState(StateMachineStatusEnum.TestTMDTSFinishedWithErrors);
                         bExitLoop = true;
@@ -3975,7 +3975,7 @@ namespace GarreLor.Plugins
                             if ((string)outputParametersNext14[2] == "-40.0" || (string)outputParametersNext14[2] == "-40,0")      // Error Temperature
                             {
                                 // Error LORRATIX-TS
-                                TMDTSError = 12;
+                                TMDTSError = (int)TMDTSErrorEnum.WrongInstallation;
                                 SetNewState(StateMachineStatusEnum.TestTMDTSFinishedWithErrors);
                                 bExitLoop = true;
                             }
@@ -4008,7 +4008,7 @@ namespace GarreLor.Plugins
 
                             if (bTemperatureErrorTMDTS)
                             {
-                                TMDTSError = 12;
+                                TMDTSError = (int)TMDTSErrorEnum.WrongInstallation;
                                 SetNewState(StateMachineStatusEnum.TestTMDTSFinishedWithErrors);
                                 bExitLoop = true;
                             }
@@ -4040,7 +4040,7 @@ namespace GarreLor.Plugins
 
                     if (bTMDTSAlreadyAssigned)
                     {
-                        TMDTSError = 7;
+                        TMDTSError = (int)TMDTSErrorEnum.SerialNumberNotMatch;
                         SetNewState(StateMachineStatusEnum.TestTMDTSFinishedWithErrors);
                     }
                     else
@@ -4237,7 +4237,7 @@ namespace GarreLor.Plugins
                     object[] inputParametersNOK = new object[] { outputParametersAllError, TMDTSError };
                     pluginManager.Notify(pluginID, InfoTypeEnum.TMDTSFinishedError, inputParametersNOK, out outputParameters);
 
-                    KITError = 16;
+                    KITError = (int)KITErrorEnum.SondaTemperatura;
                     SetNewState(StateMachineStatusEnum.TestKitFinishedWithErrors);
                     break;
 
@@ -4273,7 +4273,7 @@ namespace GarreLor.Plugins
 					else
 					{
 						// notify error to GUI
-						RebootError = 1;
+						RebootError = (int)RebootErrorEnum.Timeout;
 						SetNewState(StateMachineStatusEnum.RebootDeviceERROR);
 					}
 					break;
@@ -4323,7 +4323,7 @@ namespace GarreLor.Plugins
 
 				default:
                     // tracing unexpected status value
-                    pluginManager.Log(Common.GetCurrentMethodName(), "ERROR unknown status value: " + status.ToString(), 4);
+                    pluginManager.Log(Common.GetCurrentMethodName(), "ERROR unknown status value: " + status.ToString(), (int)LogTypeEnum.Debug);
                     break;
             }
         }
