@@ -1871,7 +1871,7 @@ namespace GarreLor.Plugins
 
                     // initialize variables to known values
                     CSQLevel = 99;
-                    LORRATIXStatus = 1;
+                    LORRATIXStatus = (int)LORRATIXStatusEnum.STARTUP;
 
                     // UI update to phase 3
                     pluginManager.Notify(pluginID, InfoTypeEnum.ProductionStartGSMSignal, null, out outputParameters);
@@ -1976,7 +1976,7 @@ namespace GarreLor.Plugins
 
                 case StateMachineStatusEnum.TestUnitGPRSVerifyTimeout:
                     // check LORRATIX status
-                    if (LORRATIXStatus == 11)   // GPRS connection attached
+                    if (LORRATIXStatus == (int)LORRATIXStatusEnum.VTM_READY)   // GPRS connection attached
                     {
                         SetNewState(StateMachineStatusEnum.TestUnitGPRSFinishedSuccessfully);
                         break;

@@ -160,7 +160,7 @@ namespace GarreLor.Plugins
         /// <summary>
         /// Starts at 1 rather than 0.
         /// </summary>
-        int LORRATIXStatus = 1;
+        int LORRATIXStatus = (int)LORRATIXStatusEnum.STARTUP;
 
         string strRIMEI = "";
 
