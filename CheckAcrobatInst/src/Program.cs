@@ -42,35 +42,35 @@ namespace CheckAcrobatInst
                 return;
             }
            
-            string appTest = "";
-            string param2 = "";
+            string appToStart = "";
+            string appArguments = "";
             try
             {
                 AppParams appParams = new AppParams(configurationFileFull);
-                appTest = appParams.GetConfigurationVariable("app");
-                param2 = appParams.GetConfigurationVariable("param");
+                appToStart = appParams.GetConfigurationVariable("app");
+                appArguments = appParams.GetConfigurationVariable("param");
 
-                if (appTest == string.Empty)
+                if (appToStart == string.Empty)
                 {
                     log.Trace("Acrobat reader not found; no application started");
                     return;         
                 }
 
-                string pathAppTest = Path.Combine(dirExe, appTest);
+                string appToStartPath = Path.Combine(dirExe, appToStart);
                 // The companion path is resolved against the executable folder; an absolute "app"
                 // value replaces it in Path.Combine.
-                System.Diagnostics.Process process = System.Diagnostics.Process.Start(pathAppTest, param2);
+                System.Diagnostics.Process process = System.Diagnostics.Process.Start(appToStartPath, appArguments);
 
-                log.Trace(string.Format("Acrobat reader not found; started application:{0} params:{1}.", pathAppTest, param2));
+                log.Trace(string.Format("Acrobat reader not found; started application:{0} params:{1}.", appToStartPath, appArguments));
 
                 // wait test process
                 process.WaitForExit();
             }
             catch (Exception ex)
             {
-                // Start or wait failures land here; appTest holds whatever was read before the
+                // Start or wait failures land here; appToStart holds whatever was read before the
                 // failure.
-                log.Trace(string.Format("errors executing application:{0} error:{1}", appTest, ex.Message));
+                log.Trace(string.Format("errors executing application:{0} error:{1}", appToStart, ex.Message));
             }
         }
     }

@@ -60,50 +60,50 @@ namespace ValleTo.DBVersionDestinationDB
             // figures are then logged and added to the totals.
             int righe_inserite = 0;
             int righe_errate = 0;
-            string tabella_log = "";
+            string tabella = "";
 
-            tabella_log = "tblLOG";
-            Program.Tracer_Trace_Information("Start saving data to " + tabella_log);
+            tabella = "tblLOG";
+            Program.Tracer_Trace_Information("Start saving data to " + tabella);
             righe_inserite = 0;
             righe_errate = 0;
             cmd_del = con_db.CreateCommand();
             // The whole table is emptied before reinsertion, so existing rows are replaced and
             // never merged. The explicit keys from the saved records are inserted as they are,
             // which keeps references between tables consistent.
-            cmd_del.CommandText = "DELETE FROM " + tabella_log;
+            cmd_del.CommandText = "DELETE FROM " + tabella;
             cmd_del.ExecuteNonQuery();
             foreach (tblLOG oggetto_letto in old_data.tblLOG)
             {
                 cmd_ins = con_db.CreateCommand();
                 cmd_ins.CommandText =
-@"INSERT INTO " + tabella_log + @" (   ID " + (oggetto_letto.IDInstallatore.HasValue ? @" ,IDInstallatore " : "") + (oggetto_letto.DataIns.HasValue ? @" ,DataIns " : "") + @" ,Descrizione " + (oggetto_letto.IDErrore.HasValue ? @" ,IDErrore " : "") + @" ) VALUES(   @ID " + (oggetto_letto.IDInstallatore.HasValue ? @" ,@IDInstallatore " : "") + (oggetto_letto.DataIns.HasValue ? @" ,@DataIns " : "") + @" ,@Descrizione " + (oggetto_letto.IDErrore.HasValue ? @" ,@IDErrore " : "") + @" )";
-                SqlCeParameter sqlceParameter8 = null;
-                sqlceParameter8 = new SqlCeParameter("@ID", SqlDbType.Int);
-                sqlceParameter8.Value = oggetto_letto.ID;
-                cmd_ins.Parameters.Add(sqlceParameter8);
-                sqlceParameter8 = new SqlCeParameter("@IDInstallatore", SqlDbType.Int);
+@"INSERT INTO " + tabella + @" (   ID " + (oggetto_letto.IDInstallatore.HasValue ? @" ,IDInstallatore " : "") + (oggetto_letto.DataIns.HasValue ? @" ,DataIns " : "") + @" ,Descrizione " + (oggetto_letto.IDErrore.HasValue ? @" ,IDErrore " : "") + @" ) VALUES(   @ID " + (oggetto_letto.IDInstallatore.HasValue ? @" ,@IDInstallatore " : "") + (oggetto_letto.DataIns.HasValue ? @" ,@DataIns " : "") + @" ,@Descrizione " + (oggetto_letto.IDErrore.HasValue ? @" ,@IDErrore " : "") + @" )";
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", SqlDbType.Int);
+                param.Value = oggetto_letto.ID;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDInstallatore", SqlDbType.Int);
                 // A null value is left in the parameter, and the column is not named in the
                 // statement for that row.
                 if (oggetto_letto.IDInstallatore != null)
-                    sqlceParameter8.Value = oggetto_letto.IDInstallatore.Value;
+                    param.Value = oggetto_letto.IDInstallatore.Value;
                 else
-                    sqlceParameter8.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter8);
-                sqlceParameter8 = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
                 if (oggetto_letto.DataIns != null)
-                    sqlceParameter8.Value = oggetto_letto.DataIns;
+                    param.Value = oggetto_letto.DataIns;
                 else
-                    sqlceParameter8.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter8);
-                sqlceParameter8 = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
-                sqlceParameter8.Value = oggetto_letto.Descrizione;
-                cmd_ins.Parameters.Add(sqlceParameter8);
-                sqlceParameter8 = new SqlCeParameter("@IDErrore", SqlDbType.NVarChar);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Descrizione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDErrore", SqlDbType.NVarChar);
                 if (oggetto_letto.IDErrore != null)
-                    sqlceParameter8.Value = oggetto_letto.IDErrore.Value;
+                    param.Value = oggetto_letto.IDErrore.Value;
                 else
-                    sqlceParameter8.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter8);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
                 try
                 {
                     // ExecuteNonQuery returning 0 is treated as a failure just like an exception,
@@ -127,37 +127,37 @@ namespace ValleTo.DBVersionDestinationDB
             righe_inserite_totali += righe_inserite;
             righe_errate_totali += righe_errate;
 
-            tabella_log = "tblLCID";
-            Program.Tracer_Trace_Information("Start saving data to " + tabella_log);
+            tabella = "tblLCID";
+            Program.Tracer_Trace_Information("Start saving data to " + tabella);
             righe_inserite = 0;
             righe_errate = 0;
             cmd_del = con_db.CreateCommand();
-            cmd_del.CommandText = "DELETE FROM " + tabella_log;
+            cmd_del.CommandText = "DELETE FROM " + tabella;
             cmd_del.ExecuteNonQuery();
             foreach (tblLCID oggetto_letto in old_data.tblLCID)
             {
                 cmd_ins = con_db.CreateCommand();
                 cmd_ins.CommandText =
-@"INSERT INTO " + tabella_log + @" (   LCID  ,Lingua  ,Descrizione  ,CultureInfo  ,DataIns  ,DataMod  ) VALUES(   @LCID  ,@Lingua  ,@Descrizione  ,@CultureInfo  ,@DataIns  ,@DataMod  )";
-                SqlCeParameter sqlceParameter9 = null;
-                sqlceParameter9 = new SqlCeParameter("@LCID", SqlDbType.SmallInt);
-                sqlceParameter9.Value = oggetto_letto.LCID;
-                cmd_ins.Parameters.Add(sqlceParameter9);
-                sqlceParameter9 = new SqlCeParameter("@Lingua", SqlDbType.NVarChar);
-                sqlceParameter9.Value = oggetto_letto.Lingua;
-                cmd_ins.Parameters.Add(sqlceParameter9);
-                sqlceParameter9 = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
-                sqlceParameter9.Value = oggetto_letto.Descrizione;
-                cmd_ins.Parameters.Add(sqlceParameter9);
-                sqlceParameter9 = new SqlCeParameter("@CultureInfo", SqlDbType.NVarChar);
-                sqlceParameter9.Value = oggetto_letto.CultureInfo;
-                cmd_ins.Parameters.Add(sqlceParameter9);
-                sqlceParameter9 = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
-                sqlceParameter9.Value = oggetto_letto.DataIns;
-                cmd_ins.Parameters.Add(sqlceParameter9);
-                sqlceParameter9 = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
-                sqlceParameter9.Value = oggetto_letto.DataMod;
-                cmd_ins.Parameters.Add(sqlceParameter9);
+@"INSERT INTO " + tabella + @" (   LCID  ,Lingua  ,Descrizione  ,CultureInfo  ,DataIns  ,DataMod  ) VALUES(   @LCID  ,@Lingua  ,@Descrizione  ,@CultureInfo  ,@DataIns  ,@DataMod  )";
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@LCID", SqlDbType.SmallInt);
+                param.Value = oggetto_letto.LCID;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Lingua", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Lingua;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Descrizione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@CultureInfo", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.CultureInfo;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataIns;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataMod;
+                cmd_ins.Parameters.Add(param);
                 try
                 {
                     int righe_interessate = cmd_ins.ExecuteNonQuery();
@@ -178,31 +178,31 @@ namespace ValleTo.DBVersionDestinationDB
             righe_inserite_totali += righe_inserite;
             righe_errate_totali += righe_errate;
 
-            tabella_log = "tblTraduzioni";
-            Program.Tracer_Trace_Information("Start saving data to " + tabella_log);
+            tabella = "tblTraduzioni";
+            Program.Tracer_Trace_Information("Start saving data to " + tabella);
             righe_inserite = 0;
             righe_errate = 0;
             cmd_del = con_db.CreateCommand();
-            cmd_del.CommandText = "DELETE FROM " + tabella_log;
+            cmd_del.CommandText = "DELETE FROM " + tabella;
             cmd_del.ExecuteNonQuery();
             foreach (tblTraduzioni oggetto_letto in old_data.tblTraduzioni)
             {
                 cmd_ins = con_db.CreateCommand();
                 cmd_ins.CommandText =
-@"INSERT INTO " + tabella_log + @" (   ID  ,Descrizione  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@Descrizione  ,@DataIns  ,@DataMod  )";
-                SqlCeParameter sqlceParameter10 = null;
-                sqlceParameter10 = new SqlCeParameter("@ID", SqlDbType.NVarChar);
-                sqlceParameter10.Value = oggetto_letto.ID;
-                cmd_ins.Parameters.Add(sqlceParameter10);
-                sqlceParameter10 = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
-                sqlceParameter10.Value = oggetto_letto.Descrizione;
-                cmd_ins.Parameters.Add(sqlceParameter10);
-                sqlceParameter10 = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
-                sqlceParameter10.Value = oggetto_letto.DataIns;
-                cmd_ins.Parameters.Add(sqlceParameter10);
-                sqlceParameter10 = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
-                sqlceParameter10.Value = oggetto_letto.DataMod;
-                cmd_ins.Parameters.Add(sqlceParameter10);
+@"INSERT INTO " + tabella + @" (   ID  ,Descrizione  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@Descrizione  ,@DataIns  ,@DataMod  )";
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.ID;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Descrizione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataIns;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataMod;
+                cmd_ins.Parameters.Add(param);
                 try
                 {
                     int righe_interessate = cmd_ins.ExecuteNonQuery();
@@ -221,37 +221,37 @@ namespace ValleTo.DBVersionDestinationDB
             righe_inserite_totali += righe_inserite;
             righe_errate_totali += righe_errate;
 
-            tabella_log = "tblTraduzioni_LCID";
-            Program.Tracer_Trace_Information("Start saving data to " + tabella_log);
+            tabella = "tblTraduzioni_LCID";
+            Program.Tracer_Trace_Information("Start saving data to " + tabella);
             righe_inserite = 0;
             righe_errate = 0;
             cmd_del = con_db.CreateCommand();
-            cmd_del.CommandText = "DELETE FROM " + tabella_log;
+            cmd_del.CommandText = "DELETE FROM " + tabella;
             cmd_del.ExecuteNonQuery();
             foreach (tblTraduzioni_LCID oggetto_letto in old_data.tblTraduzioni_LCID)
             {
                 cmd_ins = con_db.CreateCommand();
                 cmd_ins.CommandText =
-@"INSERT INTO " + tabella_log + @" (   ID  ,IDTraduzione  ,LCID  ,Descrizione  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@IDTraduzione  ,@LCID  ,@Descrizione  ,@DataIns  ,@DataMod  )";
-                SqlCeParameter sqlceParameter11 = null;
-                sqlceParameter11 = new SqlCeParameter("@ID", SqlDbType.Int);
-                sqlceParameter11.Value = oggetto_letto.ID;
-                cmd_ins.Parameters.Add(sqlceParameter11);
-                sqlceParameter11 = new SqlCeParameter("@IDTraduzione", SqlDbType.NVarChar);
-                sqlceParameter11.Value = oggetto_letto.IDTraduzione;
-                cmd_ins.Parameters.Add(sqlceParameter11);
-                sqlceParameter11 = new SqlCeParameter("@LCID", SqlDbType.SmallInt);
-                sqlceParameter11.Value = oggetto_letto.LCID;
-                cmd_ins.Parameters.Add(sqlceParameter11);
-                sqlceParameter11 = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
-                sqlceParameter11.Value = oggetto_letto.Descrizione;
-                cmd_ins.Parameters.Add(sqlceParameter11);
-                sqlceParameter11 = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
-                sqlceParameter11.Value = oggetto_letto.DataIns;
-                cmd_ins.Parameters.Add(sqlceParameter11);
-                sqlceParameter11 = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
-                sqlceParameter11.Value = oggetto_letto.DataMod;
-                cmd_ins.Parameters.Add(sqlceParameter11);
+@"INSERT INTO " + tabella + @" (   ID  ,IDTraduzione  ,LCID  ,Descrizione  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@IDTraduzione  ,@LCID  ,@Descrizione  ,@DataIns  ,@DataMod  )";
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", SqlDbType.Int);
+                param.Value = oggetto_letto.ID;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDTraduzione", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.IDTraduzione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@LCID", SqlDbType.SmallInt);
+                param.Value = oggetto_letto.LCID;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Descrizione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataIns;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataMod;
+                cmd_ins.Parameters.Add(param);
                 try
                 {
                     int righe_interessate = cmd_ins.ExecuteNonQuery();
@@ -270,34 +270,34 @@ namespace ValleTo.DBVersionDestinationDB
             righe_inserite_totali += righe_inserite;
             righe_errate_totali += righe_errate;
 
-            tabella_log = "tblTipologiePratica";
-            Program.Tracer_Trace_Information("Start saving data to " + tabella_log);
+            tabella = "tblTipologiePratica";
+            Program.Tracer_Trace_Information("Start saving data to " + tabella);
             righe_inserite = 0;
             righe_errate = 0;
             cmd_del = con_db.CreateCommand();
-            cmd_del.CommandText = "DELETE FROM " + tabella_log;
+            cmd_del.CommandText = "DELETE FROM " + tabella;
             cmd_del.ExecuteNonQuery();
             foreach (tblTipologiePratica oggetto_letto in old_data.tblTipologiePratica)
             {
                 cmd_ins = con_db.CreateCommand();
                 cmd_ins.CommandText =
-@"INSERT INTO " + tabella_log + @" (   ID  ,Descrizione  ,IDTraduzione  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@Descrizione  ,@IDTraduzione  ,@DataIns  ,@DataMod  )";
-                SqlCeParameter sqlceParameter12 = null;
-                sqlceParameter12 = new SqlCeParameter("@ID", SqlDbType.TinyInt);
-                sqlceParameter12.Value = oggetto_letto.ID;
-                cmd_ins.Parameters.Add(sqlceParameter12);
-                sqlceParameter12 = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
-                sqlceParameter12.Value = oggetto_letto.Descrizione;
-                cmd_ins.Parameters.Add(sqlceParameter12);
-                sqlceParameter12 = new SqlCeParameter("@IDTraduzione", SqlDbType.NVarChar);
-                sqlceParameter12.Value = oggetto_letto.IDTraduzione;
-                cmd_ins.Parameters.Add(sqlceParameter12);
-                sqlceParameter12 = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
-                sqlceParameter12.Value = oggetto_letto.DataIns;
-                cmd_ins.Parameters.Add(sqlceParameter12);
-                sqlceParameter12 = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
-                sqlceParameter12.Value = oggetto_letto.DataMod;
-                cmd_ins.Parameters.Add(sqlceParameter12);
+@"INSERT INTO " + tabella + @" (   ID  ,Descrizione  ,IDTraduzione  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@Descrizione  ,@IDTraduzione  ,@DataIns  ,@DataMod  )";
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", SqlDbType.TinyInt);
+                param.Value = oggetto_letto.ID;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Descrizione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDTraduzione", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.IDTraduzione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataIns;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataMod;
+                cmd_ins.Parameters.Add(param);
                 try
                 {
                     int righe_interessate = cmd_ins.ExecuteNonQuery();
@@ -316,34 +316,34 @@ namespace ValleTo.DBVersionDestinationDB
             righe_inserite_totali += righe_inserite;
             righe_errate_totali += righe_errate;
 
-            tabella_log = "tblStatiPratica";
-            Program.Tracer_Trace_Information("Start saving data to " + tabella_log);
+            tabella = "tblStatiPratica";
+            Program.Tracer_Trace_Information("Start saving data to " + tabella);
             righe_inserite = 0;
             righe_errate = 0;
             cmd_del = con_db.CreateCommand();
-            cmd_del.CommandText = "DELETE FROM " + tabella_log;
+            cmd_del.CommandText = "DELETE FROM " + tabella;
             cmd_del.ExecuteNonQuery();
             foreach (tblStatiPratica oggetto_letto in old_data.tblStatiPratica)
             {
                 cmd_ins = con_db.CreateCommand();
                 cmd_ins.CommandText =
-@"INSERT INTO " + tabella_log + @" (   ID  ,Descrizione  ,IDTraduzione  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@Descrizione  ,@IDTraduzione  ,@DataIns  ,@DataMod  )";
-                SqlCeParameter sqlceParameter13 = null;
-                sqlceParameter13 = new SqlCeParameter("@ID", SqlDbType.TinyInt);
-                sqlceParameter13.Value = oggetto_letto.ID;
-                cmd_ins.Parameters.Add(sqlceParameter13);
-                sqlceParameter13 = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
-                sqlceParameter13.Value = oggetto_letto.Descrizione;
-                cmd_ins.Parameters.Add(sqlceParameter13);
-                sqlceParameter13 = new SqlCeParameter("@IDTraduzione", SqlDbType.NVarChar);
-                sqlceParameter13.Value = oggetto_letto.IDTraduzione;
-                cmd_ins.Parameters.Add(sqlceParameter13);
-                sqlceParameter13 = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
-                sqlceParameter13.Value = oggetto_letto.DataIns;
-                cmd_ins.Parameters.Add(sqlceParameter13);
-                sqlceParameter13 = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
-                sqlceParameter13.Value = oggetto_letto.DataMod;
-                cmd_ins.Parameters.Add(sqlceParameter13);
+@"INSERT INTO " + tabella + @" (   ID  ,Descrizione  ,IDTraduzione  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@Descrizione  ,@IDTraduzione  ,@DataIns  ,@DataMod  )";
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", SqlDbType.TinyInt);
+                param.Value = oggetto_letto.ID;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Descrizione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDTraduzione", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.IDTraduzione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataIns;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataMod;
+                cmd_ins.Parameters.Add(param);
                 try
                 {
                     int righe_interessate = cmd_ins.ExecuteNonQuery();
@@ -362,34 +362,34 @@ namespace ValleTo.DBVersionDestinationDB
             righe_inserite_totali += righe_inserite;
             righe_errate_totali += righe_errate;
 
-            tabella_log = "tblFamiglieArticoli";
-            Program.Tracer_Trace_Information("Start saving data to " + tabella_log);
+            tabella = "tblFamiglieArticoli";
+            Program.Tracer_Trace_Information("Start saving data to " + tabella);
             righe_inserite = 0;
             righe_errate = 0;
             cmd_del = con_db.CreateCommand();
-            cmd_del.CommandText = "DELETE FROM " + tabella_log;
+            cmd_del.CommandText = "DELETE FROM " + tabella;
             cmd_del.ExecuteNonQuery();
             foreach (tblFamiglieArticoli oggetto_letto in old_data.tblFamiglieArticoli)
             {
                 cmd_ins = con_db.CreateCommand();
                 cmd_ins.CommandText =
-@"INSERT INTO " + tabella_log + @" (   ID  ,Descrizione  ,IDTraduzione  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@Descrizione  ,@IDTraduzione  ,@DataIns  ,@DataMod  )";
-                SqlCeParameter sqlceParameter14 = null;
-                sqlceParameter14 = new SqlCeParameter("@ID", SqlDbType.Int);
-                sqlceParameter14.Value = oggetto_letto.ID;
-                cmd_ins.Parameters.Add(sqlceParameter14);
-                sqlceParameter14 = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
-                sqlceParameter14.Value = oggetto_letto.Descrizione;
-                cmd_ins.Parameters.Add(sqlceParameter14);
-                sqlceParameter14 = new SqlCeParameter("@IDTraduzione", SqlDbType.NVarChar);
-                sqlceParameter14.Value = oggetto_letto.IDTraduzione;
-                cmd_ins.Parameters.Add(sqlceParameter14);
-                sqlceParameter14 = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
-                sqlceParameter14.Value = oggetto_letto.DataIns;
-                cmd_ins.Parameters.Add(sqlceParameter14);
-                sqlceParameter14 = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
-                sqlceParameter14.Value = oggetto_letto.DataMod;
-                cmd_ins.Parameters.Add(sqlceParameter14);
+@"INSERT INTO " + tabella + @" (   ID  ,Descrizione  ,IDTraduzione  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@Descrizione  ,@IDTraduzione  ,@DataIns  ,@DataMod  )";
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", SqlDbType.Int);
+                param.Value = oggetto_letto.ID;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Descrizione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDTraduzione", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.IDTraduzione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataIns;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataMod;
+                cmd_ins.Parameters.Add(param);
                 try
                 {
                     int righe_interessate = cmd_ins.ExecuteNonQuery();
@@ -408,43 +408,43 @@ namespace ValleTo.DBVersionDestinationDB
             righe_inserite_totali += righe_inserite;
             righe_errate_totali += righe_errate;
 
-            tabella_log = "tblArticoli";
-            Program.Tracer_Trace_Information("Start saving data to " + tabella_log);
+            tabella = "tblArticoli";
+            Program.Tracer_Trace_Information("Start saving data to " + tabella);
             righe_inserite = 0;
             righe_errate = 0;
             cmd_del = con_db.CreateCommand();
-            cmd_del.CommandText = "DELETE FROM " + tabella_log;
+            cmd_del.CommandText = "DELETE FROM " + tabella;
             cmd_del.ExecuteNonQuery();
             foreach (tblArticoli oggetto_letto in old_data.tblArticoli)
             {
                 cmd_ins = con_db.CreateCommand();
                 cmd_ins.CommandText =
-@"INSERT INTO " + tabella_log + @" (   ID  ,CodiceArticolo  ,Descrizione  ,IDFamigliaArticoli  ,IDTraduzione  ,DataIns  ,DataMod  ,VersioneSWMinima  ) VALUES(   @ID  ,@CodiceArticolo  ,@Descrizione  ,@IDFamigliaArticoli  ,@IDTraduzione  ,@DataIns  ,@DataMod  ,@VersioneSWMinima  )";
-                SqlCeParameter sqlceParameter15 = null;
-                sqlceParameter15 = new SqlCeParameter("@ID", SqlDbType.SmallInt);
-                sqlceParameter15.Value = oggetto_letto.ID;
-                cmd_ins.Parameters.Add(sqlceParameter15);
-                sqlceParameter15 = new SqlCeParameter("@CodiceArticolo", SqlDbType.NVarChar);
-                sqlceParameter15.Value = oggetto_letto.CodiceArticolo;
-                cmd_ins.Parameters.Add(sqlceParameter15);
-                sqlceParameter15 = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
-                sqlceParameter15.Value = oggetto_letto.Descrizione;
-                cmd_ins.Parameters.Add(sqlceParameter15);
-                sqlceParameter15 = new SqlCeParameter("@IDFamigliaArticoli", SqlDbType.Int);
-                sqlceParameter15.Value = oggetto_letto.IDFamigliaArticoli;
-                cmd_ins.Parameters.Add(sqlceParameter15);
-                sqlceParameter15 = new SqlCeParameter("@IDTraduzione", SqlDbType.NVarChar);
-                sqlceParameter15.Value = oggetto_letto.IDTraduzione;
-                cmd_ins.Parameters.Add(sqlceParameter15);
-                sqlceParameter15 = new SqlCeParameter("@VersioneSWMinima", SqlDbType.NVarChar);
-                sqlceParameter15.Value = oggetto_letto.VersioneSWMinima;
-                cmd_ins.Parameters.Add(sqlceParameter15);
-                sqlceParameter15 = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
-                sqlceParameter15.Value = oggetto_letto.DataIns;
-                cmd_ins.Parameters.Add(sqlceParameter15);
-                sqlceParameter15 = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
-                sqlceParameter15.Value = oggetto_letto.DataMod;
-                cmd_ins.Parameters.Add(sqlceParameter15);
+@"INSERT INTO " + tabella + @" (   ID  ,CodiceArticolo  ,Descrizione  ,IDFamigliaArticoli  ,IDTraduzione  ,DataIns  ,DataMod  ,VersioneSWMinima  ) VALUES(   @ID  ,@CodiceArticolo  ,@Descrizione  ,@IDFamigliaArticoli  ,@IDTraduzione  ,@DataIns  ,@DataMod  ,@VersioneSWMinima  )";
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", SqlDbType.SmallInt);
+                param.Value = oggetto_letto.ID;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@CodiceArticolo", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.CodiceArticolo;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Descrizione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDFamigliaArticoli", SqlDbType.Int);
+                param.Value = oggetto_letto.IDFamigliaArticoli;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDTraduzione", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.IDTraduzione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@VersioneSWMinima", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.VersioneSWMinima;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataIns;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataMod;
+                cmd_ins.Parameters.Add(param);
                 try
                 {
                     int righe_interessate = cmd_ins.ExecuteNonQuery();
@@ -463,34 +463,34 @@ namespace ValleTo.DBVersionDestinationDB
             righe_inserite_totali += righe_inserite;
             righe_errate_totali += righe_errate;
 
-            tabella_log = "tblCategorieVeicoli";
-            Program.Tracer_Trace_Information("Start saving data to " + tabella_log);
+            tabella = "tblCategorieVeicoli";
+            Program.Tracer_Trace_Information("Start saving data to " + tabella);
             righe_inserite = 0;
             righe_errate = 0;
             cmd_del = con_db.CreateCommand();
-            cmd_del.CommandText = "DELETE FROM " + tabella_log;
+            cmd_del.CommandText = "DELETE FROM " + tabella;
             cmd_del.ExecuteNonQuery();
             foreach (tblCategorieVeicoli oggetto_letto in old_data.tblCategorieVeicoli)
             {
                 cmd_ins = con_db.CreateCommand();
                 cmd_ins.CommandText =
-@"INSERT INTO " + tabella_log + @" (   ID  ,Descrizione  ,IDTraduzione  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@Descrizione  ,@IDTraduzione  ,@DataIns  ,@DataMod  )";
-                SqlCeParameter sqlceParameter16 = null;
-                sqlceParameter16 = new SqlCeParameter("@ID", SqlDbType.Int);
-                sqlceParameter16.Value = oggetto_letto.ID;
-                cmd_ins.Parameters.Add(sqlceParameter16);
-                sqlceParameter16 = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
-                sqlceParameter16.Value = oggetto_letto.Descrizione;
-                cmd_ins.Parameters.Add(sqlceParameter16);
-                sqlceParameter16 = new SqlCeParameter("@IDTraduzione", SqlDbType.NVarChar);
-                sqlceParameter16.Value = oggetto_letto.IDTraduzione;
-                cmd_ins.Parameters.Add(sqlceParameter16);
-                sqlceParameter16 = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
-                sqlceParameter16.Value = oggetto_letto.DataIns;
-                cmd_ins.Parameters.Add(sqlceParameter16);
-                sqlceParameter16 = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
-                sqlceParameter16.Value = oggetto_letto.DataMod;
-                cmd_ins.Parameters.Add(sqlceParameter16);
+@"INSERT INTO " + tabella + @" (   ID  ,Descrizione  ,IDTraduzione  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@Descrizione  ,@IDTraduzione  ,@DataIns  ,@DataMod  )";
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", SqlDbType.Int);
+                param.Value = oggetto_letto.ID;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Descrizione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDTraduzione", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.IDTraduzione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataIns;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataMod;
+                cmd_ins.Parameters.Add(param);
                 try
                 {
                     int righe_interessate = cmd_ins.ExecuteNonQuery();
@@ -509,43 +509,43 @@ namespace ValleTo.DBVersionDestinationDB
             righe_inserite_totali += righe_inserite;
             righe_errate_totali += righe_errate;
 
-            tabella_log = "tblVersioniDiagnosi";
-            Program.Tracer_Trace_Information("Start saving data to " + tabella_log);
+            tabella = "tblVersioniDiagnosi";
+            Program.Tracer_Trace_Information("Start saving data to " + tabella);
             righe_inserite = 0;
             righe_errate = 0;
             cmd_del = con_db.CreateCommand();
-            cmd_del.CommandText = "DELETE FROM " + tabella_log;
+            cmd_del.CommandText = "DELETE FROM " + tabella;
             cmd_del.ExecuteNonQuery();
             foreach (tblVersioniDiagnosi oggetto_letto in old_data.tblVersioniDiagnosi)
             {
                 cmd_ins = con_db.CreateCommand();
                 cmd_ins.CommandText =
-@"INSERT INTO " + tabella_log + @" (   ID  ,Descrizione  ,Path  ,Url  ,Utente  ,Password  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@Descrizione  ,@Path  ,@Url  ,@Utente  ,@Password  ,@DataIns  ,@DataMod  )";
-                SqlCeParameter sqlceParameter17 = null;
-                sqlceParameter17 = new SqlCeParameter("@ID", SqlDbType.Int);
-                sqlceParameter17.Value = oggetto_letto.ID;
-                cmd_ins.Parameters.Add(sqlceParameter17);
-                sqlceParameter17 = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
-                sqlceParameter17.Value = oggetto_letto.Descrizione;
-                cmd_ins.Parameters.Add(sqlceParameter17);
-                sqlceParameter17 = new SqlCeParameter("@Path", SqlDbType.NVarChar);
-                sqlceParameter17.Value = oggetto_letto.Path;
-                cmd_ins.Parameters.Add(sqlceParameter17);
-                sqlceParameter17 = new SqlCeParameter("@Url", SqlDbType.NVarChar);
-                sqlceParameter17.Value = oggetto_letto.Url;
-                cmd_ins.Parameters.Add(sqlceParameter17);
-                sqlceParameter17 = new SqlCeParameter("@Utente", SqlDbType.NVarChar);
-                sqlceParameter17.Value = oggetto_letto.Utente;
-                cmd_ins.Parameters.Add(sqlceParameter17);
-                sqlceParameter17 = new SqlCeParameter("@Password", SqlDbType.NVarChar);
-                sqlceParameter17.Value = oggetto_letto.Password;
-                cmd_ins.Parameters.Add(sqlceParameter17);
-                sqlceParameter17 = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
-                sqlceParameter17.Value = oggetto_letto.DataIns;
-                cmd_ins.Parameters.Add(sqlceParameter17);
-                sqlceParameter17 = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
-                sqlceParameter17.Value = oggetto_letto.DataMod;
-                cmd_ins.Parameters.Add(sqlceParameter17);
+@"INSERT INTO " + tabella + @" (   ID  ,Descrizione  ,Path  ,Url  ,Utente  ,Password  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@Descrizione  ,@Path  ,@Url  ,@Utente  ,@Password  ,@DataIns  ,@DataMod  )";
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", SqlDbType.Int);
+                param.Value = oggetto_letto.ID;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Descrizione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Path", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Path;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Url", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Url;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Utente", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Utente;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Password", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Password;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataIns;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataMod;
+                cmd_ins.Parameters.Add(param);
                 try
                 {
                     int righe_interessate = cmd_ins.ExecuteNonQuery();
@@ -564,31 +564,31 @@ namespace ValleTo.DBVersionDestinationDB
             righe_inserite_totali += righe_inserite;
             righe_errate_totali += righe_errate;
 
-            tabella_log = "tblVersioniSW";
-            Program.Tracer_Trace_Information("Start saving data to " + tabella_log);
+            tabella = "tblVersioniSW";
+            Program.Tracer_Trace_Information("Start saving data to " + tabella);
             righe_inserite = 0;
             righe_errate = 0;
             cmd_del = con_db.CreateCommand();
-            cmd_del.CommandText = "DELETE FROM " + tabella_log;
+            cmd_del.CommandText = "DELETE FROM " + tabella;
             cmd_del.ExecuteNonQuery();
             foreach (tblVersioniSW oggetto_letto in old_data.tblVersioniSW)
             {
                 cmd_ins = con_db.CreateCommand();
                 cmd_ins.CommandText =
-@"INSERT INTO " + tabella_log + @" (   ID  ,Descrizione  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@Descrizione  ,@DataIns  ,@DataMod  )";
-                SqlCeParameter sqlceParameter18 = null;
-                sqlceParameter18 = new SqlCeParameter("@ID", SqlDbType.TinyInt);
-                sqlceParameter18.Value = oggetto_letto.ID;
-                cmd_ins.Parameters.Add(sqlceParameter18);
-                sqlceParameter18 = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
-                sqlceParameter18.Value = oggetto_letto.Descrizione;
-                cmd_ins.Parameters.Add(sqlceParameter18);
-                sqlceParameter18 = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
-                sqlceParameter18.Value = oggetto_letto.DataIns;
-                cmd_ins.Parameters.Add(sqlceParameter18);
-                sqlceParameter18 = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
-                sqlceParameter18.Value = oggetto_letto.DataMod;
-                cmd_ins.Parameters.Add(sqlceParameter18);
+@"INSERT INTO " + tabella + @" (   ID  ,Descrizione  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@Descrizione  ,@DataIns  ,@DataMod  )";
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", SqlDbType.TinyInt);
+                param.Value = oggetto_letto.ID;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Descrizione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataIns;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataMod;
+                cmd_ins.Parameters.Add(param);
                 try
                 {
                     int righe_interessate = cmd_ins.ExecuteNonQuery();
@@ -607,37 +607,37 @@ namespace ValleTo.DBVersionDestinationDB
             righe_inserite_totali += righe_inserite;
             righe_errate_totali += righe_errate;
 
-            tabella_log = "tblVersioniMinimeSWArticoli";
-            Program.Tracer_Trace_Information("Start saving data to " + tabella_log);
+            tabella = "tblVersioniMinimeSWArticoli";
+            Program.Tracer_Trace_Information("Start saving data to " + tabella);
             righe_inserite = 0;
             righe_errate = 0;
             cmd_del = con_db.CreateCommand();
-            cmd_del.CommandText = "DELETE FROM " + tabella_log;
+            cmd_del.CommandText = "DELETE FROM " + tabella;
             cmd_del.ExecuteNonQuery();
             foreach (tblVersioniMinimeSWArticoli oggetto_letto in old_data.tblVersioniMinimeSWArticoli)
             {
                 cmd_ins = con_db.CreateCommand();
                 cmd_ins.CommandText =
-@"INSERT INTO " + tabella_log + @" (   ID  ,IDArticolo  ,IDVersioneSW  ,VersioneMin  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@IDArticolo  ,@IDVersioneSW  ,@VersioneMin  ,@DataIns  ,@DataMod  )";
-                SqlCeParameter sqlceParameter19 = null;
-                sqlceParameter19 = new SqlCeParameter("@ID", SqlDbType.SmallInt);
-                sqlceParameter19.Value = oggetto_letto.ID;
-                cmd_ins.Parameters.Add(sqlceParameter19);
-                sqlceParameter19 = new SqlCeParameter("@IDArticolo", SqlDbType.SmallInt);
-                sqlceParameter19.Value = oggetto_letto.IDArticolo;
-                cmd_ins.Parameters.Add(sqlceParameter19);
-                sqlceParameter19 = new SqlCeParameter("@IDVersioneSW", SqlDbType.TinyInt);
-                sqlceParameter19.Value = oggetto_letto.IDVersioneSW;
-                cmd_ins.Parameters.Add(sqlceParameter19);
-                sqlceParameter19 = new SqlCeParameter("@VersioneMin", SqlDbType.NVarChar);
-                sqlceParameter19.Value = oggetto_letto.VersioneMin;
-                cmd_ins.Parameters.Add(sqlceParameter19);
-                sqlceParameter19 = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
-                sqlceParameter19.Value = oggetto_letto.DataIns;
-                cmd_ins.Parameters.Add(sqlceParameter19);
-                sqlceParameter19 = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
-                sqlceParameter19.Value = oggetto_letto.DataMod;
-                cmd_ins.Parameters.Add(sqlceParameter19);
+@"INSERT INTO " + tabella + @" (   ID  ,IDArticolo  ,IDVersioneSW  ,VersioneMin  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@IDArticolo  ,@IDVersioneSW  ,@VersioneMin  ,@DataIns  ,@DataMod  )";
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", SqlDbType.SmallInt);
+                param.Value = oggetto_letto.ID;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDArticolo", SqlDbType.SmallInt);
+                param.Value = oggetto_letto.IDArticolo;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDVersioneSW", SqlDbType.TinyInt);
+                param.Value = oggetto_letto.IDVersioneSW;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@VersioneMin", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.VersioneMin;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataIns;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataMod;
+                cmd_ins.Parameters.Add(param);
                 try
                 {
                     int righe_interessate = cmd_ins.ExecuteNonQuery();
@@ -656,40 +656,40 @@ namespace ValleTo.DBVersionDestinationDB
             righe_inserite_totali += righe_inserite;
             righe_errate_totali += righe_errate;
 
-            tabella_log = "tblInstallatori";
-            Program.Tracer_Trace_Information("Start saving data to " + tabella_log);
+            tabella = "tblInstallatori";
+            Program.Tracer_Trace_Information("Start saving data to " + tabella);
             righe_inserite = 0;
             righe_errate = 0;
             cmd_del = con_db.CreateCommand();
-            cmd_del.CommandText = "DELETE FROM " + tabella_log;
+            cmd_del.CommandText = "DELETE FROM " + tabella;
             cmd_del.ExecuteNonQuery();
             foreach (tblInstallatori oggetto_letto in old_data.tblInstallatori)
             {
                 cmd_ins = con_db.CreateCommand();
                 cmd_ins.CommandText =
-@"INSERT INTO " + tabella_log + @" (   ID  ,UserName  ,Password  ,Descrizione  ,EMail  ,Telefono  ,Stato  ) VALUES(   @ID  ,@UserName  ,@Password  ,@Descrizione  ,@EMail  ,@Telefono  ,@Stato  )";
-                SqlCeParameter sqlceParameter20 = null;
-                sqlceParameter20 = new SqlCeParameter("@ID", SqlDbType.Int);
-                sqlceParameter20.Value = oggetto_letto.ID;
-                cmd_ins.Parameters.Add(sqlceParameter20);
-                sqlceParameter20 = new SqlCeParameter("@UserName", SqlDbType.NVarChar);
-                sqlceParameter20.Value = oggetto_letto.UserName;
-                cmd_ins.Parameters.Add(sqlceParameter20);
-                sqlceParameter20 = new SqlCeParameter("@Password", SqlDbType.NVarChar);
-                sqlceParameter20.Value = oggetto_letto.Password;
-                cmd_ins.Parameters.Add(sqlceParameter20);
-                sqlceParameter20 = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
-                sqlceParameter20.Value = oggetto_letto.Descrizione;
-                cmd_ins.Parameters.Add(sqlceParameter20);
-                sqlceParameter20 = new SqlCeParameter("@EMail", SqlDbType.NVarChar);
-                sqlceParameter20.Value = oggetto_letto.EMail;
-                cmd_ins.Parameters.Add(sqlceParameter20);
-                sqlceParameter20 = new SqlCeParameter("@Telefono", SqlDbType.NVarChar);
-                sqlceParameter20.Value = oggetto_letto.Telefono;
-                cmd_ins.Parameters.Add(sqlceParameter20);
-                sqlceParameter20 = new SqlCeParameter("@Stato", SqlDbType.Int);
-                sqlceParameter20.Value = oggetto_letto.Stato;
-                cmd_ins.Parameters.Add(sqlceParameter20);
+@"INSERT INTO " + tabella + @" (   ID  ,UserName  ,Password  ,Descrizione  ,EMail  ,Telefono  ,Stato  ) VALUES(   @ID  ,@UserName  ,@Password  ,@Descrizione  ,@EMail  ,@Telefono  ,@Stato  )";
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", SqlDbType.Int);
+                param.Value = oggetto_letto.ID;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@UserName", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.UserName;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Password", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Password;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Descrizione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@EMail", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.EMail;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Telefono", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Telefono;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Stato", SqlDbType.Int);
+                param.Value = oggetto_letto.Stato;
+                cmd_ins.Parameters.Add(param);
                 try
                 {
                     int righe_interessate = cmd_ins.ExecuteNonQuery();
@@ -710,275 +710,275 @@ namespace ValleTo.DBVersionDestinationDB
 
             // The job rows are refilled after installers, job types and job states, which their ID
             // columns refer to.
-            tabella_log = "tblPratiche";
-            Program.Tracer_Trace_Information("Start saving data to " + tabella_log);
+            tabella = "tblPratiche";
+            Program.Tracer_Trace_Information("Start saving data to " + tabella);
             righe_inserite = 0;
             righe_errate = 0;
             cmd_del = con_db.CreateCommand();
-            cmd_del.CommandText = "DELETE FROM " + tabella_log;
+            cmd_del.CommandText = "DELETE FROM " + tabella;
             cmd_del.ExecuteNonQuery();
             foreach (tblPratiche oggetto_letto in old_data.tblPratiche)
             {
                 cmd_ins = con_db.CreateCommand();
 
                 cmd_ins.CommandText =
-@"INSERT INTO " + tabella_log + @" (  ID  ,NumeroPratica  ,DataIns  ,DataMod  ,IDInstallatore  ,DescCliente  ,IDTipologiaPratica " + (oggetto_letto.Odometro.HasValue ? @" ,Odometro " : "") + (oggetto_letto.PosInstX.HasValue ? @" ,PosInstX " : "") + (oggetto_letto.PosInstY.HasValue ? @" ,PosInstY " : "") + (oggetto_letto.PosInstGPSX.HasValue ? @" ,PosInstGPSX " : "") + (oggetto_letto.PosInstGPSY.HasValue ? @" ,PosInstGPSY " : "") + (oggetto_letto.CapacitaSerbatoio.HasValue ? @" ,CapacitaSerbatoio " : "") + (oggetto_letto.Targa != null ? @" ,Targa " : "") + (oggetto_letto.Telaio != null ? @" ,Telaio " : "") + @" ,IDStatoPratica  ,DataStato  ,ColoreVeicolo  ,IDCategoria  ,DescCategoria  ,IDMarca  ,DescMarca  ,IDModello  ,DescModello  ,IDMotorizzazione  ,DescMotorizzazione  ,IDCodiceVeicolo  ,DescCodiceVeicolo  ,IDLinea  ,DescLinea  ,IDPeriodo  ,DescPeriodo " + (oggetto_letto.AccGX.HasValue ? @" ,AccGX " : "") + (oggetto_letto.AccGY.HasValue ? @" ,AccGY " : "") + (oggetto_letto.AccGZ.HasValue ? @" ,AccGZ " : "") + (oggetto_letto.IDAngoloInstallazione.HasValue ? @" ,IDAngoloInstallazione " : "") + (oggetto_letto.IDEsito.HasValue ? @" ,IDEsito " : "") + @" ,DescrizioneEsito  ,CodicePratica  ,NoteCollaudo  ,DescrizioneInstallazione  ,TemplateConfigurazioneCompleto  ,TemplateConfigurazioneParziale " + (oggetto_letto.AccAsseInvalido.HasValue ? @" ,AccAsseInvalido " : "") + @" ,DataAutorizzazionePratica  ,DataScadenzaPratica  ,DocumentazioneInstallazione  ,NumeroOrdine  ,CodicePacchettoOrdine " + (oggetto_letto.DataFineCollaudo.HasValue ? @" ,DataFineCollaudo " : "") + @" ,PDFCollaudo  ,TemplateConfigurazioneTBUSInput  ,TemplateConfigurazioneTBUSOutput " + (oggetto_letto.IDVersioneSW.HasValue ? @" ,IDVersioneSW " : "") + (oggetto_letto.ConsumoUrbano.HasValue ? @" ,ConsumoUrbano " : "") + (oggetto_letto.ConsumoExtraurbano.HasValue ? @" ,ConsumoExtraurbano " : "") + (oggetto_letto.ConsumoMisto.HasValue ? @" ,ConsumoMisto " : "") + (oggetto_letto.IDTipoCarburante.HasValue ? @" ,IDTipoCarburante " : "") + @" ,SNSbloccati  ,TargaBloccata  ,DatiConsumiInseribili  ) VALUES(  @ID  ,@NumeroPratica  ,@DataIns  ,@DataMod  ,@IDInstallatore  ,@DescCliente  ,@IDTipologiaPratica " + (oggetto_letto.Odometro.HasValue ? @" ,@Odometro " : "") + (oggetto_letto.PosInstX.HasValue ? @" ,@PosInstX " : "") + (oggetto_letto.PosInstY.HasValue ? @" ,@PosInstY " : "") + (oggetto_letto.PosInstGPSX.HasValue ? @" ,@PosInstGPSX " : "") + (oggetto_letto.PosInstGPSY.HasValue ? @" ,@PosInstGPSY " : "") + (oggetto_letto.CapacitaSerbatoio.HasValue ? @" ,@CapacitaSerbatoio " : "") + (oggetto_letto.Targa != null ? @" ,@Targa " : "") + (oggetto_letto.Telaio != null ? @" ,@Telaio " : "") + @" ,@IDStatoPratica  ,@DataStato  ,@ColoreVeicolo  ,@IDCategoria  ,@DescCategoria  ,@IDMarca  ,@DescMarca  ,@IDModello  ,@DescModello  ,@IDMotorizzazione  ,@DescMotorizzazione  ,@IDCodiceVeicolo  ,@DescCodiceVeicolo  ,@IDLinea  ,@DescLinea  ,@IDPeriodo  ,@DescPeriodo " + (oggetto_letto.AccGX.HasValue ? @" ,@AccGX " : "") + (oggetto_letto.AccGY.HasValue ? @" ,@AccGY " : "") + (oggetto_letto.AccGZ.HasValue ? @" ,@AccGZ " : "") + (oggetto_letto.IDAngoloInstallazione.HasValue ? @" ,@IDAngoloInstallazione " : "") + (oggetto_letto.IDEsito.HasValue ? @" ,@IDEsito " : "") + @" ,@DescrizioneEsito  ,@CodicePratica  ,@NoteCollaudo  ,@DescrizioneInstallazione  ,@TemplateConfigurazioneCompleto  ,@TemplateConfigurazioneParziale " + (oggetto_letto.AccAsseInvalido.HasValue ? @" ,@AccAsseInvalido " : "") + @" ,@DataAutorizzazionePratica  ,@DataScadenzaPratica  ,@DocumentazioneInstallazione  ,@NumeroOrdine  ,@CodicePacchettoOrdine " + (oggetto_letto.DataFineCollaudo.HasValue ? @" ,@DataFineCollaudo " : "") + @" ,@PDFCollaudo  ,@TemplateConfigurazioneTBUSInput  ,@TemplateConfigurazioneTBUSOutput " + (oggetto_letto.IDVersioneSW.HasValue ? @" ,@IDVersioneSW " : "") + (oggetto_letto.ConsumoUrbano.HasValue ? @" ,@ConsumoUrbano " : "") + (oggetto_letto.ConsumoExtraurbano.HasValue ? @" ,@ConsumoExtraurbano " : "") + (oggetto_letto.ConsumoMisto.HasValue ? @" ,@ConsumoMisto " : "") + (oggetto_letto.IDTipoCarburante.HasValue ? @" ,@IDTipoCarburante " : "") + @" ,@SNSbloccati  ,@TargaBloccata  ,@DatiConsumiInseribili  )";
+@"INSERT INTO " + tabella + @" (  ID  ,NumeroPratica  ,DataIns  ,DataMod  ,IDInstallatore  ,DescCliente  ,IDTipologiaPratica " + (oggetto_letto.Odometro.HasValue ? @" ,Odometro " : "") + (oggetto_letto.PosInstX.HasValue ? @" ,PosInstX " : "") + (oggetto_letto.PosInstY.HasValue ? @" ,PosInstY " : "") + (oggetto_letto.PosInstGPSX.HasValue ? @" ,PosInstGPSX " : "") + (oggetto_letto.PosInstGPSY.HasValue ? @" ,PosInstGPSY " : "") + (oggetto_letto.CapacitaSerbatoio.HasValue ? @" ,CapacitaSerbatoio " : "") + (oggetto_letto.Targa != null ? @" ,Targa " : "") + (oggetto_letto.Telaio != null ? @" ,Telaio " : "") + @" ,IDStatoPratica  ,DataStato  ,ColoreVeicolo  ,IDCategoria  ,DescCategoria  ,IDMarca  ,DescMarca  ,IDModello  ,DescModello  ,IDMotorizzazione  ,DescMotorizzazione  ,IDCodiceVeicolo  ,DescCodiceVeicolo  ,IDLinea  ,DescLinea  ,IDPeriodo  ,DescPeriodo " + (oggetto_letto.AccGX.HasValue ? @" ,AccGX " : "") + (oggetto_letto.AccGY.HasValue ? @" ,AccGY " : "") + (oggetto_letto.AccGZ.HasValue ? @" ,AccGZ " : "") + (oggetto_letto.IDAngoloInstallazione.HasValue ? @" ,IDAngoloInstallazione " : "") + (oggetto_letto.IDEsito.HasValue ? @" ,IDEsito " : "") + @" ,DescrizioneEsito  ,CodicePratica  ,NoteCollaudo  ,DescrizioneInstallazione  ,TemplateConfigurazioneCompleto  ,TemplateConfigurazioneParziale " + (oggetto_letto.AccAsseInvalido.HasValue ? @" ,AccAsseInvalido " : "") + @" ,DataAutorizzazionePratica  ,DataScadenzaPratica  ,DocumentazioneInstallazione  ,NumeroOrdine  ,CodicePacchettoOrdine " + (oggetto_letto.DataFineCollaudo.HasValue ? @" ,DataFineCollaudo " : "") + @" ,PDFCollaudo  ,TemplateConfigurazioneTBUSInput  ,TemplateConfigurazioneTBUSOutput " + (oggetto_letto.IDVersioneSW.HasValue ? @" ,IDVersioneSW " : "") + (oggetto_letto.ConsumoUrbano.HasValue ? @" ,ConsumoUrbano " : "") + (oggetto_letto.ConsumoExtraurbano.HasValue ? @" ,ConsumoExtraurbano " : "") + (oggetto_letto.ConsumoMisto.HasValue ? @" ,ConsumoMisto " : "") + (oggetto_letto.IDTipoCarburante.HasValue ? @" ,IDTipoCarburante " : "") + @" ,SNSbloccati  ,TargaBloccata  ,DatiConsumiInseribili  ) VALUES(  @ID  ,@NumeroPratica  ,@DataIns  ,@DataMod  ,@IDInstallatore  ,@DescCliente  ,@IDTipologiaPratica " + (oggetto_letto.Odometro.HasValue ? @" ,@Odometro " : "") + (oggetto_letto.PosInstX.HasValue ? @" ,@PosInstX " : "") + (oggetto_letto.PosInstY.HasValue ? @" ,@PosInstY " : "") + (oggetto_letto.PosInstGPSX.HasValue ? @" ,@PosInstGPSX " : "") + (oggetto_letto.PosInstGPSY.HasValue ? @" ,@PosInstGPSY " : "") + (oggetto_letto.CapacitaSerbatoio.HasValue ? @" ,@CapacitaSerbatoio " : "") + (oggetto_letto.Targa != null ? @" ,@Targa " : "") + (oggetto_letto.Telaio != null ? @" ,@Telaio " : "") + @" ,@IDStatoPratica  ,@DataStato  ,@ColoreVeicolo  ,@IDCategoria  ,@DescCategoria  ,@IDMarca  ,@DescMarca  ,@IDModello  ,@DescModello  ,@IDMotorizzazione  ,@DescMotorizzazione  ,@IDCodiceVeicolo  ,@DescCodiceVeicolo  ,@IDLinea  ,@DescLinea  ,@IDPeriodo  ,@DescPeriodo " + (oggetto_letto.AccGX.HasValue ? @" ,@AccGX " : "") + (oggetto_letto.AccGY.HasValue ? @" ,@AccGY " : "") + (oggetto_letto.AccGZ.HasValue ? @" ,@AccGZ " : "") + (oggetto_letto.IDAngoloInstallazione.HasValue ? @" ,@IDAngoloInstallazione " : "") + (oggetto_letto.IDEsito.HasValue ? @" ,@IDEsito " : "") + @" ,@DescrizioneEsito  ,@CodicePratica  ,@NoteCollaudo  ,@DescrizioneInstallazione  ,@TemplateConfigurazioneCompleto  ,@TemplateConfigurazioneParziale " + (oggetto_letto.AccAsseInvalido.HasValue ? @" ,@AccAsseInvalido " : "") + @" ,@DataAutorizzazionePratica  ,@DataScadenzaPratica  ,@DocumentazioneInstallazione  ,@NumeroOrdine  ,@CodicePacchettoOrdine " + (oggetto_letto.DataFineCollaudo.HasValue ? @" ,@DataFineCollaudo " : "") + @" ,@PDFCollaudo  ,@TemplateConfigurazioneTBUSInput  ,@TemplateConfigurazioneTBUSOutput " + (oggetto_letto.IDVersioneSW.HasValue ? @" ,@IDVersioneSW " : "") + (oggetto_letto.ConsumoUrbano.HasValue ? @" ,@ConsumoUrbano " : "") + (oggetto_letto.ConsumoExtraurbano.HasValue ? @" ,@ConsumoExtraurbano " : "") + (oggetto_letto.ConsumoMisto.HasValue ? @" ,@ConsumoMisto " : "") + (oggetto_letto.IDTipoCarburante.HasValue ? @" ,@IDTipoCarburante " : "") + @" ,@SNSbloccati  ,@TargaBloccata  ,@DatiConsumiInseribili  )";
 
-                SqlCeParameter sqlceParameter21 = null;
-                sqlceParameter21 = new SqlCeParameter("@ID", SqlDbType.Int);
-                sqlceParameter21.Value = oggetto_letto.ID;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@NumeroPratica", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.NumeroPratica;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
-                sqlceParameter21.Value = oggetto_letto.DataIns;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
-                sqlceParameter21.Value = oggetto_letto.DataMod;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@IDInstallatore", SqlDbType.Int);
-                sqlceParameter21.Value = oggetto_letto.IDInstallatore;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@DescCliente", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.DescCliente;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@IDTipologiaPratica", SqlDbType.TinyInt);
-                sqlceParameter21.Value = oggetto_letto.IDTipologiaPratica;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@Odometro", SqlDbType.Int);
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", SqlDbType.Int);
+                param.Value = oggetto_letto.ID;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@NumeroPratica", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.NumeroPratica;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataIns;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataMod;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDInstallatore", SqlDbType.Int);
+                param.Value = oggetto_letto.IDInstallatore;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DescCliente", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.DescCliente;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDTipologiaPratica", SqlDbType.TinyInt);
+                param.Value = oggetto_letto.IDTipologiaPratica;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Odometro", SqlDbType.Int);
                 if (oggetto_letto.Odometro != null)
-                    sqlceParameter21.Value = oggetto_letto.Odometro.Value;
+                    param.Value = oggetto_letto.Odometro.Value;
                 else
-                    sqlceParameter21.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@PosInstX", SqlDbType.SmallInt);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@PosInstX", SqlDbType.SmallInt);
                 if (oggetto_letto.PosInstX != null)
-                    sqlceParameter21.Value = oggetto_letto.PosInstX.Value;
+                    param.Value = oggetto_letto.PosInstX.Value;
                 else
-                    sqlceParameter21.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@PosInstY", SqlDbType.SmallInt);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@PosInstY", SqlDbType.SmallInt);
                 if (oggetto_letto.PosInstY != null)
-                    sqlceParameter21.Value = oggetto_letto.PosInstY.Value;
+                    param.Value = oggetto_letto.PosInstY.Value;
                 else
-                    sqlceParameter21.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@PosInstGPSX", SqlDbType.SmallInt);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@PosInstGPSX", SqlDbType.SmallInt);
                 if (oggetto_letto.PosInstGPSX != null)
-                    sqlceParameter21.Value = oggetto_letto.PosInstGPSX.Value;
+                    param.Value = oggetto_letto.PosInstGPSX.Value;
                 else
-                    sqlceParameter21.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@PosInstGPSY", SqlDbType.SmallInt);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@PosInstGPSY", SqlDbType.SmallInt);
                 if (oggetto_letto.PosInstGPSY != null)
-                    sqlceParameter21.Value = oggetto_letto.PosInstGPSY.Value;
+                    param.Value = oggetto_letto.PosInstGPSY.Value;
                 else
-                    sqlceParameter21.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@CapacitaSerbatoio", SqlDbType.Int);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@CapacitaSerbatoio", SqlDbType.Int);
                 if (oggetto_letto.CapacitaSerbatoio != null)
-                    sqlceParameter21.Value = oggetto_letto.CapacitaSerbatoio.Value;
+                    param.Value = oggetto_letto.CapacitaSerbatoio.Value;
                 else
-                    sqlceParameter21.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@Targa", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.Targa;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@Telaio", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.Telaio;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@IDStatoPratica", SqlDbType.TinyInt);
-                sqlceParameter21.Value = oggetto_letto.IDStatoPratica;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@DataStato", SqlDbType.DateTime);
-                sqlceParameter21.Value = oggetto_letto.DataStato;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@ColoreVeicolo", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.ColoreVeicolo;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@IDCategoria", SqlDbType.Int);
-                sqlceParameter21.Value = oggetto_letto.IDCategoria;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@DescCategoria", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.DescCategoria;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@IDMarca", SqlDbType.Int);
-                sqlceParameter21.Value = oggetto_letto.IDMarca;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@DescMarca", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.DescMarca;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@IDModello", SqlDbType.Int);
-                sqlceParameter21.Value = oggetto_letto.IDModello;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@DescModello", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.DescModello;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@IDMotorizzazione", SqlDbType.Int);
-                sqlceParameter21.Value = oggetto_letto.IDMotorizzazione;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@DescMotorizzazione", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.DescMotorizzazione;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@IDCodiceVeicolo", SqlDbType.Int);
-                sqlceParameter21.Value = oggetto_letto.IDCodiceVeicolo;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@DescCodiceVeicolo", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.DescCodiceVeicolo;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@IDLinea", SqlDbType.Int);
-                sqlceParameter21.Value = oggetto_letto.IDLinea;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@DescLinea", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.DescLinea;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@IDPeriodo", SqlDbType.Int);
-                sqlceParameter21.Value = oggetto_letto.IDPeriodo;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@DescPeriodo", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.DescPeriodo;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@AccGX", SqlDbType.Float);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Targa", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Targa;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Telaio", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Telaio;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDStatoPratica", SqlDbType.TinyInt);
+                param.Value = oggetto_letto.IDStatoPratica;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataStato", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataStato;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@ColoreVeicolo", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.ColoreVeicolo;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDCategoria", SqlDbType.Int);
+                param.Value = oggetto_letto.IDCategoria;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DescCategoria", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.DescCategoria;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDMarca", SqlDbType.Int);
+                param.Value = oggetto_letto.IDMarca;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DescMarca", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.DescMarca;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDModello", SqlDbType.Int);
+                param.Value = oggetto_letto.IDModello;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DescModello", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.DescModello;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDMotorizzazione", SqlDbType.Int);
+                param.Value = oggetto_letto.IDMotorizzazione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DescMotorizzazione", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.DescMotorizzazione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDCodiceVeicolo", SqlDbType.Int);
+                param.Value = oggetto_letto.IDCodiceVeicolo;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DescCodiceVeicolo", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.DescCodiceVeicolo;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDLinea", SqlDbType.Int);
+                param.Value = oggetto_letto.IDLinea;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DescLinea", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.DescLinea;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDPeriodo", SqlDbType.Int);
+                param.Value = oggetto_letto.IDPeriodo;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DescPeriodo", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.DescPeriodo;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@AccGX", SqlDbType.Float);
                 if (oggetto_letto.AccGX != null)
-                    sqlceParameter21.Value = oggetto_letto.AccGX.Value;
+                    param.Value = oggetto_letto.AccGX.Value;
                 else
-                    sqlceParameter21.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@AccGY", SqlDbType.Float);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@AccGY", SqlDbType.Float);
                 if (oggetto_letto.AccGY != null)
-                    sqlceParameter21.Value = oggetto_letto.AccGY.Value;
+                    param.Value = oggetto_letto.AccGY.Value;
                 else
-                    sqlceParameter21.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@AccGZ", SqlDbType.Float);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@AccGZ", SqlDbType.Float);
                 if (oggetto_letto.AccGZ != null)
-                    sqlceParameter21.Value = oggetto_letto.AccGZ.Value;
+                    param.Value = oggetto_letto.AccGZ.Value;
                 else
-                    sqlceParameter21.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@IDAngoloInstallazione", SqlDbType.TinyInt);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDAngoloInstallazione", SqlDbType.TinyInt);
                 if (oggetto_letto.IDAngoloInstallazione != null)
-                    sqlceParameter21.Value = oggetto_letto.IDAngoloInstallazione.Value;
+                    param.Value = oggetto_letto.IDAngoloInstallazione.Value;
                 else
-                    sqlceParameter21.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@IDEsito", SqlDbType.Int);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDEsito", SqlDbType.Int);
                 if (oggetto_letto.IDEsito != null)
-                    sqlceParameter21.Value = oggetto_letto.IDEsito.Value;
+                    param.Value = oggetto_letto.IDEsito.Value;
                 else
-                    sqlceParameter21.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@DescrizioneEsito", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.DescrizioneEsito;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@CodicePratica", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.CodicePratica;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@NoteCollaudo", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.NoteCollaudo;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@DescrizioneInstallazione", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.DescrizioneInstallazione;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@TemplateConfigurazioneCompleto", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.TemplateConfigurazioneCompleto;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@TemplateConfigurazioneParziale", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.TemplateConfigurazioneParziale;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@AccAsseInvalido", SqlDbType.SmallInt);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DescrizioneEsito", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.DescrizioneEsito;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@CodicePratica", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.CodicePratica;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@NoteCollaudo", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.NoteCollaudo;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DescrizioneInstallazione", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.DescrizioneInstallazione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@TemplateConfigurazioneCompleto", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.TemplateConfigurazioneCompleto;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@TemplateConfigurazioneParziale", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.TemplateConfigurazioneParziale;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@AccAsseInvalido", SqlDbType.SmallInt);
                 if (oggetto_letto.AccAsseInvalido != null)
-                    sqlceParameter21.Value = oggetto_letto.AccAsseInvalido.Value;
+                    param.Value = oggetto_letto.AccAsseInvalido.Value;
                 else
-                    sqlceParameter21.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@DataAutorizzazionePratica", SqlDbType.DateTime);
-                sqlceParameter21.Value = oggetto_letto.DataAutorizzazionePratica;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@DataScadenzaPratica", SqlDbType.DateTime);
-                sqlceParameter21.Value = oggetto_letto.DataScadenzaPratica;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@DocumentazioneInstallazione", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.DocumentazioneInstallazione;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@NumeroOrdine", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.NumeroOrdine;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@CodicePacchettoOrdine", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.CodicePacchettoOrdine;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@DataFineCollaudo", SqlDbType.DateTime);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataAutorizzazionePratica", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataAutorizzazionePratica;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataScadenzaPratica", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataScadenzaPratica;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DocumentazioneInstallazione", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.DocumentazioneInstallazione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@NumeroOrdine", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.NumeroOrdine;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@CodicePacchettoOrdine", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.CodicePacchettoOrdine;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataFineCollaudo", SqlDbType.DateTime);
                 if (oggetto_letto.DataFineCollaudo != null)
-                    sqlceParameter21.Value = oggetto_letto.DataFineCollaudo.Value;
+                    param.Value = oggetto_letto.DataFineCollaudo.Value;
                 else
-                    sqlceParameter21.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@PDFCollaudo", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.PDFCollaudo;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@TemplateConfigurazioneTBUSInput", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.TemplateConfigurazioneTBUSInput;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@TemplateConfigurazioneTBUSOutput", SqlDbType.NVarChar);
-                sqlceParameter21.Value = oggetto_letto.TemplateConfigurazioneTBUSOutput;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@IDVersioneSW", SqlDbType.TinyInt);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@PDFCollaudo", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.PDFCollaudo;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@TemplateConfigurazioneTBUSInput", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.TemplateConfigurazioneTBUSInput;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@TemplateConfigurazioneTBUSOutput", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.TemplateConfigurazioneTBUSOutput;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDVersioneSW", SqlDbType.TinyInt);
                 if (oggetto_letto.IDVersioneSW != null)
-                    sqlceParameter21.Value = oggetto_letto.IDVersioneSW.Value;
+                    param.Value = oggetto_letto.IDVersioneSW.Value;
                 else
-                    sqlceParameter21.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@ConsumoUrbano", SqlDbType.Float);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@ConsumoUrbano", SqlDbType.Float);
                 if (oggetto_letto.ConsumoUrbano != null)
-                    sqlceParameter21.Value = oggetto_letto.ConsumoUrbano.Value;
+                    param.Value = oggetto_letto.ConsumoUrbano.Value;
                 else
-                    sqlceParameter21.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@ConsumoExtraurbano", SqlDbType.Float);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@ConsumoExtraurbano", SqlDbType.Float);
                 if (oggetto_letto.ConsumoExtraurbano != null)
-                    sqlceParameter21.Value = oggetto_letto.ConsumoExtraurbano.Value;
+                    param.Value = oggetto_letto.ConsumoExtraurbano.Value;
                 else
-                    sqlceParameter21.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@ConsumoMisto", SqlDbType.Float);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@ConsumoMisto", SqlDbType.Float);
                 if (oggetto_letto.ConsumoMisto != null)
-                    sqlceParameter21.Value = oggetto_letto.ConsumoMisto.Value;
+                    param.Value = oggetto_letto.ConsumoMisto.Value;
                 else
-                    sqlceParameter21.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@IDTipoCarburante", SqlDbType.TinyInt);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDTipoCarburante", SqlDbType.TinyInt);
                 if (oggetto_letto.IDTipoCarburante != null)
-                    sqlceParameter21.Value = oggetto_letto.IDTipoCarburante.Value;
+                    param.Value = oggetto_letto.IDTipoCarburante.Value;
                 else
-                    sqlceParameter21.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@SNSbloccati", SqlDbType.TinyInt);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@SNSbloccati", SqlDbType.TinyInt);
                 // These three flags are always written and never depend on the optional column
                 // logic above.
                 if (oggetto_letto.SNSbloccati != null)
-                    sqlceParameter21.Value = oggetto_letto.SNSbloccati.Value;
+                    param.Value = oggetto_letto.SNSbloccati.Value;
                 else if (oggetto_letto.IDVersioneSW != null && oggetto_letto.IDVersioneSW.Value == (byte)4)
-                    sqlceParameter21.Value = 1;
+                    param.Value = 1;
                 else
-                    sqlceParameter21.Value = 0;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@TargaBloccata", SqlDbType.TinyInt);
+                    param.Value = 0;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@TargaBloccata", SqlDbType.TinyInt);
                 if (oggetto_letto.TargaBloccata != null)
-                    sqlceParameter21.Value = oggetto_letto.TargaBloccata.Value;
+                    param.Value = oggetto_letto.TargaBloccata.Value;
                 else if (oggetto_letto.IDVersioneSW != null && oggetto_letto.IDVersioneSW.Value == (byte)4)
-                    sqlceParameter21.Value = 1;
+                    param.Value = 1;
                 else
-                    sqlceParameter21.Value = 0;
-                cmd_ins.Parameters.Add(sqlceParameter21);
-                sqlceParameter21 = new SqlCeParameter("@DatiConsumiInseribili", SqlDbType.TinyInt);
+                    param.Value = 0;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DatiConsumiInseribili", SqlDbType.TinyInt);
                 if (oggetto_letto.DatiConsumiInseribili != null)
-                    sqlceParameter21.Value = oggetto_letto.DatiConsumiInseribili.Value;
+                    param.Value = oggetto_letto.DatiConsumiInseribili.Value;
                 else if (oggetto_letto.IDVersioneSW != null && oggetto_letto.IDVersioneSW.Value == (byte)4)
-                    sqlceParameter21.Value = 1;
+                    param.Value = 1;
                 else
-                    sqlceParameter21.Value = 0;
-                cmd_ins.Parameters.Add(sqlceParameter21);
+                    param.Value = 0;
+                cmd_ins.Parameters.Add(param);
                 try
                 {
                     int righe_interessate = cmd_ins.ExecuteNonQuery();
@@ -998,34 +998,34 @@ namespace ValleTo.DBVersionDestinationDB
             righe_errate_totali += righe_errate;
 
             // The state history refers to IDPratica, so it is rebuilt after tblPratiche.
-            tabella_log = "tblStoricoStatiPratica";
-            Program.Tracer_Trace_Information("Start saving data to " + tabella_log);
+            tabella = "tblStoricoStatiPratica";
+            Program.Tracer_Trace_Information("Start saving data to " + tabella);
             righe_inserite = 0;
             righe_errate = 0;
             cmd_del = con_db.CreateCommand();
-            cmd_del.CommandText = "DELETE FROM " + tabella_log;
+            cmd_del.CommandText = "DELETE FROM " + tabella;
             cmd_del.ExecuteNonQuery();
             foreach (tblStoricoStatiPratica oggetto_letto in old_data.tblStoricoStatiPratica)
             {
                 cmd_ins = con_db.CreateCommand();
                 cmd_ins.CommandText =
-@"INSERT INTO " + tabella_log + @" (   ID  ,IDPratica  ,IDStatoPratica  ,DataIns  ,Note  ) VALUES(   @ID  ,@IDPratica  ,@IDStatoPratica  ,@DataIns  ,@Note  )";
-                SqlCeParameter sqlceParameter22 = null;
-                sqlceParameter22 = new SqlCeParameter("@ID", SqlDbType.Int);
-                sqlceParameter22.Value = oggetto_letto.ID;
-                cmd_ins.Parameters.Add(sqlceParameter22);
-                sqlceParameter22 = new SqlCeParameter("@IDPratica", SqlDbType.Int);
-                sqlceParameter22.Value = oggetto_letto.IDPratica;
-                cmd_ins.Parameters.Add(sqlceParameter22);
-                sqlceParameter22 = new SqlCeParameter("@IDStatoPratica", SqlDbType.TinyInt);
-                sqlceParameter22.Value = oggetto_letto.IDStatoPratica;
-                cmd_ins.Parameters.Add(sqlceParameter22);
-                sqlceParameter22 = new SqlCeParameter("@Note", SqlDbType.NVarChar);
-                sqlceParameter22.Value = oggetto_letto.Note;
-                cmd_ins.Parameters.Add(sqlceParameter22);
-                sqlceParameter22 = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
-                sqlceParameter22.Value = oggetto_letto.DataIns;
-                cmd_ins.Parameters.Add(sqlceParameter22);
+@"INSERT INTO " + tabella + @" (   ID  ,IDPratica  ,IDStatoPratica  ,DataIns  ,Note  ) VALUES(   @ID  ,@IDPratica  ,@IDStatoPratica  ,@DataIns  ,@Note  )";
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", SqlDbType.Int);
+                param.Value = oggetto_letto.ID;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDPratica", SqlDbType.Int);
+                param.Value = oggetto_letto.IDPratica;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDStatoPratica", SqlDbType.TinyInt);
+                param.Value = oggetto_letto.IDStatoPratica;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Note", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Note;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataIns;
+                cmd_ins.Parameters.Add(param);
                 try
                 {
                     int righe_interessate = cmd_ins.ExecuteNonQuery();
@@ -1044,90 +1044,90 @@ namespace ValleTo.DBVersionDestinationDB
             righe_inserite_totali += righe_inserite;
             righe_errate_totali += righe_errate;
 
-            tabella_log = "tblSistemi";
-            Program.Tracer_Trace_Information("Start saving data to " + tabella_log);
+            tabella = "tblSistemi";
+            Program.Tracer_Trace_Information("Start saving data to " + tabella);
             righe_inserite = 0;
             righe_errate = 0;
             cmd_del = con_db.CreateCommand();
             // This table is emptied before its own children (parameter states) are refilled. The
             // fixed order of the blocks should be kept when adding tables.
-            cmd_del.CommandText = "DELETE FROM " + tabella_log;
+            cmd_del.CommandText = "DELETE FROM " + tabella;
             cmd_del.ExecuteNonQuery();
             foreach (tblSistemi oggetto_letto in old_data.tblSistemi)
             {
                 cmd_ins = con_db.CreateCommand();
                 cmd_ins.CommandText =
-@"INSERT INTO " + tabella_log + @" (  ID  ,Sistema  ,Impianto  ,Variante  ,CP5  ,CFG_Errori  ,CFG_Timing  ,Delay  ,Batch  ,DIA_Timing  ,MAP  ,CFG  ,IDPratica  ,VersioneDiagnosi " + (oggetto_letto.IDVersioneDiagnosi.HasValue ? @" ,IDVersioneDiagnosi " : "") + @" ,DataIns  ,DataMod  ,FLAG_INIT " + (oggetto_letto.IDEsito.HasValue ? @" ,IDEsito " : "") + @" ,DescrizioneEsito  ,CodErrore  ) VALUES(  @ID  ,@Sistema  ,@Impianto  ,@Variante  ,@CP5  ,@CFG_Errori  ,@CFG_Timing  ,@Delay  ,@Batch  ,@DIA_Timing  ,@MAP  ,@CFG  ,@IDPratica  ,@VersioneDiagnosi " + (oggetto_letto.IDVersioneDiagnosi.HasValue ? @" ,@IDVersioneDiagnosi " : "") + @" ,@DataIns  ,@DataMod  ,@FLAG_INIT " + (oggetto_letto.IDEsito.HasValue ? @" ,@IDEsito " : "") + @" ,@DescrizioneEsito  ,@CodErrore  )";
-                SqlCeParameter sqlceParameter23 = null;
-                sqlceParameter23 = new SqlCeParameter("@ID", SqlDbType.Int);
-                sqlceParameter23.Value = oggetto_letto.ID;
-                cmd_ins.Parameters.Add(sqlceParameter23);
-                sqlceParameter23 = new SqlCeParameter("@Sistema", SqlDbType.NVarChar);
-                sqlceParameter23.Value = oggetto_letto.Sistema;
-                cmd_ins.Parameters.Add(sqlceParameter23);
-                sqlceParameter23 = new SqlCeParameter("@Impianto", SqlDbType.NVarChar);
-                sqlceParameter23.Value = oggetto_letto.Impianto;
-                cmd_ins.Parameters.Add(sqlceParameter23);
-                sqlceParameter23 = new SqlCeParameter("@Variante", SqlDbType.NVarChar);
-                sqlceParameter23.Value = oggetto_letto.Variante;
-                cmd_ins.Parameters.Add(sqlceParameter23);
-                sqlceParameter23 = new SqlCeParameter("@CP5", SqlDbType.NVarChar);
-                sqlceParameter23.Value = oggetto_letto.CP5;
-                cmd_ins.Parameters.Add(sqlceParameter23);
-                sqlceParameter23 = new SqlCeParameter("@CFG_Errori", SqlDbType.NVarChar);
-                sqlceParameter23.Value = oggetto_letto.CFG_Errori;
-                cmd_ins.Parameters.Add(sqlceParameter23);
-                sqlceParameter23 = new SqlCeParameter("@CFG_Timing", SqlDbType.NVarChar);
-                sqlceParameter23.Value = oggetto_letto.CFG_Timing;
-                cmd_ins.Parameters.Add(sqlceParameter23);
-                sqlceParameter23 = new SqlCeParameter("@Delay", SqlDbType.NVarChar);
-                sqlceParameter23.Value = oggetto_letto.Delay;
-                cmd_ins.Parameters.Add(sqlceParameter23);
-                sqlceParameter23 = new SqlCeParameter("@Batch", SqlDbType.NVarChar);
-                sqlceParameter23.Value = oggetto_letto.Batch;
-                cmd_ins.Parameters.Add(sqlceParameter23);
-                sqlceParameter23 = new SqlCeParameter("@DIA_Timing", SqlDbType.NVarChar);
-                sqlceParameter23.Value = oggetto_letto.DIA_Timing;
-                cmd_ins.Parameters.Add(sqlceParameter23);
-                sqlceParameter23 = new SqlCeParameter("@MAP", SqlDbType.NVarChar);
-                sqlceParameter23.Value = oggetto_letto.MAP;
-                cmd_ins.Parameters.Add(sqlceParameter23);
-                sqlceParameter23 = new SqlCeParameter("@CFG", SqlDbType.NVarChar);
-                sqlceParameter23.Value = oggetto_letto.CFG;
-                cmd_ins.Parameters.Add(sqlceParameter23);
-                sqlceParameter23 = new SqlCeParameter("@IDPratica", SqlDbType.Int);
-                sqlceParameter23.Value = oggetto_letto.IDPratica;
-                cmd_ins.Parameters.Add(sqlceParameter23);
-                sqlceParameter23 = new SqlCeParameter("@VersioneDiagnosi", SqlDbType.NVarChar);
-                sqlceParameter23.Value = oggetto_letto.VersioneDiagnosi;
-                cmd_ins.Parameters.Add(sqlceParameter23);
-                sqlceParameter23 = new SqlCeParameter("@IDVersioneDiagnosi", SqlDbType.Int);
+@"INSERT INTO " + tabella + @" (  ID  ,Sistema  ,Impianto  ,Variante  ,CP5  ,CFG_Errori  ,CFG_Timing  ,Delay  ,Batch  ,DIA_Timing  ,MAP  ,CFG  ,IDPratica  ,VersioneDiagnosi " + (oggetto_letto.IDVersioneDiagnosi.HasValue ? @" ,IDVersioneDiagnosi " : "") + @" ,DataIns  ,DataMod  ,FLAG_INIT " + (oggetto_letto.IDEsito.HasValue ? @" ,IDEsito " : "") + @" ,DescrizioneEsito  ,CodErrore  ) VALUES(  @ID  ,@Sistema  ,@Impianto  ,@Variante  ,@CP5  ,@CFG_Errori  ,@CFG_Timing  ,@Delay  ,@Batch  ,@DIA_Timing  ,@MAP  ,@CFG  ,@IDPratica  ,@VersioneDiagnosi " + (oggetto_letto.IDVersioneDiagnosi.HasValue ? @" ,@IDVersioneDiagnosi " : "") + @" ,@DataIns  ,@DataMod  ,@FLAG_INIT " + (oggetto_letto.IDEsito.HasValue ? @" ,@IDEsito " : "") + @" ,@DescrizioneEsito  ,@CodErrore  )";
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", SqlDbType.Int);
+                param.Value = oggetto_letto.ID;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Sistema", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Sistema;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Impianto", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Impianto;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Variante", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Variante;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@CP5", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.CP5;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@CFG_Errori", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.CFG_Errori;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@CFG_Timing", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.CFG_Timing;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Delay", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Delay;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Batch", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Batch;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DIA_Timing", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.DIA_Timing;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@MAP", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.MAP;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@CFG", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.CFG;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDPratica", SqlDbType.Int);
+                param.Value = oggetto_letto.IDPratica;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@VersioneDiagnosi", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.VersioneDiagnosi;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDVersioneDiagnosi", SqlDbType.Int);
                 if (oggetto_letto.IDVersioneDiagnosi != null)
-                    sqlceParameter23.Value = oggetto_letto.IDVersioneDiagnosi.Value;
+                    param.Value = oggetto_letto.IDVersioneDiagnosi.Value;
                 else
-                    sqlceParameter23.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter23);
-                sqlceParameter23 = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
-                sqlceParameter23.Value = oggetto_letto.DataIns;
-                cmd_ins.Parameters.Add(sqlceParameter23);
-                sqlceParameter23 = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
-                sqlceParameter23.Value = oggetto_letto.DataMod;
-                cmd_ins.Parameters.Add(sqlceParameter23);
-                sqlceParameter23 = new SqlCeParameter("@FLAG_INIT", SqlDbType.NVarChar);
-                sqlceParameter23.Value = oggetto_letto.FLAG_INIT;
-                cmd_ins.Parameters.Add(sqlceParameter23);
-                sqlceParameter23 = new SqlCeParameter("@IDEsito", SqlDbType.TinyInt);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataIns;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataMod;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@FLAG_INIT", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.FLAG_INIT;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDEsito", SqlDbType.TinyInt);
                 if (oggetto_letto.IDEsito != null)
-                    sqlceParameter23.Value = oggetto_letto.IDEsito.Value;
+                    param.Value = oggetto_letto.IDEsito.Value;
                 else
-                    sqlceParameter23.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter23);
-                sqlceParameter23 = new SqlCeParameter("@DescrizioneEsito", SqlDbType.NVarChar);
-                sqlceParameter23.Value = oggetto_letto.DescrizioneEsito;
-                cmd_ins.Parameters.Add(sqlceParameter23);
-                sqlceParameter23 = new SqlCeParameter("@CodErrore", SqlDbType.NVarChar);
-                sqlceParameter23.Value = oggetto_letto.CodErrore;
-                cmd_ins.Parameters.Add(sqlceParameter23);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DescrizioneEsito", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.DescrizioneEsito;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@CodErrore", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.CodErrore;
+                cmd_ins.Parameters.Add(param);
                 try
                 {
                     int righe_interessate = cmd_ins.ExecuteNonQuery();
@@ -1148,49 +1148,49 @@ namespace ValleTo.DBVersionDestinationDB
 
             // The parameter states refer to IDSistema, so this block comes after tblSistemi has
             // been refilled.
-            tabella_log = "tblStatiParametri";
-            Program.Tracer_Trace_Information("Start saving data to " + tabella_log);
+            tabella = "tblStatiParametri";
+            Program.Tracer_Trace_Information("Start saving data to " + tabella);
             righe_inserite = 0;
             righe_errate = 0;
             cmd_del = con_db.CreateCommand();
-            cmd_del.CommandText = "DELETE FROM " + tabella_log;
+            cmd_del.CommandText = "DELETE FROM " + tabella;
             cmd_del.ExecuteNonQuery();
             foreach (tblStatiParametri oggetto_letto in old_data.tblStatiParametri)
             {
                 cmd_ins = con_db.CreateCommand();
                 cmd_ins.CommandText =
-@"INSERT INTO " + tabella_log + @" (   ID  ,IDSistema  ,IDVoce  ,Tipo " + (oggetto_letto.Low != null ? @" ,Low " : "") + (oggetto_letto.Hi != null ? @" ,Hi " : "") + (oggetto_letto.Mapped.HasValue ? @" ,Mapped " : "") + @" ,DataIns  ,DataMod  ) VALUES(   @ID  ,@IDSistema  ,@IDVoce  ,@Tipo " + (oggetto_letto.Low != null ? @" ,@Low " : "") + (oggetto_letto.Hi != null ? @" ,@Hi " : "") + (oggetto_letto.Mapped.HasValue ? @" ,@Mapped " : "") + @" ,@DataIns  ,@DataMod  )";
-                SqlCeParameter sqlceParameter24 = null;
-                sqlceParameter24 = new SqlCeParameter("@ID", SqlDbType.Int);
-                sqlceParameter24.Value = oggetto_letto.ID;
-                cmd_ins.Parameters.Add(sqlceParameter24);
-                sqlceParameter24 = new SqlCeParameter("@IDSistema", SqlDbType.Int);
-                sqlceParameter24.Value = oggetto_letto.IDSistema;
-                cmd_ins.Parameters.Add(sqlceParameter24);
-                sqlceParameter24 = new SqlCeParameter("@IDVoce", SqlDbType.Int);
-                sqlceParameter24.Value = oggetto_letto.IDVoce;
-                cmd_ins.Parameters.Add(sqlceParameter24);
-                sqlceParameter24 = new SqlCeParameter("@Tipo", SqlDbType.TinyInt);
-                sqlceParameter24.Value = oggetto_letto.Tipo;
-                cmd_ins.Parameters.Add(sqlceParameter24);
-                sqlceParameter24 = new SqlCeParameter("@Low", SqlDbType.NVarChar);
-                sqlceParameter24.Value = oggetto_letto.Low;
-                cmd_ins.Parameters.Add(sqlceParameter24);
-                sqlceParameter24 = new SqlCeParameter("@Hi", SqlDbType.NVarChar);
-                sqlceParameter24.Value = oggetto_letto.Hi;
-                cmd_ins.Parameters.Add(sqlceParameter24);
-                sqlceParameter24 = new SqlCeParameter("@Mapped", SqlDbType.TinyInt);
+@"INSERT INTO " + tabella + @" (   ID  ,IDSistema  ,IDVoce  ,Tipo " + (oggetto_letto.Low != null ? @" ,Low " : "") + (oggetto_letto.Hi != null ? @" ,Hi " : "") + (oggetto_letto.Mapped.HasValue ? @" ,Mapped " : "") + @" ,DataIns  ,DataMod  ) VALUES(   @ID  ,@IDSistema  ,@IDVoce  ,@Tipo " + (oggetto_letto.Low != null ? @" ,@Low " : "") + (oggetto_letto.Hi != null ? @" ,@Hi " : "") + (oggetto_letto.Mapped.HasValue ? @" ,@Mapped " : "") + @" ,@DataIns  ,@DataMod  )";
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", SqlDbType.Int);
+                param.Value = oggetto_letto.ID;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDSistema", SqlDbType.Int);
+                param.Value = oggetto_letto.IDSistema;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDVoce", SqlDbType.Int);
+                param.Value = oggetto_letto.IDVoce;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Tipo", SqlDbType.TinyInt);
+                param.Value = oggetto_letto.Tipo;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Low", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Low;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Hi", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Hi;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Mapped", SqlDbType.TinyInt);
                 if (oggetto_letto.Mapped != null)
-                    sqlceParameter24.Value = oggetto_letto.Mapped.Value;
+                    param.Value = oggetto_letto.Mapped.Value;
                 else
-                    sqlceParameter24.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter24);
-                sqlceParameter24 = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
-                sqlceParameter24.Value = oggetto_letto.DataIns;
-                cmd_ins.Parameters.Add(sqlceParameter24);
-                sqlceParameter24 = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
-                sqlceParameter24.Value = oggetto_letto.DataMod;
-                cmd_ins.Parameters.Add(sqlceParameter24);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataIns;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataMod;
+                cmd_ins.Parameters.Add(param);
                 try
                 {
                     int righe_interessate = cmd_ins.ExecuteNonQuery();
@@ -1211,40 +1211,40 @@ namespace ValleTo.DBVersionDestinationDB
 
             // Installed articles refer to both IDArticolo and IDPratica, so they follow
             // tblArticoli and tblPratiche.
-            tabella_log = "tblArticoliInstallati";
-            Program.Tracer_Trace_Information("Start saving data to " + tabella_log);
+            tabella = "tblArticoliInstallati";
+            Program.Tracer_Trace_Information("Start saving data to " + tabella);
             righe_inserite = 0;
             righe_errate = 0;
             cmd_del = con_db.CreateCommand();
-            cmd_del.CommandText = "DELETE FROM " + tabella_log;
+            cmd_del.CommandText = "DELETE FROM " + tabella;
             cmd_del.ExecuteNonQuery();
             foreach (tblArticoliInstallati oggetto_letto in old_data.tblArticoliInstallati)
             {
                 cmd_ins = con_db.CreateCommand();
                 cmd_ins.CommandText =
-@"INSERT INTO " + tabella_log + @" (   ID  ,IDArticolo  ,NSerie  ,IDPratica  ,DataIns  ,DataMod  ,VersioneFW  ) VALUES(   @ID  ,@IDArticolo  ,@NSerie  ,@IDPratica  ,@DataIns  ,@DataMod  ,@VersioneFW  )";
-                SqlCeParameter sqlceParameter25 = null;
-                sqlceParameter25 = new SqlCeParameter("@ID", SqlDbType.Int);
-                sqlceParameter25.Value = oggetto_letto.ID;
-                cmd_ins.Parameters.Add(sqlceParameter25);
-                sqlceParameter25 = new SqlCeParameter("@IDArticolo", SqlDbType.SmallInt);
-                sqlceParameter25.Value = oggetto_letto.IDArticolo;
-                cmd_ins.Parameters.Add(sqlceParameter25);
-                sqlceParameter25 = new SqlCeParameter("@IDPratica", SqlDbType.Int);
-                sqlceParameter25.Value = oggetto_letto.IDPratica;
-                cmd_ins.Parameters.Add(sqlceParameter25);
-                sqlceParameter25 = new SqlCeParameter("@NSerie", SqlDbType.NVarChar);
-                sqlceParameter25.Value = oggetto_letto.NSerie;
-                cmd_ins.Parameters.Add(sqlceParameter25);
-                sqlceParameter25 = new SqlCeParameter("@VersioneFW", SqlDbType.NVarChar);
-                sqlceParameter25.Value = oggetto_letto.VersioneFW;
-                cmd_ins.Parameters.Add(sqlceParameter25);
-                sqlceParameter25 = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
-                sqlceParameter25.Value = oggetto_letto.DataIns;
-                cmd_ins.Parameters.Add(sqlceParameter25);
-                sqlceParameter25 = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
-                sqlceParameter25.Value = oggetto_letto.DataMod;
-                cmd_ins.Parameters.Add(sqlceParameter25);
+@"INSERT INTO " + tabella + @" (   ID  ,IDArticolo  ,NSerie  ,IDPratica  ,DataIns  ,DataMod  ,VersioneFW  ) VALUES(   @ID  ,@IDArticolo  ,@NSerie  ,@IDPratica  ,@DataIns  ,@DataMod  ,@VersioneFW  )";
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", SqlDbType.Int);
+                param.Value = oggetto_letto.ID;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDArticolo", SqlDbType.SmallInt);
+                param.Value = oggetto_letto.IDArticolo;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDPratica", SqlDbType.Int);
+                param.Value = oggetto_letto.IDPratica;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@NSerie", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.NSerie;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@VersioneFW", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.VersioneFW;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataIns;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
+                param.Value = oggetto_letto.DataMod;
+                cmd_ins.Parameters.Add(param);
                 try
                 {
                     int righe_interessate = cmd_ins.ExecuteNonQuery();
@@ -1263,40 +1263,40 @@ namespace ValleTo.DBVersionDestinationDB
             righe_inserite_totali += righe_inserite;
             righe_errate_totali += righe_errate;
 
-            tabella_log = "tblArticoliPratiche";
-            Program.Tracer_Trace_Information("Start saving data to " + tabella_log);
+            tabella = "tblArticoliPratiche";
+            Program.Tracer_Trace_Information("Start saving data to " + tabella);
             righe_inserite = 0;
             righe_errate = 0;
             cmd_del = con_db.CreateCommand();
-            cmd_del.CommandText = "DELETE FROM " + tabella_log;
+            cmd_del.CommandText = "DELETE FROM " + tabella;
             cmd_del.ExecuteNonQuery();
             foreach (tblArticoliPratiche oggetto_letto in old_data.tblArticoliPratiche)
             {
                 cmd_ins = con_db.CreateCommand();
                 cmd_ins.CommandText =
-@"INSERT INTO " + tabella_log + @" (   ID  ,IDPratica  ,IDArticolo " + (oggetto_letto.Quantita.HasValue ? @" ,Quantita " : "") + @" ,NSerie  ,MACAddress  ) VALUES(   @ID  ,@IDPratica  ,@IDArticolo " + (oggetto_letto.Quantita.HasValue ? @" ,@Quantita " : "") + @" ,@NSerie  ,@MACAddress  )";
-                SqlCeParameter sqlceParameter26 = null;
-                sqlceParameter26 = new SqlCeParameter("@ID", SqlDbType.Int);
-                sqlceParameter26.Value = oggetto_letto.ID;
-                cmd_ins.Parameters.Add(sqlceParameter26);
-                sqlceParameter26 = new SqlCeParameter("@IDArticolo", SqlDbType.SmallInt);
-                sqlceParameter26.Value = oggetto_letto.IDArticolo;
-                cmd_ins.Parameters.Add(sqlceParameter26);
-                sqlceParameter26 = new SqlCeParameter("@IDPratica", SqlDbType.Int);
-                sqlceParameter26.Value = oggetto_letto.IDPratica;
-                cmd_ins.Parameters.Add(sqlceParameter26);
-                sqlceParameter26 = new SqlCeParameter("@Quantita", SqlDbType.SmallInt);
+@"INSERT INTO " + tabella + @" (   ID  ,IDPratica  ,IDArticolo " + (oggetto_letto.Quantita.HasValue ? @" ,Quantita " : "") + @" ,NSerie  ,MACAddress  ) VALUES(   @ID  ,@IDPratica  ,@IDArticolo " + (oggetto_letto.Quantita.HasValue ? @" ,@Quantita " : "") + @" ,@NSerie  ,@MACAddress  )";
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", SqlDbType.Int);
+                param.Value = oggetto_letto.ID;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDArticolo", SqlDbType.SmallInt);
+                param.Value = oggetto_letto.IDArticolo;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDPratica", SqlDbType.Int);
+                param.Value = oggetto_letto.IDPratica;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Quantita", SqlDbType.SmallInt);
                 if (oggetto_letto.Quantita != null)
-                    sqlceParameter26.Value = oggetto_letto.Quantita.Value;
+                    param.Value = oggetto_letto.Quantita.Value;
                 else
-                    sqlceParameter26.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter26);
-                sqlceParameter26 = new SqlCeParameter("@NSerie", SqlDbType.NVarChar);
-                sqlceParameter26.Value = oggetto_letto.NSerie;
-                cmd_ins.Parameters.Add(sqlceParameter26);
-                sqlceParameter26 = new SqlCeParameter("@MACAddress", SqlDbType.NVarChar);
-                sqlceParameter26.Value = oggetto_letto.MACAddress;
-                cmd_ins.Parameters.Add(sqlceParameter26);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@NSerie", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.NSerie;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@MACAddress", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.MACAddress;
+                cmd_ins.Parameters.Add(param);
                 try
                 {
                     int righe_interessate = cmd_ins.ExecuteNonQuery();
@@ -1316,62 +1316,62 @@ namespace ValleTo.DBVersionDestinationDB
             righe_errate_totali += righe_errate;
 
             // Tests refer to IDArticoloInstallato, so this table is rebuilt last.
-            tabella_log = "tblCollaudi";
-            Program.Tracer_Trace_Information("Start saving data to " + tabella_log);
+            tabella = "tblCollaudi";
+            Program.Tracer_Trace_Information("Start saving data to " + tabella);
             righe_inserite = 0;
             righe_errate = 0;
             cmd_del = con_db.CreateCommand();
-            cmd_del.CommandText = "DELETE FROM " + tabella_log;
+            cmd_del.CommandText = "DELETE FROM " + tabella;
             cmd_del.ExecuteNonQuery();
             foreach (tblCollaudi oggetto_letto in old_data.tblCollaudi)
             {
                 cmd_ins = con_db.CreateCommand();
                 cmd_ins.CommandText =
-@"INSERT INTO " + tabella_log + @" (   ID  ,IDArticoloInstallato " + (oggetto_letto.DataIns.HasValue ? @" ,DataIns " : "") + (oggetto_letto.DataMod.HasValue ? @" ,DataMod " : "") + (oggetto_letto.Esito.HasValue ? @" ,Esito " : "") + (oggetto_letto.Durata.HasValue ? @" ,Durata " : "") + @" ,Descrizione " + (oggetto_letto.Ordine.HasValue ? @" ,Ordine " : "") + @" ) VALUES(   @ID  ,@IDArticoloInstallato " + (oggetto_letto.DataIns.HasValue ? @" ,@DataIns " : "") + (oggetto_letto.DataMod.HasValue ? @" ,@DataMod " : "") + (oggetto_letto.Esito.HasValue ? @" ,@Esito " : "") + (oggetto_letto.Durata.HasValue ? @" ,@Durata " : "") + @" ,@Descrizione " + (oggetto_letto.Ordine.HasValue ? @" ,@Ordine " : "") + @" )";
-                SqlCeParameter sqlceParameter27 = null;
-                sqlceParameter27 = new SqlCeParameter("@ID", SqlDbType.Int);
-                sqlceParameter27.Value = oggetto_letto.ID;
-                cmd_ins.Parameters.Add(sqlceParameter27);
-                sqlceParameter27 = new SqlCeParameter("@IDArticoloInstallato", SqlDbType.Int);
-                sqlceParameter27.Value = oggetto_letto.IDArticoloInstallato;
-                cmd_ins.Parameters.Add(sqlceParameter27);
-                sqlceParameter27 = new SqlCeParameter("@Esito", SqlDbType.TinyInt);
+@"INSERT INTO " + tabella + @" (   ID  ,IDArticoloInstallato " + (oggetto_letto.DataIns.HasValue ? @" ,DataIns " : "") + (oggetto_letto.DataMod.HasValue ? @" ,DataMod " : "") + (oggetto_letto.Esito.HasValue ? @" ,Esito " : "") + (oggetto_letto.Durata.HasValue ? @" ,Durata " : "") + @" ,Descrizione " + (oggetto_letto.Ordine.HasValue ? @" ,Ordine " : "") + @" ) VALUES(   @ID  ,@IDArticoloInstallato " + (oggetto_letto.DataIns.HasValue ? @" ,@DataIns " : "") + (oggetto_letto.DataMod.HasValue ? @" ,@DataMod " : "") + (oggetto_letto.Esito.HasValue ? @" ,@Esito " : "") + (oggetto_letto.Durata.HasValue ? @" ,@Durata " : "") + @" ,@Descrizione " + (oggetto_letto.Ordine.HasValue ? @" ,@Ordine " : "") + @" )";
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", SqlDbType.Int);
+                param.Value = oggetto_letto.ID;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@IDArticoloInstallato", SqlDbType.Int);
+                param.Value = oggetto_letto.IDArticoloInstallato;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Esito", SqlDbType.TinyInt);
                 if (oggetto_letto.Esito != null)
-                    sqlceParameter27.Value = oggetto_letto.Esito.Value;
+                    param.Value = oggetto_letto.Esito.Value;
                 else
-                    sqlceParameter27.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter27);
-                sqlceParameter27 = new SqlCeParameter("@Durata", SqlDbType.Int);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Durata", SqlDbType.Int);
                 if (oggetto_letto.Durata != null)
-                    sqlceParameter27.Value = oggetto_letto.Durata.Value;
+                    param.Value = oggetto_letto.Durata.Value;
                 else
-                    sqlceParameter27.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter27);
-                sqlceParameter27 = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
-                sqlceParameter27.Value = oggetto_letto.Descrizione;
-                cmd_ins.Parameters.Add(sqlceParameter27);
-                sqlceParameter27 = new SqlCeParameter("@Ordine", SqlDbType.TinyInt);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Descrizione", SqlDbType.NVarChar);
+                param.Value = oggetto_letto.Descrizione;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@Ordine", SqlDbType.TinyInt);
                 if (oggetto_letto.Ordine != null)
-                    sqlceParameter27.Value = oggetto_letto.Ordine.Value;
+                    param.Value = oggetto_letto.Ordine.Value;
                 else
-                    sqlceParameter27.Value = null;
-                cmd_ins.Parameters.Add(sqlceParameter27);
-                sqlceParameter27 = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
+                    param.Value = null;
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataIns", SqlDbType.DateTime);
                 // Nullable dates are unwrapped with .Value before being assigned, the same as the
                 // other nullable fields in this table.
                 if (oggetto_letto.DataIns != null)
-                    sqlceParameter27.Value = oggetto_letto.DataIns.Value;
+                    param.Value = oggetto_letto.DataIns.Value;
                 else
-                    sqlceParameter27.Value = null;
+                    param.Value = null;
 
-                cmd_ins.Parameters.Add(sqlceParameter27);
-                sqlceParameter27 = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
+                cmd_ins.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", SqlDbType.DateTime);
                 if (oggetto_letto.DataMod != null)
-                    sqlceParameter27.Value = oggetto_letto.DataMod.Value;
+                    param.Value = oggetto_letto.DataMod.Value;
                 else
-                    sqlceParameter27.Value = null;
+                    param.Value = null;
 
-                cmd_ins.Parameters.Add(sqlceParameter27);
+                cmd_ins.Parameters.Add(param);
                 try
                 {
                     int righe_interessate = cmd_ins.ExecuteNonQuery();

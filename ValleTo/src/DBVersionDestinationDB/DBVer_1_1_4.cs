@@ -91,42 +91,42 @@ namespace ValleTo.DBVersionDestinationDB
                                           (r.IDErrore.HasValue ? " ,@IDErrore " : "") + " )";
 
                 // parametri per comando singolo
-                SqlCeParameter pID = null;
+                SqlCeParameter param = null;
                 // The ID from the old database is inserted explicitly rather than generated. This
                 // keeps the numbers that other tables use to refer to this row.
-                pID = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
-                pID.Value = r.ID ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
+                param.Value = r.ID ;
+                cmd.Parameters.Add(param);
 
                 // The parameter is added whether or not its placeholder is in the command text.
                 // Whether a value is sent for the column is decided only by the HasValue test in
                 // the INSERT string.
-                pID = new SqlCeParameter("@IDInstallatore", System.Data.SqlDbType.Int);
+                param = new SqlCeParameter("@IDInstallatore", System.Data.SqlDbType.Int);
                 if (r.IDInstallatore.HasValue)
-                    pID.Value = r.IDInstallatore.Value;
+                    param.Value = r.IDInstallatore.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
 
-                pID = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
+                param = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
                 if (r.DataIns.HasValue)
-                    pID.Value = r.DataIns;
+                    param.Value = r.DataIns;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
 
-                pID = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Descrizione;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Descrizione;
+                cmd.Parameters.Add(param);
                 
                 // The parameter is declared as NVarChar while the value comes from a nullable
                 // field read through .Value.
-                pID = new SqlCeParameter("@IDErrore", System.Data.SqlDbType.NVarChar);
+                param = new SqlCeParameter("@IDErrore", System.Data.SqlDbType.NVarChar);
                 if (r.IDErrore.HasValue)
-                    pID.Value = r.IDErrore.Value;
+                    param.Value = r.IDErrore.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
                 // A failure on one row is logged and counted, and the loop moves on. One bad row
                 // does not stop the rest of the table or the tables after it.
@@ -179,30 +179,30 @@ namespace ValleTo.DBVersionDestinationDB
                 // as it is.
                 cmd.CommandText = "INSERT INTO " + nomeTabella + " (   LCID  ,Lingua  ,Descrizione  ,CultureInfo  ,DataIns  ,DataMod  ) VALUES(   @LCID  ,@Lingua  ,@Descrizione  ,@CultureInfo  ,@DataIns  ,@DataMod  )";
 
-                SqlCeParameter pID = null;
+                SqlCeParameter param = null;
                 // LCID is sent as SmallInt, so values must fit in -32768 to 32767.
-                pID = new SqlCeParameter("@LCID", System.Data.SqlDbType.SmallInt);
-                pID.Value = r.LCID  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@LCID", System.Data.SqlDbType.SmallInt);
+                param.Value = r.LCID  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Lingua", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Lingua  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Lingua", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Lingua  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Descrizione  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Descrizione  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@CultureInfo", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.CultureInfo  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@CultureInfo", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.CultureInfo  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataIns;
-                cmd.Parameters.Add(pID);
-                pID = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataMod;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataIns;
+                cmd.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataMod;
+                cmd.Parameters.Add(param);
                 try //exception catched to avoid chain exploding
                 {
                     // eseguo comando
@@ -242,23 +242,23 @@ namespace ValleTo.DBVersionDestinationDB
                 SqlCeCommand cmd = con_db.CreateCommand();
                 cmd.CommandText = "INSERT INTO " + nomeTabella + " (   ID  ,Descrizione  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@Descrizione  ,@DataIns  ,@DataMod  )";
 
-                SqlCeParameter pID = null;
+                SqlCeParameter param = null;
                 // The key here is NVarChar, not an integer. It must match the IDTraduzione strings
                 // stored in the lookup tables below.
-                pID = new SqlCeParameter("@ID", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.ID  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@ID", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.ID  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Descrizione  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Descrizione  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataIns;
-                cmd.Parameters.Add(pID);
-                pID = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataMod;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataIns;
+                cmd.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataMod;
+                cmd.Parameters.Add(param);
                 try //exception catched to avoid chain exploding
                 {
                     // eseguo comando
@@ -297,30 +297,30 @@ namespace ValleTo.DBVersionDestinationDB
                 SqlCeCommand cmd = con_db.CreateCommand();
                 cmd.CommandText = "INSERT INTO " + nomeTabella + " (   ID  ,IDTraduzione  ,LCID  ,Descrizione  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@IDTraduzione  ,@LCID  ,@Descrizione  ,@DataIns  ,@DataMod  )";
 
-                SqlCeParameter pID = null;
-                pID = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
-                    pID.Value = r.ID  ;
-                cmd.Parameters.Add(pID);
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
+                    param.Value = r.ID  ;
+                cmd.Parameters.Add(param);
                 
                 // IDTraduzione is text here, matching the NVarChar ID of tblTraduzioni.
-                pID = new SqlCeParameter("@IDTraduzione", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.IDTraduzione  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDTraduzione", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.IDTraduzione  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@LCID", System.Data.SqlDbType.SmallInt);
-                    pID.Value = r.LCID  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@LCID", System.Data.SqlDbType.SmallInt);
+                    param.Value = r.LCID  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Descrizione  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Descrizione  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataIns;
-                cmd.Parameters.Add(pID);
-                pID = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataMod;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataIns;
+                cmd.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataMod;
+                cmd.Parameters.Add(param);
                 try //exception catched to avoid chain exploding
                 {
                     // eseguo comando
@@ -359,26 +359,26 @@ namespace ValleTo.DBVersionDestinationDB
                 SqlCeCommand cmd = con_db.CreateCommand();
                 cmd.CommandText = "INSERT INTO " + nomeTabella + " (   ID  ,Descrizione  ,IDTraduzione  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@Descrizione  ,@IDTraduzione  ,@DataIns  ,@DataMod  )";
 
-                SqlCeParameter pID = null;
+                SqlCeParameter param = null;
                 // TinyInt limits these IDs to 0 through 255.
-                pID = new SqlCeParameter("@ID", System.Data.SqlDbType.TinyInt);
-                    pID.Value = r.ID  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@ID", System.Data.SqlDbType.TinyInt);
+                    param.Value = r.ID  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Descrizione  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Descrizione  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDTraduzione", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.IDTraduzione  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDTraduzione", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.IDTraduzione  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataIns;
-                cmd.Parameters.Add(pID);
-                pID = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataMod;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataIns;
+                cmd.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataMod;
+                cmd.Parameters.Add(param);
                 try //exception catched to avoid chain exploding
                 {
                     // eseguo comando
@@ -417,27 +417,27 @@ namespace ValleTo.DBVersionDestinationDB
                 SqlCeCommand cmd = con_db.CreateCommand();
                 cmd.CommandText = "INSERT INTO " + nomeTabella + " (   ID  ,Descrizione  ,IDTraduzione  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@Descrizione  ,@IDTraduzione  ,@DataIns  ,@DataMod  )";
 
-                SqlCeParameter pID = null;
+                SqlCeParameter param = null;
                 // TinyInt limits these IDs to 0 through 255, the same type used for IDStatoPratica
                 // further down.
-                pID = new SqlCeParameter("@ID", System.Data.SqlDbType.TinyInt);
-                    pID.Value = r.ID  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@ID", System.Data.SqlDbType.TinyInt);
+                    param.Value = r.ID  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Descrizione  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Descrizione  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDTraduzione", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.IDTraduzione  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDTraduzione", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.IDTraduzione  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataIns;
-                cmd.Parameters.Add(pID);
-                pID = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataMod;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataIns;
+                cmd.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataMod;
+                cmd.Parameters.Add(param);
                 try //exception catched to avoid chain exploding
                 {
                     // eseguo comando
@@ -476,25 +476,25 @@ namespace ValleTo.DBVersionDestinationDB
                 SqlCeCommand cmd = con_db.CreateCommand();
                 cmd.CommandText = "INSERT INTO " + nomeTabella + " (   ID  ,Descrizione  ,IDTraduzione  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@Descrizione  ,@IDTraduzione  ,@DataIns  ,@DataMod  )";
 
-                SqlCeParameter pID = null;
-                pID = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
-                    pID.Value = r.ID  ;
-                cmd.Parameters.Add(pID);
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
+                    param.Value = r.ID  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Descrizione  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Descrizione  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDTraduzione", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.IDTraduzione  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDTraduzione", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.IDTraduzione  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataIns;
-                cmd.Parameters.Add(pID);
-                pID = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataMod;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataIns;
+                cmd.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataMod;
+                cmd.Parameters.Add(param);
                 try //exception catched to avoid chain exploding
                 {
                     // eseguo comando
@@ -533,40 +533,40 @@ namespace ValleTo.DBVersionDestinationDB
                 // VersioneSWMinima is carried over as text from the old row.
                 cmd.CommandText = "INSERT INTO " + nomeTabella + " (   ID  ,CodiceArticolo  ,Descrizione  ,IDFamigliaArticoli  ,IDTraduzione  ,DataIns  ,DataMod  ,VersioneSWMinima  ) VALUES(   @ID  ,@CodiceArticolo  ,@Descrizione  ,@IDFamigliaArticoli  ,@IDTraduzione  ,@DataIns  ,@DataMod  ,@VersioneSWMinima  )";
 
-                SqlCeParameter pID = null;
+                SqlCeParameter param = null;
                 // Article IDs are SmallInt, the same type used for IDArticolo in the tables below.
-                pID = new SqlCeParameter("@ID", System.Data.SqlDbType.SmallInt);
-                    pID.Value = r.ID  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@ID", System.Data.SqlDbType.SmallInt);
+                    param.Value = r.ID  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@CodiceArticolo", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.CodiceArticolo  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@CodiceArticolo", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.CodiceArticolo  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Descrizione  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Descrizione  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDFamigliaArticoli", System.Data.SqlDbType.Int);
-                    pID.Value = r.IDFamigliaArticoli  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDFamigliaArticoli", System.Data.SqlDbType.Int);
+                    param.Value = r.IDFamigliaArticoli  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDTraduzione", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.IDTraduzione  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDTraduzione", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.IDTraduzione  ;
+                cmd.Parameters.Add(param);
                 
                 // Parameters are added in a different order from the column list. They are matched
                 // by name, so their order does not have to follow the SQL text.
-                pID = new SqlCeParameter("@VersioneSWMinima", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.VersioneSWMinima  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@VersioneSWMinima", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.VersioneSWMinima  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataIns;
-                cmd.Parameters.Add(pID);
-                pID = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataMod;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataIns;
+                cmd.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataMod;
+                cmd.Parameters.Add(param);
                 try //exception catched to avoid chain exploding
                 {
                     // eseguo comando
@@ -604,25 +604,25 @@ namespace ValleTo.DBVersionDestinationDB
                 SqlCeCommand cmd = con_db.CreateCommand();
                 cmd.CommandText = "INSERT INTO " + nomeTabella + " (   ID  ,Descrizione  ,IDTraduzione  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@Descrizione  ,@IDTraduzione  ,@DataIns  ,@DataMod  )";
 
-                SqlCeParameter pID = null;
-                pID = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
-                    pID.Value = r.ID  ;
-                cmd.Parameters.Add(pID);
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
+                    param.Value = r.ID  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Descrizione  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Descrizione  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDTraduzione", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.IDTraduzione  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDTraduzione", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.IDTraduzione  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataIns;
-                cmd.Parameters.Add(pID);
-                pID = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataMod;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataIns;
+                cmd.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataMod;
+                cmd.Parameters.Add(param);
                 try //exception catched to avoid chain exploding
                 {
                     // eseguo comando
@@ -663,37 +663,37 @@ namespace ValleTo.DBVersionDestinationDB
                 // value is null.
                 cmd.CommandText = "INSERT INTO " + nomeTabella + " (   ID  ,Descrizione  ,Path  ,Url  ,Utente  ,Password  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@Descrizione  ,@Path  ,@Url  ,@Utente  ,@Password  ,@DataIns  ,@DataMod  )";
 
-                SqlCeParameter pID = null;
-                pID = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
-                    pID.Value = r.ID  ;
-                cmd.Parameters.Add(pID);
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
+                    param.Value = r.ID  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Descrizione  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Descrizione  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Path", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Path  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Path", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Path  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Url", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Url  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Url", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Url  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Utente", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Utente  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Utente", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Utente  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Password", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Password  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Password", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Password  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataIns;
-                cmd.Parameters.Add(pID);
-                pID = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataMod;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataIns;
+                cmd.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataMod;
+                cmd.Parameters.Add(param);
                 try //exception catched to avoid chain exploding
                 {
                     // eseguo comando
@@ -732,22 +732,22 @@ namespace ValleTo.DBVersionDestinationDB
                 SqlCeCommand cmd = con_db.CreateCommand();
                 cmd.CommandText = "INSERT INTO " + nomeTabella + " (   ID  ,Descrizione  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@Descrizione  ,@DataIns  ,@DataMod  )";
 
-                SqlCeParameter pID = null;
+                SqlCeParameter param = null;
                 // TinyInt limits software version IDs to 0 through 255.
-                pID = new SqlCeParameter("@ID", System.Data.SqlDbType.TinyInt);
-                    pID.Value = r.ID  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@ID", System.Data.SqlDbType.TinyInt);
+                    param.Value = r.ID  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Descrizione  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Descrizione  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataIns;
-                cmd.Parameters.Add(pID);
-                pID = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataMod;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataIns;
+                cmd.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataMod;
+                cmd.Parameters.Add(param);
                 try //exception catched to avoid chain exploding
                 {
                     // eseguo comando
@@ -787,29 +787,29 @@ namespace ValleTo.DBVersionDestinationDB
                 SqlCeCommand cmd = con_db.CreateCommand();
                 cmd.CommandText = "INSERT INTO " + nomeTabella + " (   ID  ,IDArticolo  ,IDVersioneSW  ,VersioneMin  ,DataIns  ,DataMod  ) VALUES(   @ID  ,@IDArticolo  ,@IDVersioneSW  ,@VersioneMin  ,@DataIns  ,@DataMod  )";
 
-                SqlCeParameter pID = null;
-                pID = new SqlCeParameter("@ID", System.Data.SqlDbType.SmallInt);
-                    pID.Value = r.ID  ;
-                cmd.Parameters.Add(pID);
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", System.Data.SqlDbType.SmallInt);
+                    param.Value = r.ID  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDArticolo", System.Data.SqlDbType.SmallInt);
-                    pID.Value = r.IDArticolo  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDArticolo", System.Data.SqlDbType.SmallInt);
+                    param.Value = r.IDArticolo  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDVersioneSW", System.Data.SqlDbType.TinyInt);
-                    pID.Value = r.IDVersioneSW  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDVersioneSW", System.Data.SqlDbType.TinyInt);
+                    param.Value = r.IDVersioneSW  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@VersioneMin", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.VersioneMin  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@VersioneMin", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.VersioneMin  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataIns;
-                cmd.Parameters.Add(pID);
-                pID = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataMod;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataIns;
+                cmd.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataMod;
+                cmd.Parameters.Add(param);
                 try //exception catched to avoid chain exploding
                 {
                     // eseguo comando
@@ -850,34 +850,34 @@ namespace ValleTo.DBVersionDestinationDB
                 // no defaults applied.
                 cmd.CommandText = "INSERT INTO " + nomeTabella + " (   ID  ,UserName  ,Password  ,Descrizione  ,EMail  ,Telefono  ,Stato  ) VALUES(   @ID  ,@UserName  ,@Password  ,@Descrizione  ,@EMail  ,@Telefono  ,@Stato  )";
 
-                SqlCeParameter pID = null;
-                pID = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
-                    pID.Value = r.ID  ;
-                cmd.Parameters.Add(pID);
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
+                    param.Value = r.ID  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@UserName", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.UserName  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@UserName", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.UserName  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Password", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Password  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Password", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Password  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Descrizione  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Descrizione  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@EMail", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.EMail  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@EMail", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.EMail  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Telefono", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Telefono  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Telefono", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Telefono  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Stato", System.Data.SqlDbType.Int);
-                    pID.Value = r.Stato  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Stato", System.Data.SqlDbType.Int);
+                    param.Value = r.Stato  ;
+                cmd.Parameters.Add(param);
                 try //exception catched to avoid chain exploding
                 {
                     // eseguo comando
@@ -939,342 +939,342 @@ namespace ValleTo.DBVersionDestinationDB
                                           (r.IDVersioneSW.HasValue ? " ,@IDVersioneSW " : "") + (r.ConsumoUrbano.HasValue ? " ,@ConsumoUrbano " : "") + (r.ConsumoExtraurbano.HasValue ? " ,@ConsumoExtraurbano " : "") +
                                           (r.ConsumoMisto.HasValue ? " ,@ConsumoMisto " : "") + (r.IDTipoCarburante.HasValue ? " ,@IDTipoCarburante " : "") + " ,@SNSbloccati  ,@TargaBloccata  ,@DatiConsumiInseribili  ,@RichiestaOdometro  )";
 
-                SqlCeParameter pID = null;
+                SqlCeParameter param = null;
                 // The job ID is kept, because tblStoricoStatiPratica, tblSistemi,
                 // tblArticoliInstallati and tblArticoliPratiche all refer to it through IDPratica.
-                pID = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
-                    pID.Value = r.ID  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
+                    param.Value = r.ID  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@NumeroPratica", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.NumeroPratica  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@NumeroPratica", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.NumeroPratica  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataIns;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataIns;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataMod;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataMod;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDInstallatore", System.Data.SqlDbType.Int);
-                    pID.Value = r.IDInstallatore  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDInstallatore", System.Data.SqlDbType.Int);
+                    param.Value = r.IDInstallatore  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DescCliente", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.DescCliente  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DescCliente", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.DescCliente  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDTipologiaPratica", System.Data.SqlDbType.TinyInt);
-                    pID.Value = r.IDTipologiaPratica  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDTipologiaPratica", System.Data.SqlDbType.TinyInt);
+                    param.Value = r.IDTipologiaPratica  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Odometro", System.Data.SqlDbType.Int);
+                param = new SqlCeParameter("@Odometro", System.Data.SqlDbType.Int);
                 if (r.Odometro.HasValue)
-                    pID.Value = r.Odometro.Value;
+                    param.Value = r.Odometro.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
                 // The position fields are SmallInt, so stored values must fit in -32768 to 32767.
-                pID = new SqlCeParameter("@PosInstX", System.Data.SqlDbType.SmallInt);
+                param = new SqlCeParameter("@PosInstX", System.Data.SqlDbType.SmallInt);
                 if (r.PosInstX.HasValue)
-                    pID.Value = r.PosInstX.Value;
+                    param.Value = r.PosInstX.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@PosInstY", System.Data.SqlDbType.SmallInt);
+                param = new SqlCeParameter("@PosInstY", System.Data.SqlDbType.SmallInt);
                 if (r.PosInstY.HasValue)
-                    pID.Value = r.PosInstY.Value;
+                    param.Value = r.PosInstY.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@PosInstGPSX", System.Data.SqlDbType.SmallInt);
+                param = new SqlCeParameter("@PosInstGPSX", System.Data.SqlDbType.SmallInt);
                 if (r.PosInstGPSX.HasValue)
-                    pID.Value = r.PosInstGPSX.Value;
+                    param.Value = r.PosInstGPSX.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@PosInstGPSY", System.Data.SqlDbType.SmallInt);
+                param = new SqlCeParameter("@PosInstGPSY", System.Data.SqlDbType.SmallInt);
                 if (r.PosInstGPSY.HasValue)
-                    pID.Value = r.PosInstGPSY.Value;
+                    param.Value = r.PosInstGPSY.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@CapacitaSerbatoio", System.Data.SqlDbType.Int);
+                param = new SqlCeParameter("@CapacitaSerbatoio", System.Data.SqlDbType.Int);
                 if (r.CapacitaSerbatoio.HasValue)
-                    pID.Value = r.CapacitaSerbatoio.Value;
+                    param.Value = r.CapacitaSerbatoio.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
                 // Targa and Telaio are tested for null in the INSERT text rather than with
                 // HasValue, because they are reference-type strings.
-                pID = new SqlCeParameter("@Targa", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Targa  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Targa", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Targa  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Telaio", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Telaio  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Telaio", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Telaio  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDStatoPratica", System.Data.SqlDbType.TinyInt);
-                    pID.Value = r.IDStatoPratica  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDStatoPratica", System.Data.SqlDbType.TinyInt);
+                    param.Value = r.IDStatoPratica  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DataStato", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataStato;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DataStato", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataStato;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@ColoreVeicolo", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.ColoreVeicolo  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@ColoreVeicolo", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.ColoreVeicolo  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDCategoria", System.Data.SqlDbType.Int);
-                    pID.Value = r.IDCategoria  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDCategoria", System.Data.SqlDbType.Int);
+                    param.Value = r.IDCategoria  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DescCategoria", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.DescCategoria  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DescCategoria", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.DescCategoria  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDMarca", System.Data.SqlDbType.Int);
-                    pID.Value = r.IDMarca  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDMarca", System.Data.SqlDbType.Int);
+                    param.Value = r.IDMarca  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DescMarca", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.DescMarca  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DescMarca", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.DescMarca  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDModello", System.Data.SqlDbType.Int);
-                    pID.Value = r.IDModello  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDModello", System.Data.SqlDbType.Int);
+                    param.Value = r.IDModello  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DescModello", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.DescModello  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DescModello", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.DescModello  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDMotorizzazione", System.Data.SqlDbType.Int);
-                    pID.Value = r.IDMotorizzazione  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDMotorizzazione", System.Data.SqlDbType.Int);
+                    param.Value = r.IDMotorizzazione  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DescMotorizzazione", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.DescMotorizzazione  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DescMotorizzazione", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.DescMotorizzazione  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDCodiceVeicolo", System.Data.SqlDbType.Int);
-                    pID.Value = r.IDCodiceVeicolo  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDCodiceVeicolo", System.Data.SqlDbType.Int);
+                    param.Value = r.IDCodiceVeicolo  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DescCodiceVeicolo", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.DescCodiceVeicolo  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DescCodiceVeicolo", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.DescCodiceVeicolo  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDLinea", System.Data.SqlDbType.Int);
-                    pID.Value = r.IDLinea  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDLinea", System.Data.SqlDbType.Int);
+                    param.Value = r.IDLinea  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DescLinea", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.DescLinea  ;
-                cmd.Parameters.Add(pID);
-                pID = new SqlCeParameter("@IDPeriodo", System.Data.SqlDbType.Int);
-                    pID.Value = r.IDPeriodo  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DescLinea", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.DescLinea  ;
+                cmd.Parameters.Add(param);
+                param = new SqlCeParameter("@IDPeriodo", System.Data.SqlDbType.Int);
+                    param.Value = r.IDPeriodo  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DescPeriodo", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.DescPeriodo  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DescPeriodo", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.DescPeriodo  ;
+                cmd.Parameters.Add(param);
                 
                 // The acceleration and fuel consumption values are sent as Float.
-                pID = new SqlCeParameter("@AccGX", System.Data.SqlDbType.Float);
+                param = new SqlCeParameter("@AccGX", System.Data.SqlDbType.Float);
                 if (r.AccGX.HasValue)
-                    pID.Value = r.AccGX.Value;
+                    param.Value = r.AccGX.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@AccGY", System.Data.SqlDbType.Float);
+                param = new SqlCeParameter("@AccGY", System.Data.SqlDbType.Float);
                 if (r.AccGY.HasValue)
-                    pID.Value = r.AccGY.Value;
+                    param.Value = r.AccGY.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@AccGZ", System.Data.SqlDbType.Float);
+                param = new SqlCeParameter("@AccGZ", System.Data.SqlDbType.Float);
                 if (r.AccGZ.HasValue)
-                    pID.Value = r.AccGZ.Value;
+                    param.Value = r.AccGZ.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDAngoloInstallazione", System.Data.SqlDbType.TinyInt);
+                param = new SqlCeParameter("@IDAngoloInstallazione", System.Data.SqlDbType.TinyInt);
                 if (r.IDAngoloInstallazione.HasValue)
-                    pID.Value = r.IDAngoloInstallazione.Value;
+                    param.Value = r.IDAngoloInstallazione.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDEsito", System.Data.SqlDbType.Int);
+                param = new SqlCeParameter("@IDEsito", System.Data.SqlDbType.Int);
                 if (r.IDEsito.HasValue)
-                    pID.Value = r.IDEsito.Value;
+                    param.Value = r.IDEsito.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DescrizioneEsito", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.DescrizioneEsito  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DescrizioneEsito", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.DescrizioneEsito  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@CodicePratica", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.CodicePratica  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@CodicePratica", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.CodicePratica  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@NoteCollaudo", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.NoteCollaudo  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@NoteCollaudo", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.NoteCollaudo  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DescrizioneInstallazione", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.DescrizioneInstallazione  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DescrizioneInstallazione", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.DescrizioneInstallazione  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@TemplateConfigurazioneCompleto", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.TemplateConfigurazioneCompleto  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@TemplateConfigurazioneCompleto", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.TemplateConfigurazioneCompleto  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@TemplateConfigurazioneParziale", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.TemplateConfigurazioneParziale  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@TemplateConfigurazioneParziale", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.TemplateConfigurazioneParziale  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@AccAsseInvalido", System.Data.SqlDbType.SmallInt);
+                param = new SqlCeParameter("@AccAsseInvalido", System.Data.SqlDbType.SmallInt);
                 if (r.AccAsseInvalido.HasValue)
-                    pID.Value = r.AccAsseInvalido.Value;
+                    param.Value = r.AccAsseInvalido.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DataAutorizzazionePratica", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataAutorizzazionePratica;
-                cmd.Parameters.Add(pID);
-                pID = new SqlCeParameter("@DataScadenzaPratica", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataScadenzaPratica;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DataAutorizzazionePratica", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataAutorizzazionePratica;
+                cmd.Parameters.Add(param);
+                param = new SqlCeParameter("@DataScadenzaPratica", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataScadenzaPratica;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DocumentazioneInstallazione", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.DocumentazioneInstallazione  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DocumentazioneInstallazione", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.DocumentazioneInstallazione  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@NumeroOrdine", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.NumeroOrdine  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@NumeroOrdine", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.NumeroOrdine  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@CodicePacchettoOrdine", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.CodicePacchettoOrdine  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@CodicePacchettoOrdine", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.CodicePacchettoOrdine  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DataFineCollaudo", System.Data.SqlDbType.DateTime);
+                param = new SqlCeParameter("@DataFineCollaudo", System.Data.SqlDbType.DateTime);
                 if (r.DataFineCollaudo.HasValue)
-                    pID.Value = r.DataFineCollaudo.Value;
+                    param.Value = r.DataFineCollaudo.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@PDFCollaudo", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.PDFCollaudo  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@PDFCollaudo", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.PDFCollaudo  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@TemplateConfigurazioneTBUSInput", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.TemplateConfigurazioneTBUSInput  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@TemplateConfigurazioneTBUSInput", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.TemplateConfigurazioneTBUSInput  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@TemplateConfigurazioneTBUSOutput", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.TemplateConfigurazioneTBUSOutput  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@TemplateConfigurazioneTBUSOutput", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.TemplateConfigurazioneTBUSOutput  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDVersioneSW", System.Data.SqlDbType.TinyInt);
+                param = new SqlCeParameter("@IDVersioneSW", System.Data.SqlDbType.TinyInt);
                 if (r.IDVersioneSW.HasValue)
-                    pID.Value = r.IDVersioneSW.Value;
+                    param.Value = r.IDVersioneSW.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@ConsumoUrbano", System.Data.SqlDbType.Float);
+                param = new SqlCeParameter("@ConsumoUrbano", System.Data.SqlDbType.Float);
                 if (r.ConsumoUrbano.HasValue)
-                    pID.Value = r.ConsumoUrbano.Value;
+                    param.Value = r.ConsumoUrbano.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@ConsumoExtraurbano", System.Data.SqlDbType.Float);
+                param = new SqlCeParameter("@ConsumoExtraurbano", System.Data.SqlDbType.Float);
                 if (r.ConsumoExtraurbano.HasValue)
-                    pID.Value = r.ConsumoExtraurbano.Value;
+                    param.Value = r.ConsumoExtraurbano.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@ConsumoMisto", System.Data.SqlDbType.Float);
+                param = new SqlCeParameter("@ConsumoMisto", System.Data.SqlDbType.Float);
                 if (r.ConsumoMisto.HasValue)
-                    pID.Value = r.ConsumoMisto.Value;
+                    param.Value = r.ConsumoMisto.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDTipoCarburante", System.Data.SqlDbType.TinyInt);
+                param = new SqlCeParameter("@IDTipoCarburante", System.Data.SqlDbType.TinyInt);
                 if (r.IDTipoCarburante.HasValue)
-                    pID.Value = r.IDTipoCarburante.Value;
+                    param.Value = r.IDTipoCarburante.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
                 // Default for old rows that lack SNSbloccati: 1 when IDVersioneSW is exactly 4,
                 // otherwise 0. For example, IDVersioneSW 4 gives 1, while 3 or no version gives 0.
                 // A value already present in the old row always wins.
-                pID = new SqlCeParameter("@SNSbloccati", System.Data.SqlDbType.TinyInt);
+                param = new SqlCeParameter("@SNSbloccati", System.Data.SqlDbType.TinyInt);
                 if (r.SNSbloccati.HasValue)
-                    pID.Value = r.SNSbloccati.Value;
+                    param.Value = r.SNSbloccati.Value;
                 else if (r.IDVersioneSW.HasValue && r.IDVersioneSW.Value == 4)
-                    pID.Value = 1;
+                    param.Value = 1;
                 else
-                    pID.Value = 0;
-                cmd.Parameters.Add(pID);
+                    param.Value = 0;
+                cmd.Parameters.Add(param);
                 
                 // TargaBloccata uses the same default rule as SNSbloccati: 1 only for IDVersioneSW
                 // 4, 0 for any other version or none.
-                pID = new SqlCeParameter("@TargaBloccata", System.Data.SqlDbType.TinyInt);
+                param = new SqlCeParameter("@TargaBloccata", System.Data.SqlDbType.TinyInt);
                 if (r.TargaBloccata.HasValue)
-                    pID.Value = r.TargaBloccata.Value;
+                    param.Value = r.TargaBloccata.Value;
                 else if (r.IDVersioneSW.HasValue && r.IDVersioneSW.Value == 4)
-                    pID.Value = 1;
+                    param.Value = 1;
                 else
-                    pID.Value = 0;
-                cmd.Parameters.Add(pID);
+                    param.Value = 0;
+                cmd.Parameters.Add(param);
                 
                 // DatiConsumiInseribili uses the same rule: 1 only for IDVersioneSW 4, otherwise
                 // 0.
-                pID = new SqlCeParameter("@DatiConsumiInseribili", System.Data.SqlDbType.TinyInt);
+                param = new SqlCeParameter("@DatiConsumiInseribili", System.Data.SqlDbType.TinyInt);
                 if (r.DatiConsumiInseribili.HasValue)
-                    pID.Value = r.DatiConsumiInseribili.Value;
+                    param.Value = r.DatiConsumiInseribili.Value;
                 else if (r.IDVersioneSW.HasValue && r.IDVersioneSW.Value == 4)
-                    pID.Value = 1;
+                    param.Value = 1;
                 else
-                    pID.Value = 0;
-                cmd.Parameters.Add(pID);
+                    param.Value = 0;
+                cmd.Parameters.Add(param);
                                 
                 // This rule differs from the three flags above. Any IDVersioneSW at all gives 1,
                 // and only a job with no software version gives 0. For example, versions 2 and 4
                 // both give 1.
-                pID = new SqlCeParameter("@RichiestaOdometro", System.Data.SqlDbType.TinyInt);
+                param = new SqlCeParameter("@RichiestaOdometro", System.Data.SqlDbType.TinyInt);
                 if (r.RichiestaOdometro.HasValue)
-                    pID.Value = r.RichiestaOdometro.Value;
+                    param.Value = r.RichiestaOdometro.Value;
                 else if (r.IDVersioneSW.HasValue)
-                    pID.Value = 1;
+                    param.Value = 1;
                 else
-                    pID.Value = 0;
-                cmd.Parameters.Add(pID);
+                    param.Value = 0;
+                cmd.Parameters.Add(param);
                 try //exception catched to avoid chain exploding
                 {
                     // eseguo comando
@@ -1314,26 +1314,26 @@ namespace ValleTo.DBVersionDestinationDB
                 // DataIns is always written here. A history row has no DataMod.
                 cmd.CommandText = "INSERT INTO " + nomeTabella + " (   ID  ,IDPratica  ,IDStatoPratica  ,DataIns  ,Note  ) VALUES(   @ID  ,@IDPratica  ,@IDStatoPratica  ,@DataIns  ,@Note  )";
 
-                SqlCeParameter pID = null;
-                pID = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
-                    pID.Value = r.ID  ;
-                cmd.Parameters.Add(pID);
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
+                    param.Value = r.ID  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDPratica", System.Data.SqlDbType.Int);
-                    pID.Value = r.IDPratica  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDPratica", System.Data.SqlDbType.Int);
+                    param.Value = r.IDPratica  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDStatoPratica", System.Data.SqlDbType.TinyInt);
-                    pID.Value = r.IDStatoPratica  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDStatoPratica", System.Data.SqlDbType.TinyInt);
+                    param.Value = r.IDStatoPratica  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Note", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Note  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Note", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Note  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataIns;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataIns;
+                cmd.Parameters.Add(param);
                 try //exception catched to avoid chain exploding
                 {
                     // eseguo comando
@@ -1379,98 +1379,96 @@ namespace ValleTo.DBVersionDestinationDB
                                           (r.IDVersioneDiagnosi.HasValue ? " ,@IDVersioneDiagnosi " : "") + " ,@DataIns  ,@DataMod  ,@FLAG_INIT " +
                                           (r.IDEsito.HasValue ? " ,@IDEsito " : "") + " ,@DescrizioneEsito  ,@CodErrore  )";
 
-                // This region names its parameter variable pSistem instead of pID. It is the same
-                // pattern as the other tables.
-                SqlCeParameter pSistem = null;
-                pSistem = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
-                    pSistem.Value = r.ID  ;
-                cmd.Parameters.Add(pSistem);
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
+                    param.Value = r.ID  ;
+                cmd.Parameters.Add(param);
                 
-                pSistem = new SqlCeParameter("@Sistema", System.Data.SqlDbType.NVarChar);
-                    pSistem.Value = r.Sistema  ;
-                cmd.Parameters.Add(pSistem);
+                param = new SqlCeParameter("@Sistema", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Sistema  ;
+                cmd.Parameters.Add(param);
                 
-                pSistem = new SqlCeParameter("@Impianto", System.Data.SqlDbType.NVarChar);
-                    pSistem.Value = r.Impianto  ;
-                cmd.Parameters.Add(pSistem);
+                param = new SqlCeParameter("@Impianto", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Impianto  ;
+                cmd.Parameters.Add(param);
                 
-                pSistem = new SqlCeParameter("@Variante", System.Data.SqlDbType.NVarChar);
-                    pSistem.Value = r.Variante  ;
-                cmd.Parameters.Add(pSistem);
+                param = new SqlCeParameter("@Variante", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Variante  ;
+                cmd.Parameters.Add(param);
                 
-                pSistem = new SqlCeParameter("@CP5", System.Data.SqlDbType.NVarChar);
-                    pSistem.Value = r.CP5  ;
-                cmd.Parameters.Add(pSistem);
+                param = new SqlCeParameter("@CP5", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.CP5  ;
+                cmd.Parameters.Add(param);
                 
-                pSistem = new SqlCeParameter("@CFG_Errori", System.Data.SqlDbType.NVarChar);
-                    pSistem.Value = r.CFG_Errori  ;
-                cmd.Parameters.Add(pSistem);
+                param = new SqlCeParameter("@CFG_Errori", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.CFG_Errori  ;
+                cmd.Parameters.Add(param);
                 
-                pSistem = new SqlCeParameter("@CFG_Timing", System.Data.SqlDbType.NVarChar);
-                    pSistem.Value = r.CFG_Timing  ;
-                cmd.Parameters.Add(pSistem);
+                param = new SqlCeParameter("@CFG_Timing", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.CFG_Timing  ;
+                cmd.Parameters.Add(param);
                 
-                pSistem = new SqlCeParameter("@Delay", System.Data.SqlDbType.NVarChar);
-                    pSistem.Value = r.Delay  ;
-                cmd.Parameters.Add(pSistem);
+                param = new SqlCeParameter("@Delay", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Delay  ;
+                cmd.Parameters.Add(param);
                 
-                pSistem = new SqlCeParameter("@Batch", System.Data.SqlDbType.NVarChar);
-                    pSistem.Value = r.Batch  ;
-                cmd.Parameters.Add(pSistem);
+                param = new SqlCeParameter("@Batch", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Batch  ;
+                cmd.Parameters.Add(param);
                 
-                pSistem = new SqlCeParameter("@DIA_Timing", System.Data.SqlDbType.NVarChar);
-                    pSistem.Value = r.DIA_Timing  ;
-                cmd.Parameters.Add(pSistem);
+                param = new SqlCeParameter("@DIA_Timing", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.DIA_Timing  ;
+                cmd.Parameters.Add(param);
 
-                pSistem = new SqlCeParameter("@MAP", System.Data.SqlDbType.NVarChar);
-                    pSistem.Value = r.MAP;
-                cmd.Parameters.Add(pSistem);
+                param = new SqlCeParameter("@MAP", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.MAP;
+                cmd.Parameters.Add(param);
                 
-                pSistem = new SqlCeParameter("@CFG", System.Data.SqlDbType.NVarChar);
-                    pSistem.Value = r.CFG  ;
-                cmd.Parameters.Add(pSistem);
+                param = new SqlCeParameter("@CFG", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.CFG  ;
+                cmd.Parameters.Add(param);
                 
-                pSistem = new SqlCeParameter("@IDPratica", System.Data.SqlDbType.Int);
-                    pSistem.Value = r.IDPratica  ;
-                cmd.Parameters.Add(pSistem);
+                param = new SqlCeParameter("@IDPratica", System.Data.SqlDbType.Int);
+                    param.Value = r.IDPratica  ;
+                cmd.Parameters.Add(param);
                 
-                pSistem = new SqlCeParameter("@VersioneDiagnosi", System.Data.SqlDbType.NVarChar);
-                    pSistem.Value = r.VersioneDiagnosi  ;
-                cmd.Parameters.Add(pSistem);
+                param = new SqlCeParameter("@VersioneDiagnosi", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.VersioneDiagnosi  ;
+                cmd.Parameters.Add(param);
                 
-                pSistem = new SqlCeParameter("@IDVersioneDiagnosi", System.Data.SqlDbType.Int);
+                param = new SqlCeParameter("@IDVersioneDiagnosi", System.Data.SqlDbType.Int);
                 if (r.IDVersioneDiagnosi.HasValue)
-                    pSistem.Value = r.IDVersioneDiagnosi.Value;
+                    param.Value = r.IDVersioneDiagnosi.Value;
                 else
-                    pSistem.Value = null;
-                cmd.Parameters.Add(pSistem);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
-                pSistem = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
-                    pSistem.Value = r.DataIns;
-                cmd.Parameters.Add(pSistem);
-                pSistem = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
-                    pSistem.Value = r.DataMod;
-                cmd.Parameters.Add(pSistem);
+                param = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataIns;
+                cmd.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataMod;
+                cmd.Parameters.Add(param);
                 
-                pSistem = new SqlCeParameter("@FLAG_INIT", System.Data.SqlDbType.NVarChar);
-                    pSistem.Value = r.FLAG_INIT  ;
-                cmd.Parameters.Add(pSistem);
+                param = new SqlCeParameter("@FLAG_INIT", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.FLAG_INIT  ;
+                cmd.Parameters.Add(param);
                 
                 // IDEsito is TinyInt here, while in tblPratiche it is sent as Int.
-                pSistem = new SqlCeParameter("@IDEsito", System.Data.SqlDbType.TinyInt);
+                param = new SqlCeParameter("@IDEsito", System.Data.SqlDbType.TinyInt);
                 if (r.IDEsito.HasValue)
-                    pSistem.Value = r.IDEsito.Value;
+                    param.Value = r.IDEsito.Value;
                 else
-                    pSistem.Value = null;
-                cmd.Parameters.Add(pSistem);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
-                pSistem = new SqlCeParameter("@DescrizioneEsito", System.Data.SqlDbType.NVarChar);
-                    pSistem.Value = r.DescrizioneEsito  ;
-                cmd.Parameters.Add(pSistem);
+                param = new SqlCeParameter("@DescrizioneEsito", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.DescrizioneEsito  ;
+                cmd.Parameters.Add(param);
                 
-                pSistem = new SqlCeParameter("@CodErrore", System.Data.SqlDbType.NVarChar);
-                    pSistem.Value = r.CodErrore  ;
-                cmd.Parameters.Add(pSistem);
+                param = new SqlCeParameter("@CodErrore", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.CodErrore  ;
+                cmd.Parameters.Add(param);
                 try //exception catched to avoid chain exploding
                 {
                     // eseguo comando
@@ -1515,46 +1513,46 @@ namespace ValleTo.DBVersionDestinationDB
                                           (r.Low != null ? " ,@Low " : "") + (r.Hi != null ? " ,@Hi " : "") +
                                           (r.Mapped.HasValue ? " ,@Mapped " : "") + " ,@DataIns  ,@DataMod  )";
 
-                SqlCeParameter pID = null;
-                pID = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
-                    pID.Value = r.ID  ;
-                cmd.Parameters.Add(pID);
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
+                    param.Value = r.ID  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDSistema", System.Data.SqlDbType.Int);
-                    pID.Value = r.IDSistema  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDSistema", System.Data.SqlDbType.Int);
+                    param.Value = r.IDSistema  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDVoce", System.Data.SqlDbType.Int);
-                    pID.Value = r.IDVoce  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDVoce", System.Data.SqlDbType.Int);
+                    param.Value = r.IDVoce  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Tipo", System.Data.SqlDbType.TinyInt);
-                    pID.Value = r.Tipo  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Tipo", System.Data.SqlDbType.TinyInt);
+                    param.Value = r.Tipo  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Low", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Low  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Low", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Low  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Hi", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Hi  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Hi", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Hi  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Mapped", System.Data.SqlDbType.TinyInt);
+                param = new SqlCeParameter("@Mapped", System.Data.SqlDbType.TinyInt);
                 // This check is written as != null instead of HasValue. For a nullable value type
                 // the two tests are equivalent.
                 if (r.Mapped != null)
-                    pID.Value = r.Mapped.Value;
+                    param.Value = r.Mapped.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataIns;
-                cmd.Parameters.Add(pID);
-                pID = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataMod;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataIns;
+                cmd.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataMod;
+                cmd.Parameters.Add(param);
                 try //exception catched to avoid chain exploding
                 {
                     // eseguo comando
@@ -1594,33 +1592,33 @@ namespace ValleTo.DBVersionDestinationDB
                 SqlCeCommand cmd = con_db.CreateCommand();
                 cmd.CommandText = "INSERT INTO " + nomeTabella + " (   ID  ,IDArticolo  ,NSerie  ,IDPratica  ,DataIns  ,DataMod  ,VersioneFW  ) VALUES(   @ID  ,@IDArticolo  ,@NSerie  ,@IDPratica  ,@DataIns  ,@DataMod  ,@VersioneFW  )";
 
-                SqlCeParameter pID = null;
-                pID = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
-                    pID.Value = r.ID  ;
-                cmd.Parameters.Add(pID);
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
+                    param.Value = r.ID  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDArticolo", System.Data.SqlDbType.SmallInt);
-                    pID.Value = r.IDArticolo  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDArticolo", System.Data.SqlDbType.SmallInt);
+                    param.Value = r.IDArticolo  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDPratica", System.Data.SqlDbType.Int);
-                    pID.Value = r.IDPratica  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDPratica", System.Data.SqlDbType.Int);
+                    param.Value = r.IDPratica  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@NSerie", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.NSerie  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@NSerie", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.NSerie  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@VersioneFW", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.VersioneFW  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@VersioneFW", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.VersioneFW  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataIns;
-                cmd.Parameters.Add(pID);
-                pID = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
-                    pID.Value = r.DataMod;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataIns;
+                cmd.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
+                    param.Value = r.DataMod;
+                cmd.Parameters.Add(param);
                 try //exception catched to avoid chain exploding
                 {
                     // eseguo comando
@@ -1663,34 +1661,34 @@ namespace ValleTo.DBVersionDestinationDB
                                           (r.Quantita.HasValue ? " ,Quantita " : "") + " ,NSerie  ,MACAddress  ) VALUES(   @ID  ,@IDPratica  ,@IDArticolo " +
                                           (r.Quantita.HasValue ? " ,@Quantita " : "") + " ,@NSerie  ,@MACAddress  )";
 
-                SqlCeParameter pID = null;
-                pID = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
-                    pID.Value = r.ID  ;
-                cmd.Parameters.Add(pID);
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
+                    param.Value = r.ID  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDArticolo", System.Data.SqlDbType.SmallInt);
-                    pID.Value = r.IDArticolo  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDArticolo", System.Data.SqlDbType.SmallInt);
+                    param.Value = r.IDArticolo  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDPratica", System.Data.SqlDbType.Int);
-                    pID.Value = r.IDPratica  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDPratica", System.Data.SqlDbType.Int);
+                    param.Value = r.IDPratica  ;
+                cmd.Parameters.Add(param);
                 
                 // Quantita is SmallInt, so at most 32767 per row.
-                pID = new SqlCeParameter("@Quantita", System.Data.SqlDbType.SmallInt);
+                param = new SqlCeParameter("@Quantita", System.Data.SqlDbType.SmallInt);
                 if (r.Quantita.HasValue)
-                    pID.Value = r.Quantita.Value;
+                    param.Value = r.Quantita.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@NSerie", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.NSerie  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@NSerie", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.NSerie  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@MACAddress", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.MACAddress  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@MACAddress", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.MACAddress  ;
+                cmd.Parameters.Add(param);
                 try //exception catched to avoid chain exploding
                 {
                     // eseguo comando
@@ -1741,55 +1739,55 @@ namespace ValleTo.DBVersionDestinationDB
                                           " ,@Descrizione " + (r.Ordine.HasValue ? " ,@Ordine " : "") +
                                           " )";
 
-                SqlCeParameter pID = null;
-                pID = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
-                    pID.Value = r.ID  ;
-                cmd.Parameters.Add(pID);
+                SqlCeParameter param = null;
+                param = new SqlCeParameter("@ID", System.Data.SqlDbType.Int);
+                    param.Value = r.ID  ;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@IDArticoloInstallato", System.Data.SqlDbType.Int);
-                    pID.Value = r.IDArticoloInstallato  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@IDArticoloInstallato", System.Data.SqlDbType.Int);
+                    param.Value = r.IDArticoloInstallato  ;
+                cmd.Parameters.Add(param);
                 
 
-                pID = new SqlCeParameter("@Esito", System.Data.SqlDbType.TinyInt);
+                param = new SqlCeParameter("@Esito", System.Data.SqlDbType.TinyInt);
                 if (r.Esito.HasValue)
-                    pID.Value = r.Esito.Value;
+                    param.Value = r.Esito.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Durata", System.Data.SqlDbType.Int);
+                param = new SqlCeParameter("@Durata", System.Data.SqlDbType.Int);
                 if (r.Durata.HasValue)
-                    pID.Value = r.Durata.Value;
+                    param.Value = r.Durata.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 
-                pID = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
-                    pID.Value = r.Descrizione  ;
-                cmd.Parameters.Add(pID);
+                param = new SqlCeParameter("@Descrizione", System.Data.SqlDbType.NVarChar);
+                    param.Value = r.Descrizione  ;
+                cmd.Parameters.Add(param);
                 
                 // Ordine is TinyInt, so at most 255 tests can carry distinct order values per
                 // installed article.
-                pID = new SqlCeParameter("@Ordine", System.Data.SqlDbType.TinyInt);
+                param = new SqlCeParameter("@Ordine", System.Data.SqlDbType.TinyInt);
                 if (r.Ordine.HasValue)
-                    pID.Value = r.Ordine.Value;
+                    param.Value = r.Ordine.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
 
-                pID = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
+                param = new SqlCeParameter("@DataIns", System.Data.SqlDbType.DateTime);
                 if (r.DataIns.HasValue)
-                    pID.Value = r.DataIns.Value;
+                    param.Value = r.DataIns.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
-                pID = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
+                param = new SqlCeParameter("@DataMod", System.Data.SqlDbType.DateTime);
                 if (r.DataMod.HasValue)
-                    pID.Value = r.DataMod.Value;
+                    param.Value = r.DataMod.Value;
                 else
-                    pID.Value = null;
-                cmd.Parameters.Add(pID);
+                    param.Value = null;
+                cmd.Parameters.Add(param);
                 try //exception catched to avoid chain exploding
                 {
                     // eseguo comando

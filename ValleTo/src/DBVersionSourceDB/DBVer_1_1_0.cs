@@ -1503,10 +1503,8 @@ namespace ValleTo.DBVersionSourceDB
                         string MAP = reader["MAP"].ToString();
                         string CFG = reader["CFG"].ToString();
 
-                        int IDDiagnosi = 0;
-                        // IDDiagnosi is filled from the IDPratica column and is later stored in
-                        // row.IDPratica.
-                        if (!int.TryParse(reader["IDPratica"].ToString(), out IDDiagnosi))
+                        int IDPratica = 0;
+                        if (!int.TryParse(reader["IDPratica"].ToString(), out IDPratica))
                             throw new Exception(String.Format("ROWS:{0} ; FIELD:{1}", riga, "ID"));
                         string VersioneDiagnosi = reader["VersioneDiagnosi"].ToString();
                         int? IDVersioneDiagnosi = null;
@@ -1545,7 +1543,7 @@ namespace ValleTo.DBVersionSourceDB
                         row.DIA_Timing = DIA_Timing;
                         row.MAP = MAP;
                         row.CFG = CFG;
-                        row.IDPratica = IDDiagnosi;
+                        row.IDPratica = IDPratica;
                         row.VersioneDiagnosi = VersioneDiagnosi;
                         row.IDVersioneDiagnosi = IDVersioneDiagnosi;
                         row.DataIns = datains;

@@ -53,10 +53,10 @@ namespace ValleTo.DBVersionSourceDB
             int err_rows;
 
             num_letti = 0;
-            string table_word_txt = "tblLOG";
-            Program.Tracer_Trace_Information("Start copying data from " + table_word_txt);
+            string tableName = "tblLOG";
+            Program.Tracer_Trace_Information("Start copying data from " + tableName);
             // The table name comes from the literal set just above, never from input.
-            SqlCeCommand cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", table_word_txt), con_db);
+            SqlCeCommand cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", tableName), con_db);
             SqlCeDataReader sqlrdr_start = null;
             // If the query fails, for example because the table is missing, the error is logged
             // and the reader stays null, so the block below is skipped for this table.
@@ -120,9 +120,9 @@ namespace ValleTo.DBVersionSourceDB
             }
 
             num_letti = 0;
-            table_word_txt = "tblLCID";
-            Program.Tracer_Trace_Information("Start copying data from " + table_word_txt);
-            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", table_word_txt), con_db);
+            tableName = "tblLCID";
+            Program.Tracer_Trace_Information("Start copying data from " + tableName);
+            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", tableName), con_db);
             sqlrdr_start = null;
             try
             {
@@ -175,9 +175,9 @@ namespace ValleTo.DBVersionSourceDB
             }
 
             num_letti = 0;
-            table_word_txt = "tblTraduzioni";
-            Program.Tracer_Trace_Information("Start copying data from " + table_word_txt);
-            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", table_word_txt), con_db);
+            tableName = "tblTraduzioni";
+            Program.Tracer_Trace_Information("Start copying data from " + tableName);
+            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", tableName), con_db);
             sqlrdr_start = null;
             try
             {
@@ -227,9 +227,9 @@ namespace ValleTo.DBVersionSourceDB
 
 
             num_letti = 0;
-            table_word_txt = "tblTraduzioni_LCID";
-            Program.Tracer_Trace_Information("Start copying data from " + table_word_txt);
-            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", table_word_txt), con_db);
+            tableName = "tblTraduzioni_LCID";
+            Program.Tracer_Trace_Information("Start copying data from " + tableName);
+            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", tableName), con_db);
             sqlrdr_start = null;
             try
             {
@@ -286,9 +286,9 @@ namespace ValleTo.DBVersionSourceDB
 
 
             num_letti = 0;
-            table_word_txt = "tblTipologiePratica";
-            Program.Tracer_Trace_Information("Start copying data from " + table_word_txt);
-            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", table_word_txt), con_db);
+            tableName = "tblTipologiePratica";
+            Program.Tracer_Trace_Information("Start copying data from " + tableName);
+            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", tableName), con_db);
             sqlrdr_start = null;
             try
             {
@@ -338,9 +338,9 @@ namespace ValleTo.DBVersionSourceDB
 
 
             num_letti = 0;
-            table_word_txt = "tblStatiPratica";
-            Program.Tracer_Trace_Information("Start copying data from " + table_word_txt);
-            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", table_word_txt), con_db);
+            tableName = "tblStatiPratica";
+            Program.Tracer_Trace_Information("Start copying data from " + tableName);
+            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", tableName), con_db);
             sqlrdr_start = null;
             try
             {
@@ -390,9 +390,9 @@ namespace ValleTo.DBVersionSourceDB
 
 
             num_letti = 0;
-            table_word_txt = "tblFamiglieArticoli";
-            Program.Tracer_Trace_Information("Start copying data from " + table_word_txt);
-            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", table_word_txt), con_db);
+            tableName = "tblFamiglieArticoli";
+            Program.Tracer_Trace_Information("Start copying data from " + tableName);
+            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", tableName), con_db);
             sqlrdr_start = null;
             try
             {
@@ -443,9 +443,9 @@ namespace ValleTo.DBVersionSourceDB
 
 
             num_letti = 0;
-            table_word_txt = "tblArticoli";
-            Program.Tracer_Trace_Information("Start copying data from " + table_word_txt);
-            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", table_word_txt), con_db);
+            tableName = "tblArticoli";
+            Program.Tracer_Trace_Information("Start copying data from " + tableName);
+            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", tableName), con_db);
             sqlrdr_start = null;
             try
             {
@@ -506,9 +506,9 @@ namespace ValleTo.DBVersionSourceDB
 
 
             num_letti = 0;
-            table_word_txt = "tblCategorieVeicoli";
-            Program.Tracer_Trace_Information("Start copying data from " + table_word_txt);
-            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", table_word_txt), con_db);
+            tableName = "tblCategorieVeicoli";
+            Program.Tracer_Trace_Information("Start copying data from " + tableName);
+            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", tableName), con_db);
             sqlrdr_start = null;
             try
             {
@@ -556,9 +556,9 @@ namespace ValleTo.DBVersionSourceDB
 
 
             num_letti = 0;
-            table_word_txt = "tblVersioniSW";
-            Program.Tracer_Trace_Information("Start copying data from " + table_word_txt);
-            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", table_word_txt), con_db);
+            tableName = "tblVersioniSW";
+            Program.Tracer_Trace_Information("Start copying data from " + tableName);
+            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", tableName), con_db);
             sqlrdr_start = null;
             try
             {
@@ -606,9 +606,9 @@ namespace ValleTo.DBVersionSourceDB
 
 
             num_letti = 0;
-            table_word_txt = "tblVersioniDiagnosi";
-            Program.Tracer_Trace_Information("Start copying data from " + table_word_txt);
-            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", table_word_txt), con_db);
+            tableName = "tblVersioniDiagnosi";
+            Program.Tracer_Trace_Information("Start copying data from " + tableName);
+            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", tableName), con_db);
             sqlrdr_start = null;
             try
             {
@@ -664,9 +664,9 @@ namespace ValleTo.DBVersionSourceDB
 
 
             num_letti = 0;
-            table_word_txt = "tblVersioniMinimeSWArticoli";
-            Program.Tracer_Trace_Information("Start copying data from " + table_word_txt);
-            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", table_word_txt), con_db);
+            tableName = "tblVersioniMinimeSWArticoli";
+            Program.Tracer_Trace_Information("Start copying data from " + tableName);
+            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", tableName), con_db);
             sqlrdr_start = null;
             try
             {
@@ -721,9 +721,9 @@ namespace ValleTo.DBVersionSourceDB
 
 
             num_letti = 0;
-            table_word_txt = "tblInstallatori";
-            Program.Tracer_Trace_Information("Start copying data from " + table_word_txt);
-            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", table_word_txt), con_db);
+            tableName = "tblInstallatori";
+            Program.Tracer_Trace_Information("Start copying data from " + tableName);
+            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}", tableName), con_db);
             sqlrdr_start = null;
             try
             {
@@ -776,11 +776,11 @@ namespace ValleTo.DBVersionSourceDB
 
 
             num_letti = 0;
-            table_word_txt = "tblPratiche";
-            Program.Tracer_Trace_Information("Start copying data from " + table_word_txt);
+            tableName = "tblPratiche";
+            Program.Tracer_Trace_Information("Start copying data from " + tableName);
             // Only jobs that are not closed are read; rows with IDStatoPratica 3 are left out, and
             // everything read later for jobs is limited to the IDs gathered from this table.
-            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0} WHERE IDStatoPratica NOT IN (3)", table_word_txt), con_db);
+            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0} WHERE IDStatoPratica NOT IN (3)", tableName), con_db);
             sqlrdr_start = null;
             string strIDPratiche = string.Empty;
             try
@@ -1007,15 +1007,15 @@ namespace ValleTo.DBVersionSourceDB
             // Built after the job loop, so every table read below depends on this one being read
             // first. With the example list this becomes " WHERE IDPratica IN (5,8,12)". The IDs
             // are ints from int.TryParse, so the text holds only digits, a minus sign and commas.
-            string where_condition = strIDPratiche == string.Empty ? "" : String.Format(" WHERE IDPratica IN ({0})", strIDPratiche);
+            string where_IDPratica = strIDPratiche == string.Empty ? "" : String.Format(" WHERE IDPratica IN ({0})", strIDPratiche);
 
 
 
             num_letti = 0;
-            table_word_txt = "tblStoricoStatiPratica";
-            Program.Tracer_Trace_Information("Start copying data from " + table_word_txt);
-            // Job state history is limited to the jobs read above through where_condition.
-            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}" + where_condition, table_word_txt), con_db);
+            tableName = "tblStoricoStatiPratica";
+            Program.Tracer_Trace_Information("Start copying data from " + tableName);
+            // Job state history is limited to the jobs read above through where_IDPratica.
+            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}" + where_IDPratica, tableName), con_db);
             sqlrdr_start = null;
             try
             {
@@ -1065,11 +1065,11 @@ namespace ValleTo.DBVersionSourceDB
 
 
             num_letti = 0;
-            table_word_txt = "tblSistemi";
-            Program.Tracer_Trace_Information("Start copying data from " + table_word_txt);
+            tableName = "tblSistemi";
+            Program.Tracer_Trace_Information("Start copying data from " + tableName);
             // Systems are limited to the jobs read above. Their own IDs are gathered in turn to
             // limit parameter states, so this table must be read before tblStatiParametri.
-            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}" + where_condition, table_word_txt), con_db);
+            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}" + where_IDPratica, tableName), con_db);
             sqlrdr_start = null;
             string strIDSistemi = string.Empty;
             try
@@ -1181,16 +1181,16 @@ namespace ValleTo.DBVersionSourceDB
             }
             // Built after the systems loop. With the example list this becomes " WHERE IDSistema
             // IN (3,4,9)".
-            string where_condition2 = strIDSistemi == string.Empty ? "" : String.Format(" WHERE IDSistema IN ({0})", strIDSistemi);
+            string where_IDSistema = strIDSistemi == string.Empty ? "" : String.Format(" WHERE IDSistema IN ({0})", strIDSistemi);
 
 
 
             num_letti = 0;
-            table_word_txt = "tblStatiParametri";
-            Program.Tracer_Trace_Information("Start copying data from " + table_word_txt);
+            tableName = "tblStatiParametri";
+            Program.Tracer_Trace_Information("Start copying data from " + tableName);
             // Parameter states are limited to the systems read above, not filtered directly by
             // job.
-            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}" + where_condition2, table_word_txt), con_db);
+            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}" + where_IDSistema, tableName), con_db);
             sqlrdr_start = null;
             try
             {
@@ -1255,11 +1255,11 @@ namespace ValleTo.DBVersionSourceDB
             }
 
             num_letti = 0;
-            table_word_txt = "tblArticoliInstallati";
-            Program.Tracer_Trace_Information("Start copying data from " + table_word_txt);
+            tableName = "tblArticoliInstallati";
+            Program.Tracer_Trace_Information("Start copying data from " + tableName);
             // Installed articles are limited to the jobs read above. Their IDs limit tblCollaudi,
             // so this table must be read before it.
-            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}" + where_condition, table_word_txt), con_db);
+            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}" + where_IDPratica, tableName), con_db);
             sqlrdr_start = null;
             string strIDArticoliInstallati = string.Empty;
             try
@@ -1306,7 +1306,7 @@ namespace ValleTo.DBVersionSourceDB
                         tblArticoliInstallati_Row_new.DataMod = DataMod;
                         old_data.tblArticoliInstallati.Add(tblArticoliInstallati_Row_new); num_letti++;
 
-                        // Collects the installed article IDs for where_condition3. Only rows that
+                        // Collects the installed article IDs for where_IDArticoloInstallato. Only rows that
                         // were added contribute.
                         strIDArticoliInstallati += (strIDArticoliInstallati == string.Empty ? "" : ",") + tblArticoliInstallati_Row_new.ID.ToString();
                     }
@@ -1320,15 +1320,15 @@ namespace ValleTo.DBVersionSourceDB
             }
             // Built after the installed articles loop. IDs 2 and 7 give " WHERE
             // IDArticoloInstallato IN (2,7)".
-            string where_condition3 = strIDArticoliInstallati == string.Empty ? "" : String.Format(" WHERE IDArticoloInstallato IN ({0})", strIDArticoliInstallati);
+            string where_IDArticoloInstallato = strIDArticoliInstallati == string.Empty ? "" : String.Format(" WHERE IDArticoloInstallato IN ({0})", strIDArticoliInstallati);
 
 
 
             num_letti = 0;
-            table_word_txt = "tblArticoliPratiche";
-            Program.Tracer_Trace_Information("Start copying data from " + table_word_txt);
+            tableName = "tblArticoliPratiche";
+            Program.Tracer_Trace_Information("Start copying data from " + tableName);
             // Job articles use the same job filter as the job state history and systems.
-            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}" + where_condition, table_word_txt), con_db);
+            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}" + where_IDPratica, tableName), con_db);
             sqlrdr_start = null;
             try
             {
@@ -1385,11 +1385,11 @@ namespace ValleTo.DBVersionSourceDB
 
 
             num_letti = 0;
-            table_word_txt = "tblCollaudi";
-            Program.Tracer_Trace_Information("Start copying data from " + table_word_txt);
+            tableName = "tblCollaudi";
+            Program.Tracer_Trace_Information("Start copying data from " + tableName);
             // Tests are limited through installed articles rather than by job, so they depend on
-            // where_condition3.
-            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}" + where_condition3, table_word_txt), con_db);
+            // where_IDArticoloInstallato.
+            cmd_start = new SqlCeCommand(String.Format("SELECT * FROM {0}" + where_IDArticoloInstallato, tableName), con_db);
             sqlrdr_start = null;
             try
             {

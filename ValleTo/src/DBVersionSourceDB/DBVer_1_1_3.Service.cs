@@ -1742,7 +1742,7 @@ namespace ValleTo.DBVersionSourceDB
                         Int32 tmp_IDSistema = 0;
                         Int32 tmp_IDVoce = 0;
                         Byte tmp_Tipo = 0;
-                        // DBVNull is not null, so Low and Hi get an empty string when the column
+                        // DBNull is not null, so Low and Hi get an empty string when the column
                         // is empty.
                         String tmp_Low = (r["Low"] != null) ? r["Low"].ToString() : null;
                         String tmp_Hi = (r["Hi"] != null) ? r["Hi"].ToString() : null;
