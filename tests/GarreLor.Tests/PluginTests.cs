@@ -143,10 +143,10 @@ namespace GarreLor.Tests
                 .Single(x => (int)x.Element(ws + "ID") == (int)a.Element(p + "IDArticolo")).Element(ws + "IDFamigliaArticoli"));
             Func<int, string> serie = famiglia => (string)articoli[famiglia].Single().Element(p + "NSerie");
 
-            Esegui(1, Simulatore("unita", serie(1)));
+            Esegui(1, Simulatore("unita", serie((int)Database.IDFamiglieArticoliEnum.LORRATIX2)));
             Attendi(20, NotifyID.ConnectToDeviceFinishedSuccessfully);
             Esegui(2);
-            Assert.Equal(serie(1), Attendi(20, NotifyID.GetDeviceInfoFinishedSuccessfully).InputParameters[0]);
+            Assert.Equal(serie((int)Database.IDFamiglieArticoliEnum.LORRATIX2), Attendi(20, NotifyID.GetDeviceInfoFinishedSuccessfully).InputParameters[0]);
 
             // Step07 polls the accelerometer, then the chosen orientation goes to the device
             Esegui((int)Interfaces.IPlugin.ExecuteEnum.GetAccelerometerInfoRequest);
@@ -159,7 +159,7 @@ namespace GarreLor.Tests
 
             // diagnosis of the job's systems, as DiagConfiguration_Prepare gives them: their files go to the
             // device, the nano maps each, the MAP files come back
-            XElement nano = articoli[3].Single();
+            XElement nano = articoli[(int)Database.IDFamiglieArticoliEnum.LORRATIX2nano24v].Single();
             var diagnosi = new DiagManager.DiagConfigurationHelper { HasDiagnosisEnabled = true, TMDnanoSN = (string)nano.Element(p + "NSerie"), TMDnanoBTAddress = (string)nano.Element(p + "MACAddress") };
             foreach (XElement riga in pratica.Descendants(p + "SistemiPratiche"))
             {
@@ -171,7 +171,7 @@ namespace GarreLor.Tests
                     LocalFileName = Path.Combine(dati, "sistemi", "DIAG", campo("VersioneDiagnosi"), campo("Sistema")), FTPFileName = "DIAG/" + campo("Sistema"), MD5 = "0"
                 };
                 foreach (XElement voce in riga.Element(p + "StatiParametri").Elements())
-                    if ((int)voce.Element(s + "Tipo") == 1)
+                    if ((int)voce.Element(s + "Tipo") == (int)Database.IDTipoStatoParametroEnum.Parametro)
                         sistema.Parametri.Add(new DiagManager.ParametroHelper((int)voce.Element(s + "ID"), (int)voce.Element(s + "IDVoce"), (string)voce.Element(s + "Low"), (string)voce.Element(s + "Hi")));
                     else
                         sistema.Stati.Add(new DiagManager.StatoHelper((int)voce.Element(s + "ID"), (int)voce.Element(s + "IDVoce")));
@@ -192,17 +192,16 @@ namespace GarreLor.Tests
 
             // the job's external kits (TRFID reader, TTK, temperature sensor), with no minimum firmware:
             // each serial number read on the bus is checked against the job's
-            var kit = new Dictionary<int, string> { { 1, serie(4) }, { 4, serie(11) }, { 3, serie(6) } };
+            var kit = new Dictionary<int, string> { { 1, serie((int)Database.IDFamiglieArticoliEnum.Kit_TRFID) }, { 4, serie((int)Database.IDFamiglieArticoliEnum.TTK) }, { 3, serie((int)Database.IDFamiglieArticoliEnum.Kit_SensoreTemperatura) } };
             Esegui(16, new object[] { new object[] { 1, kit[1], null }, new object[] { 4, kit[4], null },
                                       new object[] { 3, new object[] { new object[] { kit[3], null } } }, null }, 30, 15, null);
             PluginManager.Notify esito;
             while ((NotifyID)(esito = Attendi(120, NotifyID.TestExternalKitsValidateSNRequest, NotifyID.TestExternalKitsFinishedSuccessfully, NotifyID.TestExternalKitsFinishedWithErrors)).NotifyID == NotifyID.TestExternalKitsValidateSNRequest)
-                Esegui(18, kit[(int)esito.InputParameters[0]] == (string)esito.InputParameters[1] ? 0 : 2, esito.InputParameters[2]);
+                Esegui((int)Interfaces.IPlugin.ExecuteEnum.GetExtKitValidateSNResponse, kit[(int)esito.InputParameters[0]] == (string)esito.InputParameters[1] ? 0 : 2, esito.InputParameters[2]);
             Assert.Equal(NotifyID.TestExternalKitsFinishedSuccessfully, (NotifyID)esito.NotifyID);
 
             Esegui(14, System.Text.Encoding.ASCII.GetBytes((string)pratica.Element(p + "TemplateConfigurazioneParziale")), 30, 15);
-            var template = Attendi(60, NotifyID.LoadTemplateConfigurationFinishedSuccessfully, NotifyID.LoadTemplateConfigurationFinishedWithErrors);
-            Assert.Equal(NotifyID.LoadTemplateConfigurationFinishedSuccessfully, (NotifyID)template.NotifyID);
+            Assert.Equal(NotifyID.LoadTemplateConfigurationFinishedSuccessfully, (NotifyID)Attendi(60, NotifyID.LoadTemplateConfigurationFinishedSuccessfully, NotifyID.LoadTemplateConfigurationFinishedWithErrors).NotifyID);
 
             Esegui(17);
             Assert.Equal(NotifyID.RebootDeviceFinishedSuccessfully, (NotifyID)Attendi(30, NotifyID.RebootDeviceFinishedSuccessfully, NotifyID.RebootDeviceFinishedWithErrors).NotifyID);
