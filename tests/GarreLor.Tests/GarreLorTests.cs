@@ -8,6 +8,7 @@ using System.Threading;
 using System.Xml;
 using GarreLor.Classes;
 using GarreLor.Database;
+using Microsoft.Win32;
 using Xunit;
 
 namespace GarreLor.Tests
@@ -126,6 +127,15 @@ namespace GarreLor.Tests
             // an installer the local database lacks needs the server
             Assert.Equal(DataManager.LoginResultEnum.ConnectionNotAvailable, Login("ignoto", "segreta"));
             Assert.Equal(DataManager.LoginResultEnum.Success, Login("mrossi", "segreta"));
+
+            // as the login form keeps the installer for the next start: his password is not stored readable
+            SettingsManager.UserSettings.LastLoggedUser.Password = "segreta";
+            Assert.True(SettingsManager.UserSettings.SaveSettings());
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Jalvefen S.p.A.\GarreLor"))
+                Assert.NotEqual((object)"segreta", key.GetValue("LastLoggedPassword"));
+            SettingsManager.UserSettings.LastLoggedUser.Password = null;
+            Assert.True(SettingsManager.UserSettings.ReadSettings());
+            Assert.Equal("segreta", SettingsManager.UserSettings.LastLoggedUser.Password);
         }
 
         [Fact]

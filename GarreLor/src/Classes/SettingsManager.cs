@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using System.Xml;
 using Microsoft.Win32;
 using System.Collections.Generic;
@@ -1405,9 +1407,9 @@ $@"      <external_kits>{ApplicationSettings.Resources.GenericInstallationGuides
                         //last logged user
                         stringValue = (string)(rg.GetValue("LastLoggedUser", string.Empty));
                         LastLoggedUser.Username = stringValue;
-                        //last logged password
-                        stringValue = (string)(rg.GetValue("LastLoggedPassword", string.Empty));
-                        LastLoggedUser.Password = stringValue;
+                        //last logged password, protected for the current user (a value of an older version reads as none)
+                        byte[] protectedPassword = rg.GetValue("LastLoggedPassword") as byte[];
+                        LastLoggedUser.Password = (protectedPassword == null) ? string.Empty : Encoding.UTF8.GetString(ProtectedData.Unprotect(protectedPassword, null, DataProtectionScope.CurrentUser));
 
                         intValue = Convert.ToInt32(rg.GetValue("ExtendedFiltersExpanded", 0));
                         // Only 1 means expanded; any other number reads as collapsed.
@@ -1483,8 +1485,8 @@ $@"      <external_kits>{ApplicationSettings.Resources.GenericInstallationGuides
                     {
                         //last logged user
                         rg.SetValue("LastLoggedUser", LastLoggedUser.Username, RegistryValueKind.String);
-                        //last logged password
-                        rg.SetValue("LastLoggedPassword", LastLoggedUser.Password, RegistryValueKind.String);
+                        //last logged password, protected for the current user
+                        rg.SetValue("LastLoggedPassword", ProtectedData.Protect(Encoding.UTF8.GetBytes(LastLoggedUser.Password), null, DataProtectionScope.CurrentUser), RegistryValueKind.Binary);
                         //ExtendedFiltersExpanded
                         if (this.ExtendedFiltersExpanded)
                         {
