@@ -177,14 +177,14 @@ namespace GarreLor.Controls
     {
       label.ForeColor = textForeColor;
       label.BackColor = textBackColor;
-      label.Font = fontTitle;
+      label.Font = (Font)fontTitle.Clone();
     }
 
     internal void SetLabelSubtitleProperties(Label label)
     {
       label.ForeColor = textForeColor;
       label.BackColor = textBackColor;
-      label.Font = fontSubtitle;
+      label.Font = (Font)fontSubtitle.Clone();
     }
 
     private void panelContainer_SizeChanged(object sender, EventArgs e)
@@ -289,19 +289,10 @@ namespace GarreLor.Controls
     public void Dispose()
     {
 
-      // dispose fonts used
-      if (fontTitle != null)
-      {
-        // These fonts are static, so disposing here affects every DynamicTitle. layoutApplied
-        // stays true, so fonts set later through TitleFont or SubtitleFont are not scaled.
-        fontTitle.Dispose();
-        fontTitle = null;
-      }
-      if (fontSubtitle != null)
-      {
-        fontSubtitle.Dispose();
-        fontSubtitle = null;
-      }
+      // dispose fonts used: each label holds its own copy of the static font, which the other
+      // titles keep using
+      lblTitle.Font.Dispose();
+      lblSubtitle.Font.Dispose();
       // unregister from container events
       panelContainer.SizeChanged -= new EventHandler(panelContainer_SizeChanged);
 
