@@ -40,12 +40,13 @@ namespace GarreLor.Database {
 			get {
 				string my_cartella = Cartella;
 				// The offset prefix is removed so the stored folder maps under the repository;
-				// "docs\x" with offset "docs" leaves "\x", which Path.Combine treats as rooted,
-				// dropping the repository. Cartella comes from GetDirectoryName, with the platform's
-				// separator (under Mono with MONO_IOMAP, "GarreLor/resources"): so is the offset.
+				// "docs\x" with offset "docs" leaves "\x", whose leading separator is dropped, or
+				// Path.Combine would take it as rooted and drop the repository. Cartella comes from
+				// GetDirectoryName, with the platform's separator (under Mono with MONO_IOMAP,
+				// "GarreLor/resources"): so is the offset.
 				string my_offset = Offset_Cartella.Replace('\\', Path.DirectorySeparatorChar);
 				if (my_offset != string.Empty && my_cartella.StartsWith(my_offset))
-					my_cartella = my_cartella.Substring(my_offset.Length);
+					my_cartella = my_cartella.Substring(my_offset.Length).TrimStart(Path.DirectorySeparatorChar);
 				return Path.Combine(cartella_repository, Path.Combine(my_cartella, nome_file));
 			}
 		}
