@@ -287,9 +287,10 @@ namespace GarreLor.Forms
         }
 
         /// <summary>
-        /// Expects InputParameters as 0 text, 1 caption, 2 buttons (int), 3 MessageBoxIcon, 4
-        /// MessageBoxDefaultButton, 5–7 button texts, 8 timeout seconds (int). A wrong type or a
-        /// null in an int slot makes the cast throw on the pool thread.
+        /// Expects InputParameters as 0 text, 1 caption, 2 number of buttons (int, counted as
+        /// ButtonsEnum counts them), 3 MessageBoxIcon, 4 MessageBoxDefaultButton, 5–7 button
+        /// texts (the box has two buttons, so the third is not shown), 8 timeout seconds (int). A
+        /// wrong type or a null in an int slot makes the cast throw on the pool thread.
         /// </summary>
         private void PluginManager_MessageBox_Callback(object stateInfo)
         {
@@ -356,7 +357,7 @@ namespace GarreLor.Forms
                 strButtonText3 = GlobalizationManager.GetString(strButtonText3.Substring(1));
             }
 
-            CustomMessageBox.DialogResultEnum eRes = Classes.Common.MessageBox.Show(strText, strCaption, eMessagePopUpIcon, strButtonText1, strButtonText2);
+            CustomMessageBox.DialogResultEnum eRes = Classes.Common.MessageBox.Show(strText, strCaption, eMessagePopUpIcon, (CustomMessageBox.ButtonsEnum)intButtons, eDefaultButton, strButtonText1, strButtonText2);
             // The dialog result and the timeout are sent back to the requesting plugin through
             // command 100.
             PluginManager.GetPluginByID(notify.PluginID).Interface.Execute((int)ActionIDEnum.UserInputResponse, new object[]{ eRes, intTimeoutSeconds }, out objResults);
