@@ -129,13 +129,24 @@ namespace GarreLor.Tests
             Assert.Equal(DataManager.LoginResultEnum.Success, Login("mrossi", "segreta"));
 
             // as the login form keeps the installer for the next start: his password is not stored readable
-            SettingsManager.UserSettings.LastLoggedUser.Password = "segreta";
-            Assert.True(SettingsManager.UserSettings.SaveSettings());
-            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Jalvefen S.p.A.\GarreLor"))
-                Assert.NotEqual((object)"segreta", key.GetValue("LastLoggedPassword"));
-            SettingsManager.UserSettings.LastLoggedUser.Password = null;
-            Assert.True(SettingsManager.UserSettings.ReadSettings());
-            Assert.Equal("segreta", SettingsManager.UserSettings.LastLoggedUser.Password);
+            SettingsManager.UserSettings.ReadSettings();
+            string kept = SettingsManager.UserSettings.LastLoggedUser.Password;
+            try
+            {
+                SettingsManager.UserSettings.LastLoggedUser.Password = "segreta";
+                Assert.True(SettingsManager.UserSettings.SaveSettings());
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Jalvefen S.p.A.\GarreLor"))
+                    Assert.NotEqual((object)"segreta", key.GetValue("LastLoggedPassword"));
+                SettingsManager.UserSettings.LastLoggedUser.Password = null;
+                Assert.True(SettingsManager.UserSettings.ReadSettings());
+                Assert.Equal("segreta", SettingsManager.UserSettings.LastLoggedUser.Password);
+            }
+            finally
+            {
+                // this machine's user keeps his own settings
+                SettingsManager.UserSettings.LastLoggedUser.Password = kept;
+                SettingsManager.UserSettings.SaveSettings();
+            }
         }
 
         [Fact]
